@@ -1,0 +1,8 @@
+namespace Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement
+{
+    public enum SystemOfMeasurement
+    {
+        Metric,
+        Imperial
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine.Events;
+
+namespace Sellaro.DeadliestCatch.GameData.WorldMap
+{
+    public interface ITracker
+    {
+        public WorldMapMarker Marker { get; }
+    }
+}

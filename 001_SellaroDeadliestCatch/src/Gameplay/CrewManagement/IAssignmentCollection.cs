@@ -1,0 +1,9 @@
+using System.Collections.ObjectModel;
+
+namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
+{
+    internal interface IAssignmentCollection
+    {
+        public ReadOnlyCollection<Assignment> Assignments { get; }
+    }
+}

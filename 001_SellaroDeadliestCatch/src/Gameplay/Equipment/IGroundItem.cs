@@ -1,0 +1,7 @@
+namespace Sellaro.DeadliestCatch.Gameplay.Equipment
+{
+    public interface IGroundItem
+    {
+        void SetQuality(float value);
+    }
+}

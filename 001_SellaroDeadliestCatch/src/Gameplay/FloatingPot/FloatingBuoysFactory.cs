@@ -1,0 +1,11 @@
+using Sellaro.DeadliestCatch.Gameplay.CrabPot;
+using Zenject;
+
+namespace Sellaro.DeadliestCatch.Gameplay.FloatingPot
+{
+
+    public class FloatingBuoysFactory : PlaceholderFactory<CrabPot.CrabPot, FloatingPot>
+    {
+
+    }
+}

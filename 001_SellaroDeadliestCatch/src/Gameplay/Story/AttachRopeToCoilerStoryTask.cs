@@ -1,0 +1,18 @@
+using Sellaro.DeadliestCatch.Gameplay.Equipment;
+using Sellaro.DeadliestCatch.Gameplay.GameEvents;
+using Sellaro.DeadliestCatch.Gameplay.Ropes;
+
+namespace Sellaro.DeadliestCatch.Gameplay.Story
+{
+    /// <summary>
+    /// Completes once the rope reaches the Attached state on the coiler.
+    /// </summary>
+    public sealed class AttachRopeToCoilerStoryTask : StoryTask<CoilerArgs.StateChange>
+    {
+        internal override void Notify(CoilerArgs.StateChange args)
+        {
+            if (args.State == Coiler.WorldStateEnum.Attached)
+                Complete();
+        }
+    }
+}

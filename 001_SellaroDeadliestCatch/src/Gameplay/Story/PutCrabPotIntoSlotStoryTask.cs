@@ -1,0 +1,18 @@
+using Sellaro.DeadliestCatch.ItemOrganization;
+
+namespace Sellaro.DeadliestCatch.Gameplay.Story
+{
+    /// <summary>
+    /// Тривиальный квест на установку краболовки в слот 
+    /// </summary>
+    public sealed class PutCrabPotIntoSlotStoryTask : StoryTask<ObjectOrganizerArgs.Put>
+    {
+        /// <summary>
+        /// Any put into an organizer slot completes the task.
+        /// </summary>
+        internal override void Notify(ObjectOrganizerArgs.Put args)
+        {
+            Complete();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Sellaro.DeadliestCatch.Gameplay.Equipment.Launcher;
+
+namespace Sellaro.DeadliestCatch.Gameplay.Story
+{
+    public sealed class SpillOutCrabsFromCrabPotStoryTask : StoryTask<LaunchableThrowContentArgs>
+    {
+        /// <summary>
+        /// Any throw of launchable contents completes the task.
+        /// </summary>
+        internal override void Notify(LaunchableThrowContentArgs args)
+        {
+            Complete();
+        }
+    }
+}

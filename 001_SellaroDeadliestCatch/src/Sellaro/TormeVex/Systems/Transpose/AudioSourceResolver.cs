@@ -1,0 +1,10 @@
+namespace Sellaro.TormeVex.Systems.Transpose
+{
+	/// <summary>
+	/// Copies an AudioSource using the generic component rule.
+	/// </summary>
+	[System.Serializable]
+	public sealed class AudioSourceResolver : GenericResolver<UnityEngine.AudioSource>
+	{
+	}
+}

@@ -1,0 +1,10 @@
+namespace Sellaro.TormeVex.Systems.Transpose
+{
+	/// <summary>
+	/// Copies a CameraFitter using the generic component rule.
+	/// </summary>
+	[System.Serializable]
+	public sealed class CameraFitterResolver : GenericResolver<Camera.CameraFitter>
+	{
+	}
+}

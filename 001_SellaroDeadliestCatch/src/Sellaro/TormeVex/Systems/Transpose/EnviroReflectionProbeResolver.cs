@@ -1,0 +1,10 @@
+namespace Sellaro.TormeVex.Systems.Transpose
+{
+	/// <summary>
+	/// Copies an EnviroReflectionProbe using the generic component rule.
+	/// </summary>
+	[System.Serializable]
+	public sealed class EnviroReflectionProbeResolver : GenericResolver<EnviroReflectionProbe>
+	{
+	}
+}

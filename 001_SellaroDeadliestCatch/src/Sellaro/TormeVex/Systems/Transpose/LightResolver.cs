@@ -1,0 +1,10 @@
+namespace Sellaro.TormeVex.Systems.Transpose
+{
+	/// <summary>
+	/// Copies a Light using the generic component rule.
+	/// </summary>
+	[System.Serializable]
+	public sealed class LightResolver : GenericResolver<UnityEngine.Light>
+	{
+	}
+}

@@ -1,0 +1,13 @@
+namespace Sellaro.DeadliestCatch.UserInterface
+{
+    /// <summary>
+    /// None is first and zero, so an unset PanelPriority is None.
+    /// </summary>
+    public enum PanelPriority
+    {
+        None,
+        High,
+        Tutorial,
+        Blocker
+    }
+}

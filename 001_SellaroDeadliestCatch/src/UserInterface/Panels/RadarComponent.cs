@@ -1,0 +1,20 @@
+using JetBrains.Annotations;
+using Sellaro.Core.Singleton;
+using Sellaro.DeadliestCatch.UserInterface.External.Models;
+using Sellaro.Messages;
+using UnityEngine;
+using Zenject;
+
+namespace Sellaro.DeadliestCatch.UserInterface.Panels
+{
+    /// <summary>
+    /// Opens the radar panel when Show is called.
+    /// </summary>
+    public class RadarComponent : MonoBehaviour
+    {
+        public void Show()
+        {
+            this.Signal<RadarPanel.ShowMessage>();
+        }
+    }
+}
