@@ -1,7 +1,7 @@
 using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.Gameplay;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
-using Sellaro.DeadliestCatch.Gameplay.Equipment.Quality;
+using static Sellaro.DeadliestCatch.Gameplay.Equipment.Quality;
 using UnityEngine;
 using Zenject;
 public class HydraulicDeviceNotificationIcon : MonoBehaviour

@@ -67,8 +67,8 @@ namespace Sellaro.Messages
             if (messageBindings == null)
                 return;
 
-            messageBindings.RemoveAll(x => x.Method.Method == methodInfo && x.Method.Target == target && x.RegisterType == MessageDispatcher.RegistrationType.Dynamic ||
-                                                                                  x.RegisterType == MessageDispatcher.RegistrationType.ListenOnce);
+            messageBindings.RemoveAll(x => x.Method.Method == methodInfo && x.Method.Target == target && (x.RegisterType == MessageDispatcher.RegistrationType.Dynamic ||
+                                                                                  x.RegisterType == MessageDispatcher.RegistrationType.ListenOnce));
         }
         
         [PublicAPI]

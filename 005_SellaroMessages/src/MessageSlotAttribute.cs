@@ -13,6 +13,7 @@ namespace Sellaro.Messages
         public int Priority { get; }
 
         public DispatchCoroutine Coroutine { get; set; }
+        public int Cache { get; set; }
 
         public MessageSlotAttribute(DispatchMethod type = DispatchMethod.Subscriber, int priority = 0)
         {

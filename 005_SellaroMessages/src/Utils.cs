@@ -27,7 +27,11 @@ namespace Sellaro.Messages
     {
         Unknown = -1,
         Subscriber = 0,
-        Observer = 1 
+        Observer = 1,
+        AlwaysReceive = 2,
+        Direct = 3,
+        Immediate = 4,
+        Async = 5
     }
     
     public enum DispatchCoroutine

@@ -1,5 +1,4 @@
 using Sellaro.Core;
-using Sellaro.DeadliestCatch.GameData.Durability;
 using UnityEngine;
 using TMPro;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.WorldMapArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.WorldMapArgs;
 using JetBrains.Annotations;
 using UnityEngine;
 using Sirenix.OdinInspector;

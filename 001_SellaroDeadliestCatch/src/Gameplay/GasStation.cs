@@ -1,6 +1,6 @@
 using Sellaro.DeadliestCatch.GameData.Database;
 using Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.GasStationArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.GasStationArgs;
 using Sellaro.DeadliestCatch.Gameplay.Vessel;
 using Sellaro.Core;
 using System;

@@ -1,5 +1,5 @@
 using System;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.InteractionEventsArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.InteractionEventsArgs;
 
 namespace Sellaro.DeadliestCatch.Gameplay
 {

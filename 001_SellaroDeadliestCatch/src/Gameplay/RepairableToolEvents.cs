@@ -1,6 +1,6 @@
 using System;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.RepairableToolEventsArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.RepairableToolEventsArgs;
 
 namespace Sellaro.DeadliestCatch.Gameplay
 {

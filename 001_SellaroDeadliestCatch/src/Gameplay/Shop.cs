@@ -1,5 +1,5 @@
 using System;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.ShopArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.ShopArgs;
 using Sellaro.DeadliestCatch.GameData.ShopData;
 
 namespace Sellaro.DeadliestCatch.Gameplay

@@ -1,8 +1,7 @@
 using System;
 using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.Gameplay.GameEvents;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.WaterEventsArgs;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.WeatherEventsArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.WaterEventsArgs;
 using Sellaro.DeadliestCatch.Gameplay.Vessel;
 using Sellaro.DeadliestCatch.Systems.Entities;
 using UltimateWater;

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
-using SellaroUnityEngine;
 using System;
 using UnityEngine;
 

@@ -67,7 +67,7 @@ namespace Sellaro.DeadliestCatch.Presenters
             } // If player is holding crab
             else if (_PlayerHand.CurrentItem?.Type == EntityType.CrabItem)
             {
-                var crabItem = (CrabItem) _PlayerHand.CurrentItem;
+                var crabItem = (Gameplay.Equipment.CrabItem) _PlayerHand.CurrentItem;
                 // Added without a capacity check, unlike the container path.
                 _CargoHold.Add(crabItem.Crab);
                 _PlayerHand.Drop();

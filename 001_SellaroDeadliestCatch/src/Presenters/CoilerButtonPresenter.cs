@@ -18,7 +18,7 @@ namespace Sellaro.DeadliestCatch.Presenters
     public sealed class CoilerButtonPresenter : PresenterBehaviour
     {
         [SerializeField]
-        private Shared.ActionText _ActionText;
+        private GameData.Shared.ActionText _ActionText;
 
         [SerializeField] [BoxGroup("Notifications")]
         private Notification _AttachRopeNotification;

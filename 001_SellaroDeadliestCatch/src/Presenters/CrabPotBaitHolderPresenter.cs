@@ -1,4 +1,3 @@
-using DeadliestCatch.Data.Shared;
 using I2.Loc;
 using JetBrains.Annotations;
 using MEC;
@@ -16,7 +15,6 @@ using Sellaro.DeadliestCatch.GameData.Notifications;
 using Sellaro.DeadliestCatch.GameData.Shared;
 using Sellaro.DeadliestCatch.Structure;
 using Sellaro.DeadliestCatch.Systems.Entities;
-using Sellaro.ScriptableArchitecture;
 using Rewired;
 using UnityEngine;
 using UnityEngine.Serialization;

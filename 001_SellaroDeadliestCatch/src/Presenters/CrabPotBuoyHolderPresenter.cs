@@ -10,7 +10,6 @@ using Sellaro.DeadliestCatch.Gameplay.Interaction;
 using Sellaro.DeadliestCatch.GameData.Shared;
 using Sellaro.DeadliestCatch.Structure;
 using Sellaro.DeadliestCatch.UserInterface.Indicators;
-using Sellaro.ScriptableArchitecture;
 using Rewired;
 using UnityEngine;
 using Sirenix.OdinInspector;

@@ -45,7 +45,7 @@ namespace Sellaro.DeadliestCatch.Presenters
             }
 
             // Coil should not be deployed
-            if (_Coiler.WorldState != CrabPotType.Coil)
+            if (_Coiler.WorldState != Coiler.WorldStateEnum.Idle)
             {
                 return;
             }

@@ -24,7 +24,7 @@ namespace Sellaro.DeadliestCatch.Presenters
         public UnityEvent OnUseCraneJoystick;
 
         [SerializeField]
-        private Shared.ActionText _ActionText;
+        private GameData.Shared.ActionText _ActionText;
 
         [Inject]
         private GameFacade _GameFacade;

@@ -34,7 +34,7 @@ namespace Sellaro.DeadliestCatch.Presenters
         private UnityEvent _OnDrop;
 
         [SerializeField]
-        private Shared.ActionText _ActionText;
+        private GameData.Shared.ActionText _ActionText;
 
         [Inject]
         [UsedImplicitly]
@@ -58,7 +58,7 @@ namespace Sellaro.DeadliestCatch.Presenters
         /// </summary>
         public override void OnFocusIn()
         {
-            for (int i = 0, presentersLength = _Extensions.Length; i < presentersLength; i++)
+            for (int i = 0, presentersLength = _Extensions.Count; i < presentersLength; i++)
             {
                 PresenterExtension presenter = _Extensions[i];
                 if (presenter is DescriptionExtension)

@@ -4,8 +4,6 @@ using Sellaro.DeadliestCatch.Gameplay.Equipment;
 using Sellaro.DeadliestCatch.Localization;
 using Sellaro.DeadliestCatch.Systems.Entities;
 using Sellaro.DeadliestCatch.UserInterface.Panels;
-using Sellaro.DeadliestCatch.UserInterface.Progress;
-using Sellaro.DeadliestCatch.UserInterface.Tag;
 using Sellaro.Messages;
 using UnityEngine;
 using Zenject;

@@ -5,7 +5,6 @@ using Sellaro.DeadliestCatch.Gameplay.Interaction;
 using Sellaro.DeadliestCatch.Gameplay.MiniGames.CrabPotPulling;
 using Sellaro.DeadliestCatch.GameData.Notifications;
 using Sellaro.DeadliestCatch.GameData.Shared;
-using Sellaro.DeadliestCatch.Presenters.Interaction.Global;
 using Rewired;
 using Sirenix.OdinInspector;
 using UnityEngine;

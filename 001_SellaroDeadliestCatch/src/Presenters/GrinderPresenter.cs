@@ -22,10 +22,10 @@ namespace Sellaro.DeadliestCatch.Presenters
     public sealed class GrinderPresenter : PresenterBehaviour
     {
         [SerializeField] [BoxGroup("Action Texts")]
-        private Shared.ActionText _ActionText;
+        private GameData.Shared.ActionText _ActionText;
 
         [SerializeField] [BoxGroup("Action Texts")]
-        private Shared.ActionText _TakeBaitActionText;
+        private GameData.Shared.ActionText _TakeBaitActionText;
 
         [SerializeField] [BoxGroup("Notifications")]
         private Notification _CantPutItHereNotification;

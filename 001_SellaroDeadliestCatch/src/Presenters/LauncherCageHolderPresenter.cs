@@ -21,7 +21,7 @@ namespace Sellaro.DeadliestCatch.Presenters
         private EntityTypeList _PossibleEquipmentTypes;
 
         [SerializeField]
-        private Shared.ActionText _ActionText;
+        private GameData.Shared.ActionText _ActionText;
 
         [Inject]
         [UsedImplicitly]

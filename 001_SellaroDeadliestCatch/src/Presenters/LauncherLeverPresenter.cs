@@ -33,10 +33,10 @@ namespace Sellaro.DeadliestCatch.Presenters
         private int _MaxAngle;
 
         [SerializeField] [BoxGroup("Action texts")]
-        private Shared.ActionText _ActionText;
+        private GameData.Shared.ActionText _ActionText;
 
         [SerializeField] [BoxGroup("Action texts")]
-        private Shared.ActionText _LowerText;
+        private GameData.Shared.ActionText _LowerText;
 
         [SerializeField] [BoxGroup("Notifications")]
         private Notification _CannotRiseNotification;

@@ -21,7 +21,7 @@ namespace Sellaro.DeadliestCatch.Presenters
     public sealed class LauncherThrowCrabsButtonPresenter : PresenterBehaviour
     {
         [SerializeField] [BoxGroup("Settings")]
-        private Shared.ActionText _ActionText;
+        private GameData.Shared.ActionText _ActionText;
 
         [SerializeField] [BoxGroup("Notifications")]
         private Notification _PutCrabPotFirstNotification;

@@ -3,7 +3,7 @@ using Sellaro.DeadliestCatch.GameData.Calendar;
 using Sellaro.DeadliestCatch.Gameplay.Services;
 using Sellaro.DeadliestCatch.Structure;
 using Sellaro.DeadliestCatch.Systems.SceneLoading;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
 using Sellaro.Messages;
 using UnityEngine;

@@ -28,7 +28,7 @@ namespace Sellaro.DeadliestCatch.Presenters
         private bool _Open;
 
         [SerializeField]
-        private Shared.ActionText _ActionText;
+        private GameData.Shared.ActionText _ActionText;
 
         [SerializeField] [BoxGroup("Notifications")]
         private Notification _BadLauncherStateNotification;

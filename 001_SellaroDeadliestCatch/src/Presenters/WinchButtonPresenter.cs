@@ -19,7 +19,7 @@ namespace Sellaro.DeadliestCatch.Presenters
         private bool _Up;
 
         [SerializeField]
-        private Shared.ActionText _ActionText;
+        private GameData.Shared.ActionText _ActionText;
 
         [SerializeField]
         private UnityEvent _OnClick;

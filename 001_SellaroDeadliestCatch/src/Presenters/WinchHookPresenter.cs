@@ -55,7 +55,7 @@ namespace Sellaro.DeadliestCatch.Presenters
         public override void OnFocusIn()
         {
             // Focus is suppressed when the hand holds an item of type None.
-            if (!_GameFacade.IsHandEmpty() && _PlayerHand.CurrentItem.Type == EntityType.None)
+            if (!_GameFacade.IsHandEmpty() && _PlayerHand.CurrentItem.Type == EntityType.NONE)
                 return;
 
             base.OnFocusIn();

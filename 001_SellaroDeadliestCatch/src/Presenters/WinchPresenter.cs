@@ -27,7 +27,7 @@ namespace Sellaro.DeadliestCatch.Presenters
         [UsedImplicitly]
         WinchHook _WinchHook;
 
-        WinchHook.WorldStateEnum _WinchHookState = WinchHook.WorldStateEnum.Default;
+        WinchHook.WorldStateEnum _WinchHookState = WinchHook.WorldStateEnum.Idle;
 
         #region UnityMethods
 
@@ -67,13 +67,14 @@ namespace Sellaro.DeadliestCatch.Presenters
             switch (args.WorldState)
             {
                 // Default and HookPicked both count as idle for the start and stop events.
-                case Gameplay.Winch.WorldStateEnum.Default:
+                case Gameplay.Winch.WorldStateEnum.Up:
+                case Gameplay.Winch.WorldStateEnum.Down:
                 case Gameplay.Winch.WorldStateEnum.HookPicked:
                     OnStopWorking?.Invoke();
                     break;
 
-                case Gameplay.Winch.WorldStateEnum.HookRetracting:
-                case Gameplay.Winch.WorldStateEnum.HookExtending:
+                case Gameplay.Winch.WorldStateEnum.MovingUp:
+                case Gameplay.Winch.WorldStateEnum.MovingDown:
                     OnStartWorking?.Invoke();
                     break;
             }

@@ -35,7 +35,7 @@ namespace Sellaro.DeadliestCatch.Structure
         [Serializable]
         internal class Settings
         {
-            public GameplaySettings Default;
+            public GameData.Game.GameplaySettings Default;
         }
 
         public sealed class MoneyChanged : GameEventArgs

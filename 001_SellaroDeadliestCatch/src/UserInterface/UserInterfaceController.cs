@@ -1,5 +1,5 @@
 using Sellaro.DeadliestCatch.Systems.Input;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.DeadliestCatch.UserInterface.Panels;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
 using Sellaro.Messages;
@@ -11,7 +11,7 @@ using UnityEngine.Events;
 using Zenject;
 using Serialization =  UnityEngine.Serialization;
 using Sellaro.DeadliestCatch.GameData.GameState;
-using Sellaro.DeadliestCatch.Gameplay.Tablet;
+using static Sellaro.DeadliestCatch.Gameplay.Tablet;
 
 namespace Sellaro.DeadliestCatch.UserInterface
 {

@@ -1,7 +1,7 @@
 using JetBrains.Annotations;
-using Sellaro.DeadliestCatch.Gameplay.Tablet;
+using static Sellaro.DeadliestCatch.Gameplay.Tablet;
 using Sellaro.DeadliestCatch.UserInterface;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.DeadliestCatch.UserInterface.Panels;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
 using Sellaro.Messages;
@@ -327,7 +327,7 @@ public class UserInterfaceControllerCrabVessel : UserInterfaceController
         // null-conditional on the next line never sees null.
         message.Properties.TargetCamera = _UIFrame.UICamera;
 
-        _UIFrame.ShowPanel(nameof(ComingSoonTooltipPanel), message?.Properties);
+        _UIFrame.ShowPanel("ComingSoonTooltipPanel", message?.Properties);
     }
 
     [MessageSlot(Cache = 0)]
@@ -336,7 +336,7 @@ public class UserInterfaceControllerCrabVessel : UserInterfaceController
         // Guarded because a hide can arrive before Start has created the frame.
         if(_UIFrame != null)
         {
-            _UIFrame.HidePanel(nameof(ComingSoonTooltipPanel));
+            _UIFrame.HidePanel("ComingSoonTooltipPanel");
         }
     }
 

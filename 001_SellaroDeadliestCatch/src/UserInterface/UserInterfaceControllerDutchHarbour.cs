@@ -1,6 +1,5 @@
-using Ce.Gambling.UserInterface;
 using JetBrains.Annotations;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
 using Sellaro.Messages;
 using UnityEngine;

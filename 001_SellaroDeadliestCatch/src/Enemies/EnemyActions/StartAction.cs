@@ -1,5 +1,4 @@
 using MessagePack;
-using Sellaro.DeadliestCatch.Practical;
 using Sellaro.DeadliestCatch.Systems.SaveSystem;
 using System;
 

@@ -8,7 +8,7 @@ using Sellaro.DeadliestCatch.Gameplay;
 using Sellaro.DeadliestCatch.Structure;
 using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.Systems.SaveSystem;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
 using Sellaro.DeadliestCatch.Systems.SceneLoading;
 using Sellaro.Messages;
@@ -187,12 +187,12 @@ namespace Sellaro.DeadliestCatch.GameData.Calendar
 		byte[] ISaveable.Serialize()
 		{
 			// Only the clock is saved. Season state is handled elsewhere.
-			return SaveSystem.SaveSystem.Serialize(new State() { CurrentTicks = _GameDateTime.Current.Ticks });
+			return Systems.SaveSystem.SaveSystem.Serialize(new State() { CurrentTicks = _GameDateTime.Current.Ticks });
 		}
 
 		void ISaveable.Deserialize(byte[] data)
 		{
-			var state = SaveSystem.SaveSystem.Deserialize<State>(data);
+			var state = Systems.SaveSystem.SaveSystem.Deserialize<State>(data);
 			// The Kind is taken from the current clock, since the saved ticks alone don't carry
 			// it.
 			var time = new DateTime(state.CurrentTicks, _GameDateTime.Current.Kind);
@@ -204,7 +204,7 @@ namespace Sellaro.DeadliestCatch.GameData.Calendar
 
 		void IInitializable.Initialize()
 		{
-			SaveSystem.SaveSystem.Register(this);
+			Systems.SaveSystem.SaveSystem.Register(this);
 			// Tutorial games register for saving but start no season.
 			if (_InitialValues.IsTutorial) return;
 			_CurrentSeason.StartSeason(_GameDateTime.Current, _SeasonSettings.Duration.RandomDuration());
@@ -212,7 +212,7 @@ namespace Sellaro.DeadliestCatch.GameData.Calendar
 
 		void IDisposable.Dispose()
 		{
-			SaveSystem.SaveSystem.Unregister(this);
+			Systems.SaveSystem.SaveSystem.Unregister(this);
 		}
 	}
 }

@@ -42,6 +42,14 @@ namespace Sellaro.DeadliestCatch.GameData.Calendar
         GameTask Schedule();
     }
 
+    /// <summary>
+    /// Returned by DisposeTask so that several tasks can be removed in one chain.
+    /// </summary>
+    public interface IDisposeTask
+    {
+        IDisposeTask DisposeTask(GameTask gameTask);
+    }
+
     public interface IGameDateTimeInfo
     {
         DateTime Current { get; }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
-using Sellaro.DeadliestCatch.Systems.Save;
 
 namespace Sellaro.DeadliestCatch.GameData.Calendar
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Sellaro.Messages;
 using Sellaro.DeadliestCatch.Systems.SaveSystem;
 using Sellaro.DeadliestCatch.Systems.SceneLoading;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
 using UnityEngine;
 using Zenject;

@@ -10,7 +10,6 @@ using Sellaro.DeadliestCatch.Gameplay.Ship;
 using Sellaro.DeadliestCatch.Gameplay.Services;
 using Sellaro.DeadliestCatch.Structure;
 using Sellaro.DeadliestCatch.Systems.SaveSystem;
-using Sellaro.DeadliestCatch.UserInterface.Gameplay.Player.Menu.Profile;
 using Sirenix.OdinInspector;
 using UnityEngine;
 using Zenject;
@@ -29,7 +28,7 @@ namespace Sellaro.DeadliestCatch.GameData.CareerMode
 		[Inject] private CargoHold _CargoHold;
 		[Inject] private ProcessingFactory _ProcessingFactory;
 		[Inject] private FinesOffice _FinesOffice;
-		[Inject] private Game _Game;
+		[Inject] private Structure.Game _Game;
 		[Inject] private CrewmenManagement _Crewmen;
 		[Inject] private Crew _Crew;
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
 using Sellaro.DeadliestCatch.Gameplay.GameState;
-using Sellaro.DeadliestCatch.Gameplay.LauncherGhost;
+using static Sellaro.DeadliestCatch.Gameplay.LauncherGhost;
 using Sellaro.DeadliestCatch.Systems.CameraManager;
 using Sellaro.DeadliestCatch.Systems.Input;
 using Sellaro.Messages;

@@ -1,6 +1,6 @@
 namespace Sellaro.DeadliestCatch.GameData.GameState
 {
-    using Shared;
+    using DeadliestCatch.Shared;
 
     public sealed class GameStateInstaller : PreviewInstaller<GameStateManager>
     {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Sellaro.Core;
-using Sellaro.Core.Collections;
 using Sellaro.DeadliestCatch.Gameplay.GameEvents;
 using Sellaro.DeadliestCatch.Gameplay.GameState;
 
@@ -75,11 +74,11 @@ namespace Sellaro.DeadliestCatch.GameData.GameState
                     // by an overlay.
                     if (stateHandler is TabletState || stateHandler is MapState || stateHandler is PauseState)
                     {
-                        _CurrentStateHandler.ExitState(isOverlayState: true);
+                        _CurrentStateHandler.ExitState(preserveCamera: true);
                     }
                     else
                     {
-                        _CurrentStateHandler.ExitState(isOverlayState: false);
+                        _CurrentStateHandler.ExitState(preserveCamera: false);
                     }
                 }
 
@@ -95,11 +94,11 @@ namespace Sellaro.DeadliestCatch.GameData.GameState
             // map or pause.
             if (_PreviousStateHandler is TabletState || _PreviousStateHandler is MapState || _PreviousStateHandler is PauseState)
             {
-                _CurrentStateHandler.EnterState(isOverlayState: true);
+                _CurrentStateHandler.EnterState(preserveCamera: true);
             }
             else
             {
-                _CurrentStateHandler.EnterState(isOverlayState: false);
+                _CurrentStateHandler.EnterState(preserveCamera: false);
             }
 
             // Raised after EnterState, carrying the new state.

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.Gameplay.GameState;
-using Sellaro.DeadliestCatch.Gameplay.Managers;
 using Sellaro.DeadliestCatch.Systems.Input;
 using Sellaro.DeadliestCatch.Systems.TimeScale;
 using Sirenix.OdinInspector;

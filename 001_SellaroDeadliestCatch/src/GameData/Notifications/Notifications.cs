@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using JetBrains.Annotations;
 using MEC;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.DeadliestCatch.UserInterface.Panels;
 using Sellaro.Messages;
 using Sirenix.OdinInspector;

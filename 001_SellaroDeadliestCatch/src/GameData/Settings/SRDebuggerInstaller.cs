@@ -1,6 +1,5 @@
 namespace Sellaro.DeadliestCatch.GameData.Settings
 {
-    using Managers.Debugger;
     using UnityEngine;
     using Zenject;
 

@@ -4,7 +4,7 @@ namespace Sellaro.DeadliestCatch.GameData.Settings
     using Gameplay.GameEvents;
     using JetBrains.Annotations;
     using Sirenix.OdinInspector;
-    using SROptions;
+    using static SROptions;
     using UnityEngine;
     using CategoryAttribute = System.ComponentModel.CategoryAttribute;
     using static SRDebuggerSettings.Settings;

@@ -18,7 +18,7 @@ namespace Sellaro.DeadliestCatch.GameData.ShopData
         [ShowInInspector] private Dictionary<EntityType, int> _InBasketItemsToAmountMap = new();
         private readonly Dictionary<EntityType, float> _TypeToPriceMap = new();
 
-        private readonly Game _Game;
+        private readonly Structure.Game _Game;
 
         [SerializeField] private Currency _ShopBasketCurrency;
 
@@ -36,7 +36,7 @@ namespace Sellaro.DeadliestCatch.GameData.ShopData
 
         public Dictionary<EntityType, int> InBasketItemsToAmountMap => _InBasketItemsToAmountMap;
         
-        internal ShopBasket(Game game)
+        internal ShopBasket(Structure.Game game)
         {
             _Game = game;
         }

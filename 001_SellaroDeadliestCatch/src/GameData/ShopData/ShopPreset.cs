@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Sellaro.DeadliestCatch.GameData.Ship;
-using Sellaro.DeadliestCatch.GameData.Ship.ShipTypes;
 using Sirenix.OdinInspector;
 using UnityEngine;
 

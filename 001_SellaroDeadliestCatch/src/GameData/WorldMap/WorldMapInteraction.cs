@@ -10,7 +10,7 @@ namespace Sellaro.DeadliestCatch.GameData.WorldMap
     /// Turns UI pointer callbacks into plain events. While disabled, down, up and click are
     /// suppressed, but enter, exit and drag still fire.
     /// </summary>
-    public class WorldMapInteraction : SerializedMonoBehaviour, IStoryComponentActivator, IWorldMapInteraction
+    public class WorldMapInteraction : SerializedMonoBehaviour, IStoryComponentActivator, IWorldMapInteraction, IPointerEnterHandler, IPointerExitHandler, IPointerDownHandler, IPointerUpHandler, IPointerClickHandler, IBeginDragHandler, IDragHandler, IEndDragHandler
     {
         public bool Enabled { get; set; } = true;
 

@@ -1,5 +1,4 @@
 using Sellaro.DeadliestCatch.Systems.Entities;
-using Sellaro.DeadliestCatch.Systems.Extensions;
 using Sellaro.DeadliestCatch.Systems.Transpose;
 using UnityEngine;
 using Zenject;

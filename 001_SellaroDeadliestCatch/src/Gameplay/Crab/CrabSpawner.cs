@@ -85,7 +85,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Crab
         
         private GameObject GetCrabBody(bool isGenderCorrect)
         {
-            CrabBodyComponent crabBodyComponent = _GameObjectFactory.Create(isGenderCorrect ? _Settings.CrabSpawnerSettings.MaleCrabPrefab : _Settings.CrabSpawnerSettings.FemaleCrabPrefab);
+            CrabBodyComponent crabBodyComponent = _GameObjectFactory.Create(isGenderCorrect ? _Settings.CrabSpawnerSettings.MaleCrabPrefab : _Settings.CrabSpawnerSettings.FemaleCrabPrefab).GetComponent<CrabBodyComponent>();
             return crabBodyComponent.gameObject;
         }
         

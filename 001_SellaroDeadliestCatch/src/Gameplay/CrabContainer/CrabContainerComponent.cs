@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using DG.Tweening;
 using MEC;
-using Sellaro.DeadliestCatch.Extensions;
 using Sellaro.DeadliestCatch.Gameplay.Crab;
 using Sellaro.DeadliestCatch.Systems.Entities;
-using Sellaro.DeadliestCatch.Systems.Extensions;
 using Sellaro.DeadliestCatch.Systems.Transpose;
 using JetBrains.Annotations;
 using Sirenix.OdinInspector;

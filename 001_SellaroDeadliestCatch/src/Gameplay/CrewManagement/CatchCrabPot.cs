@@ -7,7 +7,6 @@ using MessagePack;
 using MessagePack.Formatters;
 using Sellaro.DeadliestCatch.GameData;
 using Sellaro.DeadliestCatch.GameData.Equipment;
-using Sellaro.DeadliestCatch.GameData.Outline;
 using Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
 using Sellaro.DeadliestCatch.Gameplay.CrabPot;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
@@ -131,11 +130,11 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         public override Assignments Type => Assignments.CatchCrabPot;
         
         public override bool IsAvailable => 
-            !qk.IsPlayerCatchingCrabPot
-            && (qk.IsCrabPotInCatchRange
-                || qk.IsCrabPotCatched
-                || qk.IsGrapplingHookPullingActive)
-            && !qk.IsCrabPotOnCoiler;
+            !WorldStates.IsPlayerCatchingCrabPot
+            && (WorldStates.IsCrabPotInCatchRange
+                || WorldStates.IsCrabPotCatched
+                || WorldStates.IsGrapplingHookPullingActive)
+            && !WorldStates.IsCrabPotOnCoiler;
 
         public override IReadOnlyList<ISubtask> Subtasks
         {
@@ -332,7 +331,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 
                     // Puts the hook back in the slot only when the slot is empty. Otherwise the
                     // hook is just dropped.
-                    if (!qk.IsGrapplingHookInSlot)
+                    if (!WorldStates.IsGrapplingHookInSlot)
                     {
                         _PotActivation.PutGrapplingHookInSlot(pickableItem);
                     }
@@ -364,8 +363,8 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             {
                 // Fetches a hook only when none is mounted, one exists somewhere, and the crewman
                 // is not already holding one.
-                if (!qk.IsGrapplingHookReady
-                    && qk.IsAnyGrapplingHookAvailable
+                if (!WorldStates.IsGrapplingHookReady
+                    && WorldStates.IsAnyGrapplingHookAvailable
                     && !_CrewmanHand[CrewmanHand.IsGrapplingHookTaken])
                 {
                     if (!_IsWalkingToDestination
@@ -379,7 +378,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                             // fallback, and it is also used when standing at the throw waypoint
                             // with the slot empty.
                             if (_CurrentDestination == DestinationsOrder.GrapplingHook_Throw
-                                && qk.IsGrapplingHookInSlot)
+                                && WorldStates.IsGrapplingHookInSlot)
                             {
                                 // The hard cast throws if the slot holds something that is not a
                                 // GrapplingHook. The null check below only catches an empty
@@ -422,10 +421,10 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             {
                 // Mounting is skipped while the coiler is pulling or has pulled, so a hook is
                 // never mounted during a haul.
-                if (!qk.IsGrapplingHookReady
+                if (!WorldStates.IsGrapplingHookReady
                     && _CrewmanHand[CrewmanHand.IsGrapplingHookTaken]
-                    && !qk.IsCoilerPulling
-                    && !qk.IsCoilerPulled)
+                    && !WorldStates.IsCoilerPulling
+                    && !WorldStates.IsCoilerPulled)
                 {
                     if (!_IsWalkingToDestination
                         && _CurrentDestination == DestinationsOrder.GrapplingHook_Throw
@@ -453,11 +452,11 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         {
             while (true)
             {
-                if (qk.IsGrapplingHookReady
-                    && !qk.IsCoilerPulling
+                if (WorldStates.IsGrapplingHookReady
+                    && !WorldStates.IsCoilerPulling
                     && !_CrewmanHand[CrewmanHand.IsGrapplingHookTaken]
-                    && !qk.IsCoilerPulling
-                    && !qk.IsCoilerPulled)
+                    && !WorldStates.IsCoilerPulling
+                    && !WorldStates.IsCoilerPulled)
                 {
                     if (!_IsWalkingToDestination
                         && _CurrentDestination == DestinationsOrder.GrapplingHook_Throw
@@ -510,8 +509,8 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                     // A mounted hook, or a working hook in the slot, always sends the crewman to
                     // the throw point, even if he holds another hook. When no hook is reachable he
                     // falls back to the launcher buttons.
-                    if (qk.IsGrapplingHookReady
-                        || (qk.IsGrapplingHookInSlot && qk.IsGrapplingHookWorking))
+                    if (WorldStates.IsGrapplingHookReady
+                        || (WorldStates.IsGrapplingHookInSlot && WorldStates.IsGrapplingHookWorking))
                     {
                         desiredDestination = DestinationsOrder.GrapplingHook_Throw;
                     }
@@ -519,7 +518,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                     {
                         desiredDestination = DestinationsOrder.GrapplingHook_Throw;
                     }
-                    else if (qk.IsGrapplingHookAvailableInStorage)
+                    else if (WorldStates.IsGrapplingHookAvailableInStorage)
                     {
                         desiredDestination = DestinationsOrder.Warehouse;
                     }
@@ -550,7 +549,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             {
                 // Equivalent to "any hook available or one in hand". The NoHook blocker is added
                 // only while the subtask is not yet completed.
-                if ((qk.IsAnyGrapplingHookAvailable && !_CrewmanHand[CrewmanHand.IsGrapplingHookTaken])
+                if ((WorldStates.IsAnyGrapplingHookAvailable && !_CrewmanHand[CrewmanHand.IsGrapplingHookTaken])
                     || _CrewmanHand[CrewmanHand.IsGrapplingHookTaken])
                 {
                     _GetTheHook.RemoveBlocker(Subtask.BlockerType.NoHook);
@@ -567,7 +566,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                 {
                     _GetTheHook.CurrentStatus = Subtask.Status.Completed;
                 }
-                else if (qk.IsAnyGrapplingHookAvailable && IsAvailable)
+                else if (WorldStates.IsAnyGrapplingHookAvailable && IsAvailable)
                 {
                     if (_GetTheHook.CurrentStatus != Subtask.Status.Completed)
                     {
@@ -575,7 +574,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                     }
                 }
 
-                if (qk.IsPlayerCatchingCrabPot)
+                if (WorldStates.IsPlayerCatchingCrabPot)
                 {
                     _CatchThePot.AddBlocker(Subtask.BlockerType.Temporary);
                 }
@@ -584,19 +583,19 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                     _CatchThePot.RemoveBlocker(Subtask.BlockerType.Temporary);
                 }
                 
-                if (qk.IsGrapplingHookPullingActive && IsAvailable)
+                if (WorldStates.IsGrapplingHookPullingActive && IsAvailable)
                 {
                     _CatchThePot.CurrentStatus = Subtask.Status.InProgress;
                 }
 
-                if (qk.IsCrabPotAttachedToCoiler)
+                if (WorldStates.IsCrabPotAttachedToCoiler)
                 {
                     _PutOnCoiler.CurrentStatus = Subtask.Status.Completed;
                 }
 
                 // A pot already on the coiler blocks PutOnCoiler unless that subtask is finished,
                 // which marks a state this task did not produce.
-                if (qk.IsCrabPotOnCoiler)
+                if (WorldStates.IsCrabPotOnCoiler)
                 {
                     if (_PutOnCoiler.CurrentStatus != Subtask.Status.Completed)
                     {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using MessagePack;
-using Sellaro.DeadliestCatch.GameData.Crabs;
 using Sellaro.DeadliestCatch.GameData.Equipment;
-using Sellaro.DeadliestCatch.Gameplay.Crabs;
 
 namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement {
     [MessagePackObject(true)]

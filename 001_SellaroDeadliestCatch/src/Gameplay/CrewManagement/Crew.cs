@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using Sellaro.DeadliestCatch.Gameplay.InteractiveObjects;
 using Sirenix.OdinInspector;
 using UnityEngine;
 

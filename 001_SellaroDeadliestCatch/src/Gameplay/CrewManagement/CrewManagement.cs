@@ -150,7 +150,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             // unstarted ones just trigger re-selection.
             if (_OngoingAssignments.ContainsValue(assignment))
             {
-                if (args.CurrentStatus == Assignment.Status.Blocked || args.CurrentStatus == Assignment.Status.Paused)
+                if (args.CurrentStatus == Assignment.Status.Blocked || args.CurrentStatus == Assignment.Status.Inactive)
                 {
                     assignment.StopWorking();
                     // Single relies on each assignment being ongoing for at most one crewman. A
@@ -278,7 +278,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             {
                 foreach (Assignment assignment in assignmentCollection.Assignments)
                 {
-                    if (assignment.AssignedCrewman == crewman && assignment.CurrentStatus != Assignment.Status.Paused && assignment.IsAvailable && !_OngoingAssignments.ContainsValue(assignment))
+                    if (assignment.AssignedCrewman == crewman && assignment.CurrentStatus != Assignment.Status.Inactive && assignment.IsAvailable && !_OngoingAssignments.ContainsValue(assignment))
                     {
                         if (priorityAssignment == null)
                         {

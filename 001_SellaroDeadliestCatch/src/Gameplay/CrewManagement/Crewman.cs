@@ -1,6 +1,5 @@
 using System;
 using Sellaro.DeadliestCatch.Gameplay.GameEvents;
-using Sellaro.DeadliestCatch.Gameplay.InteractiveObjects;
 using Sellaro.DeadliestCatch.Gameplay.Interaction;
 using Sirenix.OdinInspector;
 using UnityEngine;

@@ -200,7 +200,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 			// animation and a Walking one only stops movement.
 			switch (Crewman.CurrentStatus)
 			{
-				case Crewman.Status.Walking:
+				case Crewman.Status.Idling:
 					_AnimationsComponent.StopMovementAnimations();
 
 					_AnimationsComponent.StopAnimation(CrewmanAnimationsComponent.Animation.SortingCrabs);
@@ -239,7 +239,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 		{
 			switch (args.CurrentStatus)
 			{
-				case Crewman.Status.Walking:
+				case Crewman.Status.Idling:
 					_AnimationsComponent.StopMovementAnimations();
 
 					_AnimationsComponent.StopAnimation(CrewmanAnimationsComponent.Animation.SortingCrabs);

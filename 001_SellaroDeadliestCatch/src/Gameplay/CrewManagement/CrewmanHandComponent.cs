@@ -1,6 +1,6 @@
 using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.Gameplay.Interaction;
-using Sellaro.DeadliestCatch.Gameplay.Interaction.Interactions;
+using static Sellaro.DeadliestCatch.Gameplay.Interaction.Interactions;
 using Sirenix.OdinInspector;
 using UnityEngine;
 

@@ -1,7 +1,7 @@
 using System;
 using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.GameData.Equipment;
-using Sellaro.DeadliestCatch.GameData.Equipment.ItemsStorage;
+using static Sellaro.DeadliestCatch.GameData.Equipment.ItemsStorage;
 using Sellaro.DeadliestCatch.Gameplay.Interaction;
 using Sirenix.OdinInspector;
 using UnityEngine;

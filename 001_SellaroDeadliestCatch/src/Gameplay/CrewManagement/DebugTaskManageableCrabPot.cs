@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Sellaro.DeadliestCatch.Gameplay.Crab;
 using Sellaro.DeadliestCatch.Gameplay.CrabPot;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
-using Sellaro.DeadliestCatch.Gameplay.Equipment.Interfaces;
 using Sellaro.DeadliestCatch.ItemOrganization;
 using Sellaro.DeadliestCatch.Structure;
 using Sellaro.DeadliestCatch.Systems.Entities;

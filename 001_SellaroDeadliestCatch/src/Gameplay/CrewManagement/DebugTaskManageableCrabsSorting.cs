@@ -5,7 +5,6 @@ using JetBrains.Annotations;
 using MEC;
 using Sellaro.DeadliestCatch.Gameplay.Crab;
 using Sellaro.DeadliestCatch.Gameplay.CrabsSorting;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.Input;
 using Sirenix.OdinInspector;
 using UnityEngine;
 using Zenject;

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
-using Sellaro.DeadliestCatch.Gameplay.Equipment.Crane;
-using Sellaro.DeadliestCatch.Gameplay.Equipment.Interfaces;
+using static Sellaro.DeadliestCatch.Gameplay.Equipment.Crane;
 using UnityEngine;
 using Zenject;
 

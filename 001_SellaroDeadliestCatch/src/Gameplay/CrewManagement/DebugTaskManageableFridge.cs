@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.GameData.Equipment;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
-using Sellaro.DeadliestCatch.Gameplay.Equipment.Interfaces;
 using Sellaro.DeadliestCatch.Gameplay.Interaction;
 using UnityEngine;
 using Zenject;

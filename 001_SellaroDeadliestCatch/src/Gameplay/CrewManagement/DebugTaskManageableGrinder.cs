@@ -1,9 +1,7 @@
 using System;
 using JetBrains.Annotations;
-using Sellaro.DeadliestCatch.Gameplay.Equipment.Grinder;
-using Sellaro.DeadliestCatch.Gameplay.Equipment.Interfaces;
+using static Sellaro.DeadliestCatch.Gameplay.Equipment.Grinder;
 using Sellaro.DeadliestCatch.Gameplay.Interaction;
-using Sellaro.DeadliestCatch.GameplayCore.Timer;
 using UnityEngine;
 using Zenject;
 

@@ -1,7 +1,7 @@
 using System;
 using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
-using Sellaro.DeadliestCatch.Gameplay.Equipment.Launcher;
+using static Sellaro.DeadliestCatch.Gameplay.Equipment.Launcher;
 using UnityEngine;
 using Zenject;
 

@@ -1,10 +1,10 @@
-using DebugTaskManageableBasket;
-using DebugTaskManageableCrabPot;
-using DebugTaskManageableCrabsSorting;
-using DebugTaskManageableFridge;
-using DebugTaskManageableGrinder;
-using DebugTaskManageableLauncher;
-using DebugTaskManageableSortingTable;
+using static Sellaro.DeadliestCatch.Gameplay.CrewManagement.DebugTaskManageableBasket;
+using static Sellaro.DeadliestCatch.Gameplay.CrewManagement.DebugTaskManageableCrabPot;
+using static Sellaro.DeadliestCatch.Gameplay.CrewManagement.DebugTaskManageableCrabsSorting;
+using static Sellaro.DeadliestCatch.Gameplay.CrewManagement.DebugTaskManageableFridge;
+using static Sellaro.DeadliestCatch.Gameplay.CrewManagement.DebugTaskManageableGrinder;
+using static Sellaro.DeadliestCatch.Gameplay.CrewManagement.DebugTaskManageableLauncher;
+using static DebugTaskManageableSortingTable;
 using Sellaro.DeadliestCatch.GameData.Equipment;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
 using Zenject;

@@ -10,7 +10,6 @@ using MessagePack;
 using Sellaro.DeadliestCatch.Gameplay.CrabContainer;
 using Sellaro.DeadliestCatch.Gameplay.Navigation;
 using Sellaro.DeadliestCatch.Systems.Entities;
-using Sellaro.DeadliestCatch.SuccessWindows;
 using Sirenix.OdinInspector;
 using Zenject;
 
@@ -329,7 +328,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                                 // Skips items already held and the grappling hook sitting in its
                                 // slot; this filter must match UpdateCycle so availability and
                                 // targeting agree.
-                                if (entity is IPickableItem item && !item.IsInHand && item != HookSlot.CurrentGrapplingHookInSlot)
+                                if (entity is IPickableItem item && !item.IsInHand && item != WorldStates.CurrentGrapplingHookInSlot)
                                 {
                                     if (entity.Type == EntityType.CrabContainer)
                                     {
@@ -382,7 +381,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                 _IsAvailable = _ItemInHand != null;
                 foreach (var entity in _ItemsSystem.Vessel)
                 {
-                    if (entity is IPickableItem item && !item.IsInHand && item != HookSlot.CurrentGrapplingHookInSlot)
+                    if (entity is IPickableItem item && !item.IsInHand && item != WorldStates.CurrentGrapplingHookInSlot)
                     {
                         if (entity.Type == EntityType.CrabContainer)
                         {

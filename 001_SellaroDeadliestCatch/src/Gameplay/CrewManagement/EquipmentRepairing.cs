@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Sellaro.DeadliestCatch.Gameplay.Vessel;
-using Sellaro.DeadliestCatch.InGameTime;
 using Sirenix.OdinInspector;
 using UnityEngine;
 using MessagePack;

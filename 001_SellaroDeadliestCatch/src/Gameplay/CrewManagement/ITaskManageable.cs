@@ -8,8 +8,8 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
     /// </summary>
     public interface ITaskManageableSortingTable
     {
-        public event EventHandler<CrabsSorting.SortingTable.ChangeState> StateChanged;
-        public CrabsSorting.SortingTable.SortingTableState CurrentState { get; }
+        public event EventHandler<Gameplay.CrabsSorting.SortingTable.ChangeState> StateChanged;
+        public Gameplay.CrabsSorting.SortingTable.SortingTableState CurrentState { get; }
         public bool TryOpen();
         public bool TryClose();
     }
@@ -19,11 +19,11 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
     /// </summary>
     public interface ITaskManageableCrabsSorting
     {
-        public event EventHandler<CrabsSorting.SortingTable.SortingStartedArgs> SortingStarted;
-        public event EventHandler<CrabsSorting.SortingTable.SortingEndedArgs> SortingEnded;
+        public event EventHandler<Gameplay.CrabsSorting.SortingTable.SortingStartedArgs> SortingStarted;
+        public event EventHandler<Gameplay.CrabsSorting.SortingTable.SortingEndedArgs> SortingEnded;
         public event EventHandler<SortingTableArgs.CrabAddedToPile> CrabAddedToPile;
-        public event EventHandler<CrabsSorting.SortingTable.ReadyForNextActionArgs> ReadyForNextAction;
-        public event EventHandler<CrabsSorting.SortingTable.CrabsRemovedFromTableArgs> CrabsRemovedFromTable;
+        public event EventHandler<Gameplay.CrabsSorting.SortingTable.ReadyForNextActionArgs> ReadyForNextAction;
+        public event EventHandler<Gameplay.CrabsSorting.SortingTable.CrabsRemovedFromTableArgs> CrabsRemovedFromTable;
         int MainPileCrabAmount { get; }
         /// <summary>
         /// Total of crabs in the main pile and on the table.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Sellaro.DeadliestCatch.Gameplay.Interaction;
-using Sellaro.DeadliestCatch.GameData.Equipment.ItemsStorage;
+using static Sellaro.DeadliestCatch.GameData.Equipment.ItemsStorage;
 
 namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 {

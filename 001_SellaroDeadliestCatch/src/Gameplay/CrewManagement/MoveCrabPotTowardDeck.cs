@@ -1,32 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AT.Extensions.Collection;
 using Cinemachine;
 using JetBrains.Annotations;
 using MEC;
 using MessagePack;
 using MessagePack.Formatters;
-using Sellaro.Core.SoundManagement;
-using Sellaro.DeadliestCatch.AudioManagement;
 using Sellaro.DeadliestCatch.Gameplay.Bait;
 using Sellaro.DeadliestCatch.Gameplay.CrabPot;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
-using Sellaro.DeadliestCatch.Gameplay.Interface;
-using Sellaro.DeadliestCatch.Gameplay.Interface.Charts;
 using Sellaro.DeadliestCatch.Gameplay.Navigation;
 using Sellaro.DeadliestCatch.GameData.Equipment;
 using Sellaro.DeadliestCatch.ItemOrganization;
-using Sellaro.DeadliestCatch.Service.Audio;
 using Sellaro.DeadliestCatch.Structure;
-using Sellaro.DeadliestCatch.Systems.InputManagement;
-using Sellaro.DeadliestCatch.UI;
 using Sellaro.DeadliestCatch.Systems;
-using Sellaro.DeadliestCatch.Systems.NotificationSystem;
 using Sellaro.DeadliestCatch.Systems.SaveSystem;
-using Sellaro.DeadliestCatch.Systems.Tutorialsystem;
-using Sellaro.DeadliestCatch.Utilities.Constants;
-using Sellaro.Messages.Interface;
 using Sirenix.OdinInspector;
 using UnityEngine;
 using UnityEngine.UI;
@@ -160,7 +148,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         /// The assignment is available when an empty pot sits on the launcher, or when a pot
         /// already hangs on the crane. The &amp;&amp; binds tighter than the ||.
         /// </summary>
-        public override bool IsAvailable => qk.IsCrabPotOnLauncher && !qk.IsCrabPotWithCrabs || qk.IsCrabPotOnCrane;
+        public override bool IsAvailable => WorldStates.IsCrabPotOnLauncher && !WorldStates.IsCrabPotWithCrabs || WorldStates.IsCrabPotOnCrane;
 
         public override IReadOnlyList<ISubtask> Subtasks
         {
@@ -244,11 +232,11 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             // The initial crane state comes from where the pot is. If it already hangs on the
             // crane, the crane heads to the organizer; in every other case it goes for the pot on
             // the launcher.
-            if (qk.IsCrabPotOnCrane)
+            if (WorldStates.IsCrabPotOnCrane)
                 _CraneNavigation[CraneWaypoint.GoingToOrganizer] = true;
-            if (!qk.IsCrabPotOnCrane && qk.IsCraneAbleToPickCrabPotFromLauncher)
+            if (!WorldStates.IsCrabPotOnCrane && WorldStates.IsCraneAbleToPickCrabPotFromLauncher)
                 _CraneNavigation[CraneWaypoint.GoingForCrabPotOnLauncher] = true;
-            if (!qk.IsCrabPotOnCrane && !qk.IsCraneAbleToPickCrabPotFromLauncher)
+            if (!WorldStates.IsCrabPotOnCrane && !WorldStates.IsCraneAbleToPickCrabPotFromLauncher)
                 _CraneNavigation[CraneWaypoint.GoingForCrabPotOnLauncher] = true;
         }
 
@@ -380,7 +368,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             {
                 // The launcher is lowered only while the sorting table is closed and the crane
                 // cannot pick the pot from its current position.
-                if (qk.IsCrabPotOnLauncher && !qk.IsCraneAbleToPickCrabPotFromLauncher && !qk.IsLauncherLowered && qk.IsSortingTableClosed)
+                if (WorldStates.IsCrabPotOnLauncher && !WorldStates.IsCraneAbleToPickCrabPotFromLauncher && !WorldStates.IsLauncherLowered && WorldStates.IsSortingTableClosed)
                 {
                      if (!_IsWalkingToDestination            &&
                          _CurrentDestination == DestinationsOrder.Launcher_Lever &&
@@ -397,7 +385,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         {
             while (true)
             {
-                if (qk.IsCrabPotOnLauncher && qk.IsLauncherLowered && qk.IsCrabPotWithBuoy)
+                if (WorldStates.IsCrabPotOnLauncher && WorldStates.IsLauncherLowered && WorldStates.IsCrabPotWithBuoy)
                 {
                     // Taking Buoy from pot.
                     if (!_IsWalkingToDestination            &&
@@ -471,7 +459,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         {
             while (true)
             {
-                if (qk.IsCrabPotOnLauncher && qk.IsLauncherLowered && qk.IsCrabPotWithBait)
+                if (WorldStates.IsCrabPotOnLauncher && WorldStates.IsLauncherLowered && WorldStates.IsCrabPotWithBait)
                 {
                     if (!_IsWalkingToDestination                                               &&
                          _CurrentDestination == DestinationsOrder.Pot_DismountBait             &&
@@ -481,7 +469,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                         // A closed door is opened first. The 2 second wait gives the door time to
                         // open, and the bait is taken on a later pass once IsCrabPotDoorOpen
                         // holds.
-                        if (qk.IsCrabPotDoorClose)
+                        if (WorldStates.IsCrabPotDoorClose)
                         {
                             ((ITaskManageableCrabPot) _Launcher.CurrentLaunchable).TryOpenDoor();
                             yield return Timing.WaitForSeconds(2f);
@@ -509,7 +497,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             {
                 // The door is closed only after the bait is gone, so it never shuts with bait
                 // still inside.
-                if (qk.IsCrabPotOnLauncher && qk.IsLauncherLowered && qk.IsCrabPotDoorOpen && !qk.IsCrabPotWithBait)
+                if (WorldStates.IsCrabPotOnLauncher && WorldStates.IsLauncherLowered && WorldStates.IsCrabPotDoorOpen && !WorldStates.IsCrabPotWithBait)
                 {
                     if (!_IsWalkingToDestination                                               &&
                          _CurrentDestination == DestinationsOrder.Pot_CloseDoor                &&
@@ -558,19 +546,19 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         {
             while (true)
             {
-                if (qk.IsCrabPotOnLauncher && qk.IsCraneAbleToPickCrabPotFromLauncher || qk.IsCrabPotOnCrane)
+                if (WorldStates.IsCrabPotOnLauncher && WorldStates.IsCraneAbleToPickCrabPotFromLauncher || WorldStates.IsCrabPotOnCrane)
                 {
-                    if (!qk.IsCraneControlledByPlayer && !IsWalkingToDestination() &&
+                    if (!WorldStates.IsCraneControlledByPlayer && !IsWalkingToDestination() &&
                         ReachedProperDestination() && ReachedDestination())
                     {
                         // Pot still on the launcher: move to the launcher safe spot, then attach
                         // the pot there. Both steps use the same target, so the second
                         // CraneTranslation reaches it again at once and fires PickupAction.
-                        if (qk.IsCrabPotOnLauncher && !qk.IsCrabPotOnCrane)
+                        if (WorldStates.IsCrabPotOnLauncher && !WorldStates.IsCrabPotOnCrane)
                         {
                             _CraneNavigation[CraneWaypoint.IsCraneInSafeSpot] = false;
                             {
-                                if (!qk.IsCrabPotOnCrane)
+                                if (!WorldStates.IsCrabPotOnCrane)
                                 {
                                     if (_CraneNavigation[CraneWaypoint.GoingForCrabPotOnLauncher])
                                     {
@@ -604,7 +592,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                                 }
                             }
                         }
-                        else if (qk.IsCrabPotOnCrane)
+                        else if (WorldStates.IsCrabPotOnCrane)
                         {
                             if (_CraneNavigation[CraneWaypoint.GoingToOrganizer])
                             {
@@ -642,7 +630,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 
                                 foreach (ObjectOrganizerSlot slot in _ObjectOrganizer.Slots)
                                 {
-                                    Vector2 playerPositionXZ = new Vector2(qk.PlayerPosition.x, qk.PlayerPosition.z);
+                                    Vector2 playerPositionXZ = new Vector2(WorldStates.PlayerPosition.x, WorldStates.PlayerPosition.z);
                                     Vector2 organizerSlotPositionXZ = new Vector2(slot.Position.x, slot.Position.z);
                                     
                                     if(Vector2.Distance(playerPositionXZ, organizerSlotPositionXZ) <= 
@@ -706,13 +694,13 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                     // While the crane cannot lift the pot straight off the launcher, the crewman
                     // works the pot by hand. He lowers the launcher, then takes the buoy, then the
                     // bait, then closes the door.
-                    if (!qk.IsCraneAbleToPickCrabPotFromLauncher)
+                    if (!WorldStates.IsCraneAbleToPickCrabPotFromLauncher)
                     {
-                        if (!qk.IsLauncherLowered)
+                        if (!WorldStates.IsLauncherLowered)
                             currentDesignatedDestination = DestinationsOrder.Launcher_Lever;
-                        else if (qk.IsCrabPotWithBuoy)
+                        else if (WorldStates.IsCrabPotWithBuoy)
                             currentDesignatedDestination = DestinationsOrder.Pot_DismountBuoy;
-                        else if (qk.IsCrabPotWithBait)
+                        else if (WorldStates.IsCrabPotWithBait)
                             currentDesignatedDestination = DestinationsOrder.Pot_DismountBait;
                         else
                             currentDesignatedDestination = DestinationsOrder.Pot_CloseDoor;
@@ -731,7 +719,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                     
                     // Once the pot hangs on the crane, the crewman must stay at the console for
                     // the whole organizer run, even while still holding an item.
-                    if (qk.IsCrabPotOnCrane)
+                    if (WorldStates.IsCrabPotOnCrane)
                     {
                         currentDesignatedDestination = DestinationsOrder.Console_CraneControls;
                     }
@@ -766,7 +754,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         {
             while (true)
             {
-                if (qk.IsCraneBroken)
+                if (WorldStates.IsCraneBroken)
                 {
                     // The Broken blocker is added only to a subtask that is not yet completed. It
                     // is removed as soon as the crane works again.
@@ -778,18 +766,18 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                     _SettingPotAside.RemoveBlocker(Subtask.BlockerType.Broken);
                 }
                 
-                if (IsAvailable && !qk.IsCraneBroken)
+                if (IsAvailable && !WorldStates.IsCraneBroken)
                 {
-                    if (qk.IsCrabPotOnLauncher)
+                    if (WorldStates.IsCrabPotOnLauncher)
                     {
                         _SettingPotAside.CurrentStatus = Subtask.Status.InProgress;
                     }
-                    else if(!qk.IsCrabPotOnCrane)
+                    else if(!WorldStates.IsCrabPotOnCrane)
                     {
                         _SettingPotAside.AddBlocker(Subtask.BlockerType.WrongState);
                     }
 
-                    if (qk.IsCrabPotOnLauncher || qk.IsCrabPotOnCrane)
+                    if (WorldStates.IsCrabPotOnLauncher || WorldStates.IsCrabPotOnCrane)
                     {
                         _SettingPotAside.RemoveBlocker(Subtask.BlockerType.WrongState);
                     }

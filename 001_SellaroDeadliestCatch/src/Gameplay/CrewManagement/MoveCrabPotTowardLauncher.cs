@@ -82,7 +82,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 		};
 
 		[System.Serializable]
-		private enum CraneWaypoint
+		internal enum CraneWaypoint
 		{
 			IsCraneInSafeSpot,
 			GoingForCrabPotInStorage,
@@ -93,7 +93,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 		}
 
 		[System.Serializable]
-		private enum DestinationsOrder
+		internal enum DestinationsOrder
 		{
 			Default,
 			/// <summary>
@@ -121,11 +121,11 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 				// there is no pots in the launcher
 				// there is pots either in the storage compartments nor on the crane
 				// launcher is raised or lowered
-				return (!PrimitiveTablet.IsCrabPotOnLauncher &&
-				       ((PrimitiveTablet.IsCrabPotInOrganizer || PrimitiveTablet.IsCrabPotOnCrane) &&
-				        (PrimitiveTablet.IsLauncherCentered || PrimitiveTablet.IsLauncherLowered))) ||
-				       (PrimitiveTablet.IsCrabPotWithCrabs ||
-				        (PrimitiveTablet.IsCrabPotOnLauncher && PrimitiveTablet.IsSortingTableOpen));
+				return (!WorldStates.IsCrabPotOnLauncher &&
+				       ((WorldStates.IsCrabPotInOrganizer || WorldStates.IsCrabPotOnCrane) &&
+				        (WorldStates.IsLauncherCentered || WorldStates.IsLauncherLowered))) ||
+				       (WorldStates.IsCrabPotWithCrabs ||
+				        (WorldStates.IsCrabPotOnLauncher && WorldStates.IsSortingTableOpen));
 			}
 		}
 
@@ -170,13 +170,13 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 			_RiseWinchHookHandle = Timing.RunCoroutine(RiseWinchHookCycle());
 
 			// be sure to initialize the go to launcher maneuver or the go to crab pot pickup maneuver
-			if (PrimitiveTablet.IsCrabPotOnCrane && !PrimitiveTablet.IsCrabPotOnLauncher)
+			if (WorldStates.IsCrabPotOnCrane && !WorldStates.IsCrabPotOnLauncher)
 				_CraneNavigation[GoingForLauncher] = true;
-			else if (!PrimitiveTablet.IsCrabPotOnCrane && !PrimitiveTablet.IsCrabPotOnLauncher)
+			else if (!WorldStates.IsCrabPotOnCrane && !WorldStates.IsCrabPotOnLauncher)
 				_CraneNavigation[GoingForCrabPotInStorage] = true;
-			else if (PrimitiveTablet.IsCrabPotOnCrane && PrimitiveTablet.IsCrabPotOnLauncher)
+			else if (WorldStates.IsCrabPotOnCrane && WorldStates.IsCrabPotOnLauncher)
 				_CraneNavigation[GoingForLauncher] = true;
-			else if (!PrimitiveTablet.IsCrabPotOnCrane && PrimitiveTablet.IsCrabPotOnLauncher)
+			else if (!WorldStates.IsCrabPotOnCrane && WorldStates.IsCrabPotOnLauncher)
 				_CraneNavigation[GoingForCrabPotInStorage] = true;
 		}
 
@@ -257,7 +257,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 		{
 			while (true)
 			{
-				if (PrimitiveTablet.IsWinchLowered && !PrimitiveTablet.IsWinchHookInInteraction)
+				if (WorldStates.IsWinchLowered && !WorldStates.IsWinchHookInInteraction)
 				{
 					// Like every action cycle, this acts only when the crewman has arrived at its
 					// matching destination and is within interaction distance of it. Walking
@@ -277,8 +277,8 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 		{
 			while (true)
 			{
-				if (PrimitiveTablet.IsCrabPotOnLauncher && PrimitiveTablet.IsCrabPotWithCrabs &&
-				    PrimitiveTablet.IsCrabPotDoorOpen && PrimitiveTablet.IsSortingTableOpen)
+				if (WorldStates.IsCrabPotOnLauncher && WorldStates.IsCrabPotWithCrabs &&
+				    WorldStates.IsCrabPotDoorOpen && WorldStates.IsSortingTableOpen)
 				{
 					if (!_IsWalkingToDestination
 					    && _CurrentDestination == Launcher_Action
@@ -296,9 +296,9 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 		{
 			while (true)
 			{
-				if (PrimitiveTablet.IsSortingTableOpen &&
-				    ((PrimitiveTablet.IsCrabPotOnLauncher && !PrimitiveTablet.IsCrabPotWithCrabs) ||
-				     !PrimitiveTablet.IsCrabPotOnLauncher))
+				if (WorldStates.IsSortingTableOpen &&
+				    ((WorldStates.IsCrabPotOnLauncher && !WorldStates.IsCrabPotWithCrabs) ||
+				     !WorldStates.IsCrabPotOnLauncher))
 				{
 					if (!_IsWalkingToDestination
 					    && _CurrentDestination == SortingTable_Buttons
@@ -316,8 +316,8 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 		{
 			while (true)
 			{
-				if (PrimitiveTablet.IsCrabPotOnLauncher && PrimitiveTablet.IsCrabPotWithCrabs &&
-				    PrimitiveTablet.IsCrabPotDoorOpen && !PrimitiveTablet.IsSortingTableOpen)
+				if (WorldStates.IsCrabPotOnLauncher && WorldStates.IsCrabPotWithCrabs &&
+				    WorldStates.IsCrabPotDoorOpen && !WorldStates.IsSortingTableOpen)
 				{
 					if (!_IsWalkingToDestination
 					    && _CurrentDestination == SortingTable_Buttons
@@ -328,11 +328,11 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 						// The launcher is first nudged toward the centred position, lowering it
 						// from raised or raising it from lowered. TryOpen is still called the same
 						// frame, whatever the outcome.
-						if (!PrimitiveTablet.IsLauncherCentered)
+						if (!WorldStates.IsLauncherCentered)
 						{
-							if (PrimitiveTablet.IsLauncherRaised)
+							if (WorldStates.IsLauncherRaised)
 								_Launcher.TryLower();
-							else if (PrimitiveTablet.IsLauncherLowered)
+							else if (WorldStates.IsLauncherLowered)
 								_Launcher.TryRise();
 						}
 
@@ -348,15 +348,15 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 		{
 			while (true)
 			{
-				if (PrimitiveTablet.IsCrabPotOnLauncher && PrimitiveTablet.IsCrabPotWithCrabs &&
-				    !PrimitiveTablet.IsCrabPotDoorOpen)
+				if (WorldStates.IsCrabPotOnLauncher && WorldStates.IsCrabPotWithCrabs &&
+				    !WorldStates.IsCrabPotDoorOpen)
 				{
 					if (!_IsWalkingToDestination
 					    && _CurrentDestination == CrabPot_OpenDoor
 					    && Vector3.Distance(AssignedCrewman.Position,
 						    _NavigationWaypoints[_CurrentDestination].Position) <
 					    AssignedCrewman.InteractionDistance)
-						((ITaskManageableCrabPot)PrimitiveTablet.LauncherCrabPot).TryOpenDoor();
+						((ITaskManageableCrabPot)WorldStates.LauncherCrabPot).TryOpenDoor();
 				}
 
 				yield return Timing.WaitForOneFrame;
@@ -369,7 +369,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 			{
 				// The cycle keeps running while a pot remains anywhere to move, or while the crane
 				// is still away from its safe spot.
-				if (PrimitiveTablet.IsCrabPotInOrganizer || PrimitiveTablet.IsCrabPotOnCrane ||
+				if (WorldStates.IsCrabPotInOrganizer || WorldStates.IsCrabPotOnCrane ||
 				    !_CraneNavigation[IsCraneInSafeSpot])
 				{
 					// Be sure to not control the crane if the crewman is not in the right destination
@@ -379,14 +379,14 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 					     _CurrentDestination == Console_CraneControls) &&
 					    Vector3.Distance(AssignedCrewman.Position, _NavigationWaypoints[_CurrentDestination].Position) <
 					    AssignedCrewman.InteractionDistance &&
-					    !PrimitiveTablet.IsCraneControlledByPlayer)
+					    !WorldStates.IsCraneControlledByPlayer)
 					{
 						// start the crane cycle
 						// if the crab pot is not on the launcher
-						if (!PrimitiveTablet.IsCrabPotOnLauncher)
+						if (!WorldStates.IsCrabPotOnLauncher)
 						{
 							// if the crab pot is not on the crane
-							if (!PrimitiveTablet.IsCrabPotOnCrane)
+							if (!WorldStates.IsCrabPotOnCrane)
 							{
 								// get the next crab pot position on the crane organizer
 								var nextCrabPotPosition = _CrabPotOrganizer.NextObjectPosition();
@@ -458,7 +458,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 										});
 								}
 								else if (_CraneNavigation[LoweringToLauncher] &&
-								         (PrimitiveTablet.IsLauncherLowered || PrimitiveTablet.IsLauncherCentered))
+								         (WorldStates.IsLauncherLowered || WorldStates.IsLauncherCentered))
 								{
 									// lower the crane to the point where the pot is left on the launcher
 									CraneTranslation(_NavigationWaypoints[LauncherSafeSpot].Position,
@@ -521,24 +521,24 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 					// Priority order: raise a lowered winch first, then bring a pot to the
 					// launcher, then open the pot door, open the sorting table, empty the pot, and
 					// finally close the table. Default is used when none of these applies.
-					if (PrimitiveTablet.IsWinchLowered && !PrimitiveTablet.IsWinchHookInInteraction)
+					if (WorldStates.IsWinchLowered && !WorldStates.IsWinchHookInInteraction)
 					{
 						dest = Console_Winch;
 					}
-					else if (!PrimitiveTablet.IsCrabPotOnLauncher)
+					else if (!WorldStates.IsCrabPotOnLauncher)
 					{
 						dest = Crane_Controls;
 					}
-					else if (PrimitiveTablet.IsCrabPotWithCrabs)
+					else if (WorldStates.IsCrabPotWithCrabs)
 					{
-						if (PrimitiveTablet.IsCrabPotDoorClose)
+						if (WorldStates.IsCrabPotDoorClose)
 							dest = CrabPot_OpenDoor;
-						else if (PrimitiveTablet.IsSortingTableClosed)
+						else if (WorldStates.IsSortingTableClosed)
 							dest = SortingTable_Buttons;
 						else
 							dest = Launcher_Action;
 					}
-					else if (PrimitiveTablet.IsSortingTableOpen)
+					else if (WorldStates.IsSortingTableOpen)
 					{
 						dest = SortingTable_Buttons;
 					}
@@ -562,14 +562,14 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 		{
 			while (true)
 			{
-				if (PrimitiveTablet.IsCrabPotInOrganizer || PrimitiveTablet.IsCrabPotOnCrane ||
+				if (WorldStates.IsCrabPotInOrganizer || WorldStates.IsCrabPotOnCrane ||
 				    !_CraneNavigation[IsCraneInSafeSpot])
 				{
 					// If the crewman arrived at the crane controls position and the crane is not free anymore, be sure to start the first subtask
 					if (_CurrentDestination == Crane_Controls && !_IsWalkingToDestination)
 					{
 						_PrepareAndWalk.CurrentStatus = Subtask.Status.Completed;
-						if (!PrimitiveTablet.IsCrabPotOnLauncher && IsAvailable)
+						if (!WorldStates.IsCrabPotOnLauncher && IsAvailable)
 						{
 							_MoveCrabPot.CurrentStatus = Subtask.Status.InProgress;
 						}
@@ -581,14 +581,14 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 				}
 
 				// prepare crane for launcher
-				if (PrimitiveTablet.IsCrabPotOnLauncher)
+				if (WorldStates.IsCrabPotOnLauncher)
 				{
 					// Runs after the block above, so a pot on the launcher always overrides an
 					// InProgress status set in the same frame.
 					_MoveCrabPot.CurrentStatus = Subtask.Status.Completed;
 				}
 
-				if (PrimitiveTablet.IsCraneBroken)
+				if (WorldStates.IsCraneBroken)
 				{
 					// Blockers are added only while the subtask is unfinished but are removed
 					// unconditionally. A completed subtask is never blocked anew, and its old
@@ -601,7 +601,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 					_PrepareAndWalk.RemoveBlocker(Subtask.BlockerType.Broken);
 				}
 
-				if (PrimitiveTablet.IsCrabPotOnLauncher)
+				if (WorldStates.IsCrabPotOnLauncher)
 				{
 					if (_PrepareAndWalk.CurrentStatus != Subtask.Status.Completed)
 						_PrepareAndWalk.AddBlocker(Subtask.BlockerType.WrongState);
@@ -611,7 +611,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 					_PrepareAndWalk.RemoveBlocker(Subtask.BlockerType.WrongState);
 				}
 
-				if (!PrimitiveTablet.IsAnyCrabPotAvailable)
+				if (!WorldStates.IsAnyCrabPotAvailable)
 				{
 					if (_MoveCrabPot.CurrentStatus != Subtask.Status.Completed)
 						_MoveCrabPot.AddBlocker(Subtask.BlockerType.NoPot);

@@ -126,7 +126,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         void IInitializable.Initialize()
         {
             DeadliestCatchSceneManager.OnSceneChanged += OnSceneChanged;
-            SaveSystem.SaveSystem.LoadStarted += OnLoadStarted;
+            Systems.SaveSystem.SaveSystem.LoadStarted += OnLoadStarted;
             _CrewmenManagement.CrewmanHired += CrewmenManagementOnCrewmanHired;
             _CrewmenManagement.CrewmanFired += CrewmenManagementOnCrewmanFired;
 
@@ -139,7 +139,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         void IDisposable.Dispose()
         {
             DeadliestCatchSceneManager.OnSceneChanged -= OnSceneChanged;
-            SaveSystem.SaveSystem.LoadStarted -= OnLoadStarted;
+            Systems.SaveSystem.SaveSystem.LoadStarted -= OnLoadStarted;
             _CrewmenManagement.CrewmanHired -= CrewmenManagementOnCrewmanHired;
             _CrewmenManagement.CrewmanFired -= CrewmenManagementOnCrewmanFired;
             Deactivate();
@@ -276,7 +276,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             }
 
             _State.ActiveWorkflow = _Workflow.CurrentWorkflow;
-            return SaveSystem.SaveSystem.Serialize(_State);
+            return Systems.SaveSystem.SaveSystem.Serialize(_State);
         }
 
         void ISaveable.Deserialize(byte[] bytes)
@@ -292,7 +292,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 
             // Preset and name ids are used as list indices without bounds checks; a save made with
             // different asset lists throws or restores the wrong crewman.
-            _State = SaveSystem.SaveSystem.Deserialize<State>(bytes);
+            _State = Systems.SaveSystem.SaveSystem.Deserialize<State>(bytes);
 
             foreach (CrewmanData crewmanData in _State.CrewmanDatas)
             {
@@ -301,7 +301,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                 Crewman crewman = _Factory.Create(new CrewmanRuntimePreset(preset, name));
                 crewman.UpdatePosition(crewmanData.Position);
                 crewmanData.Crewman = crewman;
-                _Crew.AddCrewman(crewman, force: true);
+                _Crew.AddCrewman(crewman, deserialize: true);
 
                 if (crewmanData.ItemIndex >= 0)
                 {

@@ -103,8 +103,8 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         /// already carries it.
         /// </summary>
         public override bool IsAvailable =>
-            (qk.IsCrabPotOnCoiler && !qk.IsWinchLowered) ||
-            (qk.IsCrabPotOnCoiler && qk.IsWinchLowered && !qk.IsCrabPotOnWinchHook);
+            (WorldStates.IsCrabPotOnCoiler && !WorldStates.IsWinchLowered) ||
+            (WorldStates.IsCrabPotOnCoiler && WorldStates.IsWinchLowered && !WorldStates.IsCrabPotOnWinchHook);
 
         /// <summary>
         /// The list is built once and reused. Its order is the order the subtasks are done: reel,
@@ -142,7 +142,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             {
                 switch (AssignedCrewman.Hand.CurrentItem.Type)
                 {
-                    case EntityType.CrabPotHook:
+                    case EntityType.WinchHook:
                         _CrewmanHand[CrewmanHand.IsWinchHookTaken] = true;
                         break;
                 }
@@ -234,7 +234,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         {
             while (true)
             {
-                if (qk.IsCrabPotOnCoiler)
+                if (WorldStates.IsCrabPotOnCoiler)
                 {
                     if (!_IsWalkingToDestination &&
                         _CurrentDestination == DestinationsOrder.Console_CoilerPull &&
@@ -261,7 +261,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             {
                 // The winch is lowered only while a pull is underway or done, and only if the hook
                 // is neither holding the pot nor in another interaction.
-                if ((qk.IsCoilerPulling || qk.IsCoilerPulled) && !qk.IsWinchLowered && !qk.IsCrabPotOnWinchHook && !qk.IsWinchHookInInteraction)
+                if ((WorldStates.IsCoilerPulling || WorldStates.IsCoilerPulled) && !WorldStates.IsWinchLowered && !WorldStates.IsCrabPotOnWinchHook && !WorldStates.IsWinchHookInInteraction)
                 {
                     if (!_IsWalkingToDestination &&
                         _CurrentDestination == DestinationsOrder.Console_Winch &&
@@ -280,7 +280,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         {
             while (true)
             {
-                if (!qk.IsCrabPotOnWinchHook && qk.IsCoilerPulled && qk.IsWinchLowered && !qk.IsWinchHookInInteraction)
+                if (!WorldStates.IsCrabPotOnWinchHook && WorldStates.IsCoilerPulled && WorldStates.IsWinchLowered && !WorldStates.IsWinchHookInInteraction)
                 {
                     if (!_IsWalkingToDestination &&
                         _CurrentDestination == DestinationsOrder.Default &&
@@ -322,13 +322,13 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                     // goes to the winch console until the winch is lowered, then to the hook spot.
                     var destination = DestinationsOrder.Console_CoilerPull;
                     
-                    if (qk.IsCoilerPulled || qk.IsCoilerPulling)
+                    if (WorldStates.IsCoilerPulled || WorldStates.IsCoilerPulling)
                     {
-                        if (!qk.IsWinchLowered)
+                        if (!WorldStates.IsWinchLowered)
                         {
                             destination = DestinationsOrder.Console_Winch;
                         }
-                        else if (!qk.IsCrabPotOnWinchHook || !qk.IsWinchHookInInteraction)
+                        else if (!WorldStates.IsCrabPotOnWinchHook || !WorldStates.IsWinchHookInInteraction)
                         {
                             destination = DestinationsOrder.Default;
                         }
@@ -357,7 +357,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         {
             while (true)
             {
-                if (qk.IsCoilerBroken)
+                if (WorldStates.IsCoilerBroken)
                 {
                     // A broken coiler blocks reeling only while that subtask is unfinished. The
                     // blocker is removed as soon as the coiler is no longer broken.
@@ -371,23 +371,23 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                     _ReelInThePot.RemoveBlocker(Subtask.BlockerType.Broken);
                 }
 
-                if (!qk.IsCoilerBroken)
+                if (!WorldStates.IsCoilerBroken)
                 {
-                    if (qk.IsCrabPotAttachedToCoiler && IsAvailable)
+                    if (WorldStates.IsCrabPotAttachedToCoiler && IsAvailable)
                     {
                         _ReelInThePot.CurrentStatus = Subtask.Status.InProgress;
                     }
 
                     // This check runs after the InProgress assignment, so when the coiler is
                     // pulled, Completed wins within the same frame.
-                    if (qk.IsCoilerPulled)
+                    if (WorldStates.IsCoilerPulled)
                     {
                         _ReelInThePot.CurrentStatus = Subtask.Status.Completed;
                     }
 
                     // Once the pot leaves the coiler, reeling is blocked as WrongState unless it
                     // already completed.
-                    if (!qk.IsCrabPotOnCoiler)
+                    if (!WorldStates.IsCrabPotOnCoiler)
                     {
                         if (_ReelInThePot.CurrentStatus != Subtask.Status.Completed)
                         {
@@ -400,14 +400,14 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                     }
                 }
                 
-                if (qk.IsCoilerPulled)
+                if (WorldStates.IsCoilerPulled)
                 {
                     if (IsAvailable)
                     {
                         _AttachWinchHook.CurrentStatus = Subtask.Status.InProgress;
                     }
 
-                    if (qk.IsCrabPotOnWinchHook)
+                    if (WorldStates.IsCrabPotOnWinchHook)
                     {
                         _AttachWinchHook.AddBlocker(Subtask.BlockerType.WrongState);
                     }
@@ -418,7 +418,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 
                     // The hook being in an interaction blocks attaching only while this crewman is
                     // not the one holding it. The Temporary blocker lifts when the hook is free.
-                    if (qk.IsWinchHookInInteraction && _CrewmanHand[CrewmanHand.IsWinchHookTaken] == false)
+                    if (WorldStates.IsWinchHookInInteraction && _CrewmanHand[CrewmanHand.IsWinchHookTaken] == false)
                     {
                         _AttachWinchHook.AddBlocker(Subtask.BlockerType.Temporary);
                     }
@@ -431,7 +431,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                 {
                     // Attaching and moving are marked completed only once the coiler no longer
                     // reports pulled and the pot hangs on the winch hook.
-                    if (qk.IsCrabPotOnWinchHook)
+                    if (WorldStates.IsCrabPotOnWinchHook)
                     {
                         _AttachWinchHook.CurrentStatus = Subtask.Status.Completed;
                         _MoveThePot.CurrentStatus = Subtask.Status.Completed;

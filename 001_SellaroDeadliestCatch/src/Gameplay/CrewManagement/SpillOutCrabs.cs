@@ -113,11 +113,11 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         // The task is available while a pot is waiting to be placed, while a loaded pot can be
         // dumped and the player is not sorting, or while the table is still open and needs
         // closing.
-        if ((qk.IsCrabPotOnWinchHook == true || qk.IsWinchHookTaken) && qk.IsCrabPotOnLauncher == false) return true;
-        if (qk.IsLauncherActionAvailable == true && qk.IsPlayerSortingCrabs == false &&
-            qk.IsCrabPotOnLauncher == true && qk.IsCrabPotWithCrabs == true) return true;
+        if ((WorldStates.IsCrabPotOnWinchHook == true || WorldStates.IsWinchHookTaken) && WorldStates.IsCrabPotOnLauncher == false) return true;
+        if (WorldStates.IsLauncherActionAvailable == true && WorldStates.IsPlayerSortingCrabs == false &&
+            WorldStates.IsCrabPotOnLauncher == true && WorldStates.IsCrabPotWithCrabs == true) return true;
 
-        return qk.IsSortingTableOpen;
+        return WorldStates.IsSortingTableOpen;
       }
     }
 
@@ -141,7 +141,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
     }
 
     [IgnoreMember]
-    private ITaskManageableCrabPot _CrabPot => qk.LauncherCrabPot;
+    private ITaskManageableCrabPot _CrabPot => WorldStates.LauncherCrabPot;
 
 
     public SpillOutCrabs()
@@ -262,7 +262,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
       {
         // This runs while a pot hangs on the hook or the crewman holds the hook. Clearing the
         // IsWinchHookTaken flag after placing is what lets the loop end.
-        while (qk.IsCrabPotOnWinchHook == true || _CrewmanHand[CrewmanHand.IsWinchHookTaken] == true)
+        while (WorldStates.IsCrabPotOnWinchHook == true || _CrewmanHand[CrewmanHand.IsWinchHookTaken] == true)
         {
           _PlaceThePotOnLauncher.CurrentStatus = Subtask.Status.InProgress;
 
@@ -271,7 +271,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
           if (_IsWalkingToDestination == false && _CurrentDestination == DestinationsOrder.Launcher_Action &&
               Vector3.Distance(AssignedCrewman.Position,
                 _NavigationWaypoints[_CurrentDestination].Position) < AssignedCrewman.InteractionDistance)
-            if (qk.IsLauncherRaised == true)
+            if (WorldStates.IsLauncherRaised == true)
               _Launcher.TryLower();
 
           // The hook is detached only at the Default spot, after a one second pause. The pot read
@@ -287,17 +287,17 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
               _CrewmanHand[CrewmanHand.IsWinchHookTaken] = true;
             }
 
-            var crabPot = qk.WinchHookCrabPot;
+            var crabPot = WorldStates.WinchHookCrabPot;
             if (_WinchHook.TryDetach())
             {
               // The pot is placed only when the launcher is empty. If TryDetach succeeds while a
               // pot is already there, the hand keeps the hook and the subtask stays in progress.
-              if (qk.IsCrabPotOnLauncher == false)
+              if (WorldStates.IsCrabPotOnLauncher == false)
               {
                 _PlaceThePotOnLauncher.CurrentStatus = Subtask.Status.Completed;
                 AssignedCrewman.Hand.Drop();
                 _CrewmanHand[CrewmanHand.IsWinchHookTaken] = false;
-                qk.Launcher.TryPlace(crabPot);
+                WorldStates.Launcher.TryPlace(crabPot);
               }
             }
 
@@ -317,12 +317,12 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
     {
       while (true)
       {
-        while (qk.IsCrabPotOnLauncher == true && qk.IsCrabPotWithCrabs == true && qk.IsCrabPotDoorOpen == false)
+        while (WorldStates.IsCrabPotOnLauncher == true && WorldStates.IsCrabPotWithCrabs == true && WorldStates.IsCrabPotDoorOpen == false)
         {
           if (_IsWalkingToDestination == false && _CurrentDestination == DestinationsOrder.CrabPot_OpenDoor &&
               Vector3.Distance(AssignedCrewman.Position,
                 _NavigationWaypoints[_CurrentDestination].Position) < AssignedCrewman.InteractionDistance)
-            ((ITaskManageableCrabPot)qk.LauncherCrabPot).TryOpenDoor();
+            ((ITaskManageableCrabPot)WorldStates.LauncherCrabPot).TryOpenDoor();
 
           yield return float.NegativeInfinity;
         }
@@ -335,19 +335,19 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
     {
       while (true)
       {
-        while (qk.IsCrabPotOnLauncher == true && qk.IsCrabPotWithCrabs == true && qk.IsCrabPotDoorOpen == true && qk.IsSortingTableOpen == false)
+        while (WorldStates.IsCrabPotOnLauncher == true && WorldStates.IsCrabPotWithCrabs == true && WorldStates.IsCrabPotDoorOpen == true && WorldStates.IsSortingTableOpen == false)
         {
           if (_IsWalkingToDestination == false && _CurrentDestination == DestinationsOrder.SortingTable_Buttons && Vector3.Distance(AssignedCrewman.Position, _NavigationWaypoints[_CurrentDestination].Position) < AssignedCrewman.InteractionDistance)
           {
             // The launcher is moved toward centered before the table is opened: lowered if raised,
             // raised if lowered. TryOpen is still called every frame, so the table may refuse
             // until the launcher is centered.
-            if (qk.IsLauncherCentered == false)
+            if (WorldStates.IsLauncherCentered == false)
             {
-              if (qk.IsLauncherRaised == true)
-                qk.Launcher.TryLower();
-              else if (qk.IsLauncherLowered == true)
-                qk.Launcher.TryRise();
+              if (WorldStates.IsLauncherRaised == true)
+                WorldStates.Launcher.TryLower();
+              else if (WorldStates.IsLauncherLowered == true)
+                WorldStates.Launcher.TryRise();
             }
 
             _SortingTable.TryOpen();
@@ -364,14 +364,14 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
       {
         // Closing applies once the pot on the launcher is empty or no pot is there at all, so an
         // empty table is never left open.
-        while (qk.IsSortingTableOpen == true && (qk.IsCrabPotOnLauncher == true && qk.IsCrabPotWithCrabs == false || qk.IsCrabPotOnLauncher == false))
+        while (WorldStates.IsSortingTableOpen == true && (WorldStates.IsCrabPotOnLauncher == true && WorldStates.IsCrabPotWithCrabs == false || WorldStates.IsCrabPotOnLauncher == false))
         {
           if (_IsWalkingToDestination == false && _CurrentDestination == DestinationsOrder.SortingTable_Buttons && Vector3.Distance(AssignedCrewman.Position, _NavigationWaypoints[_CurrentDestination].Position) < AssignedCrewman.InteractionDistance)
           {
             _SortingTable.TryClose();
             
             // When Sorting Table is closing and there is a Crab Pot in a Launcher, ensure that the Crab Pot door is closed
-            if (qk.LauncherCrabPot != null)
+            if (WorldStates.LauncherCrabPot != null)
               _CrabPot.TryCloseDoor();
           }
           
@@ -387,13 +387,13 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
       {
         // Crabs are dumped only when every earlier step holds: pot on the launcher with crabs,
         // door open, table open. The subtask is marked done only if TryAction reports success.
-        while (qk.IsCrabPotOnLauncher == true && qk.IsCrabPotWithCrabs == true && qk.IsCrabPotDoorOpen == true && qk.IsSortingTableOpen == true)
+        while (WorldStates.IsCrabPotOnLauncher == true && WorldStates.IsCrabPotWithCrabs == true && WorldStates.IsCrabPotDoorOpen == true && WorldStates.IsSortingTableOpen == true)
         {
           if (_IsWalkingToDestination == false && _CurrentDestination == DestinationsOrder.Launcher_Action &&
               Vector3.Distance(AssignedCrewman.Position,
                 _NavigationWaypoints[_CurrentDestination].Position) < AssignedCrewman.InteractionDistance &&
-              qk.IsLauncherActionAvailable == true)
-            if (qk.Launcher.TryAction() == true)
+              WorldStates.IsLauncherActionAvailable == true)
+            if (WorldStates.Launcher.TryAction() == true)
               _SpillOutCrabs.CurrentStatus = Subtask.Status.Completed;
 
           yield return float.NegativeInfinity;
@@ -416,18 +416,18 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
           // Destinations are picked in step order: door, then table, then launcher action. With no
           // loaded pot, a raised launcher or an open table still needs the crewman, and otherwise
           // he waits at the hook spot.
-          if (qk.IsCrabPotOnLauncher == true && qk.IsCrabPotWithCrabs == true)
+          if (WorldStates.IsCrabPotOnLauncher == true && WorldStates.IsCrabPotWithCrabs == true)
           {
-            if (qk.IsCrabPotDoorOpen == false)
+            if (WorldStates.IsCrabPotDoorOpen == false)
               newDestination = DestinationsOrder.CrabPot_OpenDoor;
-            else if (qk.IsSortingTableOpen == false)
+            else if (WorldStates.IsSortingTableOpen == false)
               newDestination = DestinationsOrder.SortingTable_Buttons;
             else
               newDestination = DestinationsOrder.Launcher_Action;
           }
-          else if (qk.IsLauncherRaised == true)
+          else if (WorldStates.IsLauncherRaised == true)
             newDestination = DestinationsOrder.Launcher_Action;
-          else if (qk.IsSortingTableOpen == true)
+          else if (WorldStates.IsSortingTableOpen == true)
             newDestination = DestinationsOrder.SortingTable_Buttons;
 
           // A walk is reissued even with the same destination when the crewman has drifted beyond
@@ -450,7 +450,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
       {
         // If the hook is being handled by someone else, placing is blocked for now, unless it has
         // already completed.
-        if (qk.IsWinchHookInInteraction == true && _CrewmanHand[CrewmanHand.IsWinchHookTaken] == false)
+        if (WorldStates.IsWinchHookInInteraction == true && _CrewmanHand[CrewmanHand.IsWinchHookTaken] == false)
         {
           if (_PlaceThePotOnLauncher.CurrentStatus != Subtask.Status.Completed)
             _PlaceThePotOnLauncher.AddBlocker(Subtask.BlockerType.Temporary);
@@ -458,7 +458,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         else
           _PlaceThePotOnLauncher.RemoveBlocker(Subtask.BlockerType.Temporary);
 
-        if (qk.IsCrabPotOnWinchHook == true && qk.IsCrabPotOnLauncher == false)
+        if (WorldStates.IsCrabPotOnWinchHook == true && WorldStates.IsCrabPotOnLauncher == false)
           _PlaceThePotOnLauncher.RemoveBlocker(Subtask.BlockerType.WrongState);
         else
         {
@@ -468,7 +468,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 
         // Blockers are added only to subtasks not yet completed, so finished steps never show as
         // blocked. Removing a blocker runs unconditionally.
-        if (qk.IsSortingTableBroken == true)
+        if (WorldStates.IsSortingTableBroken == true)
         {
           if (_MoveSortingTableForward.CurrentStatus != Subtask.Status.Completed)
             _MoveSortingTableForward.AddBlocker(Subtask.BlockerType.Broken);
@@ -482,9 +482,9 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
           _MoveSortingTableBackward.RemoveBlocker(Subtask.BlockerType.Broken);
         }
 
-        if (qk.IsCrabPotWithCrabs)
+        if (WorldStates.IsCrabPotWithCrabs)
         {
-          if (qk.IsLauncherActionAvailable == true)
+          if (WorldStates.IsLauncherActionAvailable == true)
             _SpillOutCrabs.RemoveBlocker(Subtask.BlockerType.WrongState);
           else
           {
@@ -499,9 +499,9 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 
         // Status moves forward from table state. With a closed table and crabs, moving the table
         // forward is in progress. Once the table opens, that step completes and spilling begins.
-        if (qk.IsCrabPotWithCrabs == true)
+        if (WorldStates.IsCrabPotWithCrabs == true)
         {
-          if (qk.IsSortingTableClosed == true)
+          if (WorldStates.IsSortingTableClosed == true)
           {
             if (IsAvailable == true && _IsWorking == true)
               _MoveSortingTableForward.CurrentStatus = Subtask.Status.InProgress;
@@ -515,7 +515,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
               _SpillOutCrabs.CurrentStatus = Subtask.Status.InProgress;
           }
         }
-        else if (qk.IsSortingTableOpen == true)
+        else if (WorldStates.IsSortingTableOpen == true)
         {
           if (IsAvailable == true && _IsWorking == true)
             _MoveSortingTableBackward.CurrentStatus = Subtask.Status.InProgress;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Sellaro.DeadliestCatch.Gameplay.Navigation;
-using Sellaro.DeadliestCatch.Gameplay.Rules;
 using MEC;
 using MessagePack;
 using UnityEngine;
@@ -66,8 +65,8 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         /// True while a pot is ready and not yet thrown, or while the launcher still needs lowering
         /// (not cleaned or still raised).
         /// </summary>
-        public override bool IsAvailable => (LauncherMechanism.IsLauncherCrabPotReadyToThrow && !LauncherMechanism.IsLauncherCrabPotThrown) ||
-                                            (!LauncherMechanism.IsLauncherCleaned || LauncherMechanism.IsLauncherRaised);
+        public override bool IsAvailable => (WorldStates.IsLauncherCrabPotReadyToThrow && !WorldStates.IsLauncherCrabPotThrown) ||
+                                            (!WorldStates.IsLauncherCleaned || WorldStates.IsLauncherRaised);
         public override IReadOnlyList<ISubtask> Subtasks
         {
             get
@@ -168,7 +167,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             while (true)
             {
                 // Only acts while there is a pot to throw or the launcher still needs lowering.
-                if (LauncherMechanism.IsLauncherCrabPotReadyToThrow && !LauncherMechanism.IsLauncherCrabPotThrown || !LauncherMechanism.IsLauncherCleaned)
+                if (WorldStates.IsLauncherCrabPotReadyToThrow && !WorldStates.IsLauncherCrabPotThrown || !WorldStates.IsLauncherCleaned)
                 {
 	                // The crewman must have arrived and be within interaction distance of the
 	                // current waypoint before touching the launcher.
@@ -176,7 +175,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 	                {		                
 	                	if ((_CurrentDestination == DestinationsOrder.Console_ThrowPot || _CurrentDestination == DestinationsOrder.Launcher_ThrowPot))
 	                	{
-	                		if (LauncherMechanism.IsLauncherCrabPotReadyToThrow && !LauncherMechanism.IsLauncherCrabPotThrown)
+	                		if (WorldStates.IsLauncherCrabPotReadyToThrow && !WorldStates.IsLauncherCrabPotThrown)
 	                		{
 	                			// No rise or lower is issued while the launcher is already moving,
 	                			// so repeated frames do not stack commands.
@@ -189,7 +188,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 	                	
 	                	if((_CurrentDestination == DestinationsOrder.Console_LowerLauncher || _CurrentDestination == DestinationsOrder.Launcher_Lower) )
 	                	{
-	                		if(!LauncherMechanism.IsLauncherCleaned && !_Launcher.IsMoving)
+	                		if(!WorldStates.IsLauncherCleaned && !_Launcher.IsMoving)
 	                		{
 	                			_Launcher.TryLower();
 	                		}
@@ -210,11 +209,11 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                 if (!_IsWalkingToDestination)
                 {
 	                DestinationsOrder destinationToSet = DestinationsOrder.Console_ThrowPot;
-	                if (LauncherMechanism.IsLauncherCrabPotReadyToThrow && !LauncherMechanism.IsLauncherCrabPotThrown)
+	                if (WorldStates.IsLauncherCrabPotReadyToThrow && !WorldStates.IsLauncherCrabPotThrown)
 	                {
 		                destinationToSet = DestinationsOrder.Console_ThrowPot;
 	                }
-	                else if (!LauncherMechanism.IsLauncherCleaned && LauncherMechanism.IsLauncherCrabPotThrown)
+	                else if (!WorldStates.IsLauncherCleaned && WorldStates.IsLauncherCrabPotThrown)
 	                {
 		                destinationToSet = DestinationsOrder.Console_LowerLauncher;
 	                }
@@ -244,7 +243,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         {
             while (true)
             {
-                if (LauncherMechanism.IsLauncherBroken)
+                if (WorldStates.IsLauncherBroken)
                 {
                     _PrepareToLaunch.AddBlocker(Subtask.BlockerType.Broken);
                     _LaunchAndReturn.AddBlocker(Subtask.BlockerType.Broken);
@@ -257,7 +256,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 
                 // With no pot on the launcher, preparation is blocked unless it is already
                 // complete.
-                if (!LauncherMechanism.IsCrabPotOnLauncher)
+                if (!WorldStates.IsCrabPotOnLauncher)
                 {
                     if (_PrepareToLaunch.CurrentStatus != Subtask.Status.Completed)
                     {
@@ -275,7 +274,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                     }
                 }
 
-                if (LauncherMechanism.IsLauncherCrabPotReadyToThrow && !LauncherMechanism.IsLauncherCrabPotThrown)
+                if (WorldStates.IsLauncherCrabPotReadyToThrow && !WorldStates.IsLauncherCrabPotThrown)
                 {
                     // Preparation counts as done once the crewman stands at the throwing console.
                     if (_CurrentDestination == DestinationsOrder.Console_ThrowPot && !_IsWalkingToDestination)
@@ -298,7 +297,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                 
                 // Both subtasks complete once the pot is thrown and the launcher is back in the
                 // center, overriding earlier statuses this frame.
-                if (LauncherMechanism.IsLauncherCrabPotThrown && LauncherMechanism.IsLauncherCentered)
+                if (WorldStates.IsLauncherCrabPotThrown && WorldStates.IsLauncherCentered)
                 {
                     _PrepareToLaunch.CurrentStatus = Subtask.Status.Completed;
                     _LaunchAndReturn.CurrentStatus = Subtask.Status.Completed;

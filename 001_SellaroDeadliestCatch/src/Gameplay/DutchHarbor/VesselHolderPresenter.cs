@@ -1,5 +1,5 @@
 using Sellaro.DeadliestCatch.GameData.WorldMap;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.WorldMapArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.WorldMapArgs;
 using UnityEngine;
 using UnityEngine.Events;
 using JetBrains.Annotations;

@@ -1,11 +1,10 @@
-using Sellaro.DeadliestCatch.Extensions;
 using Sellaro.DeadliestCatch.GameData;
 using Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
 using Sellaro.DeadliestCatch.GameData.Violations;
 using UnityEngine;
 using Zenject;
 
-namespace Sellaro.DeadliestCatch.Gameplay.Economy
+namespace Sellaro.DeadliestCatch.Gameplay
 {
     /// <summary>
     /// Player-facing fines with discounts applied. The Enemy variants always return the unmodified

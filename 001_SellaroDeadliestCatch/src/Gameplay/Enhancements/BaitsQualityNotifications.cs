@@ -1,5 +1,4 @@
 using Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
-using Sellaro.DeadliestCatch.GameData.Systems.Items;
 using Sellaro.DeadliestCatch.Gameplay.Player;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Enhancements

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Sellaro.DeadliestCatch.Gameplay.GameStats;
-using Sellaro.DeadliestCatch.Systems.Progression;
 using Sellaro.DeadliestCatch.Systems.SaveSystem;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using Sellaro.DeadliestCatch.Gameplay.UI.Equipment.Bar;
 using UnityEngine;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Enhancements

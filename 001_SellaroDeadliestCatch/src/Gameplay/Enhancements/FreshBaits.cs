@@ -1,5 +1,4 @@
 using Sellaro.DeadliestCatch.GameData.Equipment;
-using Sellaro.DeadliestCatch.UI.Profile;
 using Sirenix.OdinInspector;
 using UnityEngine;
 using Zenject;

@@ -1,5 +1,4 @@
 using Sellaro.DeadliestCatch.GameData;
-using Sellaro.DeadliestCatch.Gameplay.Stations.Harbours;
 
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using Sellaro.DeadliestCatch.GameData.Systems.Items;
 
 using UnityEngine;
 

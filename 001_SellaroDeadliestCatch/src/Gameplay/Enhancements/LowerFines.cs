@@ -1,7 +1,6 @@
 using System;
 
 using Sellaro.DeadliestCatch.GameData;
-using Sellaro.DeadliestCatch.Gameplay.Stations.Harbours;
 
 using UnityEngine;
 

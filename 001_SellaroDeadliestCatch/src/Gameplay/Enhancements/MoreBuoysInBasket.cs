@@ -1,5 +1,3 @@
-using Sellaro.DeadliestCatch.Gameplay.UI.Equipment.Bar;
-using Sellaro.DeadliestCatch.TinyRx.Collections;
 using Sellaro.Messages;
 using UnityEngine;
 using Zenject;

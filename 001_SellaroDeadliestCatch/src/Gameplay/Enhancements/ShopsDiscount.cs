@@ -1,4 +1,3 @@
-using Sellaro.DeadliestCatch.Gameplay.Inventory;
 
 using UnityEngine;
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.CoilerArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.CoilerArgs;
 using Zenject;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Enhancements

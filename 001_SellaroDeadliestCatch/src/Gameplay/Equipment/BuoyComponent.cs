@@ -63,7 +63,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment
             switch (_Entity.WorldState)
             {
                 // Free buoys are moved by physics, so the entity records the transform pose.
-                case Buoy.WorldStateEnum.SceneElement:
+                case Buoy.WorldStateEnum.Idle:
                     _Entity.Position = _Transform.position;
                     _Entity.Rotation = _Transform.rotation;
                     break;

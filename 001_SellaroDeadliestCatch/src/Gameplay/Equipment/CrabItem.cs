@@ -126,7 +126,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment
         }
         public Vector3 Position { get; set; }
         public Quaternion Rotation { get; set; }
-        bool IPickableItem.IsInHand => WorldState == WorldStateEnum.InPlayerHand;
+        public bool IsInHand => WorldState == WorldStateEnum.InPlayerHand;
 
         [Inject, UsedImplicitly] private ObjectFactory _ObjectFactory;
         

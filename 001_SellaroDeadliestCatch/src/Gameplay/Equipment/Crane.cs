@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using MessagePack;
-using Sellaro.DeadliestCatch.Audio;
 using Sellaro.DeadliestCatch.Gameplay.CrewManagement;
 using Sellaro.DeadliestCatch.Gameplay.GameEvents;
 using Sellaro.DeadliestCatch.Systems.Entities;
 using Sellaro.DeadliestCatch.Systems.SaveSystem;
-using Sellaro.DeadliestCatch.Tasks;
 using UnityEngine;
 using UnityEngine.Events;
 using Sirenix.OdinInspector;

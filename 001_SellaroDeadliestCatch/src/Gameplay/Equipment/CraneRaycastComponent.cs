@@ -1,13 +1,10 @@
 using System;
 using JetBrains.Annotations;
-using Sellaro.DeadliestCatch.Gameplay.BoatGarage;
 using Sellaro.DeadliestCatch.Gameplay.CrabPot;
 using Sellaro.DeadliestCatch.Gameplay.CrewManagement;
 using Sellaro.DeadliestCatch.Gameplay.GameEvents;
-using Sellaro.DeadliestCatch.Gameplay.UI;
 using Sellaro.DeadliestCatch.ItemOrganization;
 using Sellaro.DeadliestCatch.Systems.Entities;
-using Sellaro.DeadliestCatch.Systems.UI;
 using Sellaro.Messages;
 using Sirenix.OdinInspector;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Sellaro.DeadliestCatch.GameData.Calendar;
-using Sellaro.DeadliestCatch.Shared.Extensions;
 using UnityEngine;
 using Zenject;
 

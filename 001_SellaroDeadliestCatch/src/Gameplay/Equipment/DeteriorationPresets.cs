@@ -1,7 +1,6 @@
 using System;
 using JetBrains.Annotations;
 using Sellaro.Core;
-using Sellaro.DeadliestCatch.Common.Extensions;
 using Sellaro.DeadliestCatch.Gameplay.GameEvents;
 using Sellaro.DeadliestCatch.GameData.Settings;
 using Sellaro.DeadliestCatch.Systems.Entities;

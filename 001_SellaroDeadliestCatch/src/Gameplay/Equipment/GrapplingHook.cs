@@ -16,7 +16,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment
 	/// Entity implementation of IEntity interface.
 	/// </summary>
 	[System.Serializable]
-	public sealed class GrapplingHook : IStoredItem, IPickableItem, IEntity, ISaveable, IDurableEquipment
+	public sealed class GrapplingHook : IStoredItem, IPickableItem, IEntity, ISaveable, IDurableEquipment, IDeteriorable
 	{
 		#region EVENTS
 

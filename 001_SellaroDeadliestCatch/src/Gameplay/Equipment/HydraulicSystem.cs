@@ -1,13 +1,8 @@
 using System;
 using System.Collections.Generic;
 using JetBrains.Annotations;
-using Sellaro.DeadliestCatch.Gameplay.IOC;
-using Sellaro.DeadliestCatch.GameData.Items;
-using Sellaro.DeadliestCatch.GameData.Localizations;
-using Sellaro.DeadliestCatch.GameData.Services;
 using Sellaro.DeadliestCatch.GameData.Settings;
 using Sellaro.DeadliestCatch.Systems.Entities;
-using Sellaro.DeadliestCatch.UserInterface.Notifications;
 using Sirenix.OdinInspector;
 using Zenject;
 

@@ -18,7 +18,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment {
     /// </summary>
     public sealed class Launcher :
         IInitializable, IDisposable,
-        ITaskManageableLauncher
+        ITaskManageableLauncher, IHydraulicDevice
     {
         public event EventHandler<HeightChangedArgs>           HeightChanged;
         public event EventHandler<StateChangedArgs>            StateChanged;

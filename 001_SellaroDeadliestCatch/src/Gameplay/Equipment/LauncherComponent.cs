@@ -38,7 +38,8 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment {
         
         private ICraneAttachable _CurrentCraneItem;
 
-        public IEntity Entity => _Entity;
+        IEntity IEntityComponent.Entity => _Entity;
+        public Launcher Entity => _Entity;
         
         void IEntityComponent.Initialize(IEntity entity) {
             _Entity = (Launcher) entity;

@@ -1,7 +1,5 @@
 using Sellaro.Core;
-using Sellaro.DeadliestCatch.Common.Extensions;
 using Sellaro.DeadliestCatch.GameData.Equipment;
-using Sellaro.DeadliestCatch.GameData.Items;
 using Sellaro.DeadliestCatch.GameData.Database;
 using Sellaro.DeadliestCatch.Gameplay.CrewManagement;
 using Sellaro.DeadliestCatch.Systems.Entities;

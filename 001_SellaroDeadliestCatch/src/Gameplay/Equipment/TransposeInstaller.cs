@@ -1,4 +1,3 @@
-using Sellaro.DeadliestCatch.Gameplay.PartyManagement;
 using Sellaro.DeadliestCatch.Systems.Transpose;
 using UnityEngine;
 using Zenject;

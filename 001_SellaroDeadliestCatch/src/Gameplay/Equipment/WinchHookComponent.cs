@@ -48,7 +48,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment
             {
                 // As a scene element physics moves the hook, so the transform is the source and
                 // the entity copies it.
-                case WinchHook.WorldStateEnum.SceneElement:
+                case WinchHook.WorldStateEnum.Idle:
                     _Entity.Position = _Transform.position;
                     _Entity.Rotation = _Transform.rotation;
                     break;

@@ -1,7 +1,7 @@
 using System;
 using Sirenix.OdinInspector;
 using UnityEngine;
-using Interactions = Sellaro.DeadliestCatch.Gameplay.Interactions;
+using Interactions = Sellaro.DeadliestCatch.Gameplay.Interaction.Interactions;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Interaction {
     /// <summary>

@@ -1,7 +1,7 @@
 using Zenject;
 using System;
 using Sellaro.DeadliestCatch.Gameplay.CrabPot;
-using Sellaro.DeadliestCatch.Gameplay.Equipment.Launcher;
+using static Sellaro.DeadliestCatch.Gameplay.Equipment.Launcher;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
 using Random = System.Random;
 

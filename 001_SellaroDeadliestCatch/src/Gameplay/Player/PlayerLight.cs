@@ -1,5 +1,5 @@
 using JetBrains.Annotations;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.GameStateArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.GameStateArgs;
 using Sellaro.DeadliestCatch.GameData.GameState;
 using UnityEngine;
 using Zenject;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
 using Sellaro.DeadliestCatch.Gameplay.Interaction;
-using Sellaro.DeadliestCatch.Gameplay.Interaction.Interactions;
+using static Sellaro.DeadliestCatch.Gameplay.Interaction.Interactions;
 using Sellaro.DeadliestCatch.Shared;
 using Sellaro.DeadliestCatch.Systems.Transpose;
 using MEC;

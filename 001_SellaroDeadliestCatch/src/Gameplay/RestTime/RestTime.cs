@@ -1,7 +1,7 @@
 using System;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.RestTimeArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.RestTimeArgs;
 using Sellaro.DeadliestCatch.GameData.Calendar;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
 using Sellaro.Messages;
 using UnityEngine;

@@ -2,7 +2,7 @@ using System;
 using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.GameData;
 using Sellaro.DeadliestCatch.GameData.Calendar;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
 using Sellaro.Messages;
 using UnityEngine;

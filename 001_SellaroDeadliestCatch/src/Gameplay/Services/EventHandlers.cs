@@ -2,8 +2,8 @@ using System;
 using System.Linq;
 using Sellaro.DeadliestCatch.GameData.Calendar;
 using Sellaro.DeadliestCatch.GameData.Violations;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.FinesOfficeArgs;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.ProcessingFactoryArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.FinesOfficeArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.ProcessingFactoryArgs;
 using Sellaro.DeadliestCatch.Gameplay.Vessel;
 using Sellaro.DeadliestCatch.Structure;
 using Zenject;
@@ -25,7 +25,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Services
 
 		[JetBrains.Annotations.UsedImplicitly]
 		[Zenject.Inject]
-		private Sellaro.DeadliestCatch.Gameplay.Services.ProcessingFactory _ProcessingFactory;
+		private Sellaro.DeadliestCatch.Gameplay.ProcessingFactory _ProcessingFactory;
 
 		[JetBrains.Annotations.UsedImplicitly]
 		[Zenject.Inject]
@@ -37,7 +37,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Services
 
 		[JetBrains.Annotations.UsedImplicitly]
 		[Zenject.Inject]
-		private Sellaro.DeadliestCatch.Gameplay.IFinesService _FinesService;
+		private Sellaro.DeadliestCatch.Gameplay.Services.IFinesService _FinesService;
 
 		[JetBrains.Annotations.UsedImplicitly]
 		[Zenject.Inject]

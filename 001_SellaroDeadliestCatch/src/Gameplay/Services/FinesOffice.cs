@@ -5,11 +5,10 @@ using MessagePack;
 using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
 using Sellaro.DeadliestCatch.GameData.Violations;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.FinesOfficeArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.FinesOfficeArgs;
 using Sellaro.DeadliestCatch.Systems.SaveSystem;
-using Sellaro.DeadliestCatch.UI.Profile;
 using Sellaro.Messages;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
 using System.Collections.ObjectModel;
 

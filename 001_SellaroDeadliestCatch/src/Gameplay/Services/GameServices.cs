@@ -6,7 +6,7 @@ using Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
 using Sellaro.DeadliestCatch.GameData.Violations;
 using Sellaro.DeadliestCatch.Gameplay.Enhancements;
 using Sellaro.DeadliestCatch.Gameplay.GameEvents;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.FinesOfficeArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.FinesOfficeArgs;
 using Zenject;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Services

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using Sellaro.DeadliestCatch.Gameplay.CrewManagement;
-using Sellaro.DeadliestCatch.Gameplay.CrewManagement.WorkflowManagement;
+using static Sellaro.DeadliestCatch.Gameplay.CrewManagement.WorkflowManagement;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Story
 {

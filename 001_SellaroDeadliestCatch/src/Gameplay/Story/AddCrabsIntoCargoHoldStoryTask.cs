@@ -1,5 +1,5 @@
 using System;
-using Sellaro.DeadliestCatch.Gameplay.Ship.CargoHold;
+using static Sellaro.DeadliestCatch.Gameplay.Ship.CargoHold;
 using Sellaro.DeadliestCatch.Systems.SaveSystem;
 using Sirenix.OdinInspector;
 using UnityEngine;

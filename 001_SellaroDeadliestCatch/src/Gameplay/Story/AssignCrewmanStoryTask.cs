@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using Sellaro.DeadliestCatch.Gameplay.CrewManagement;
-using Sellaro.DeadliestCatch.Gameplay.CrewManagement.Assignment;
+using static Sellaro.DeadliestCatch.Gameplay.CrewManagement.Assignment;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Story
 {

@@ -1,6 +1,5 @@
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
 using Sellaro.DeadliestCatch.Gameplay.GameEvents;
-using Sellaro.DeadliestCatch.Gameplay.Ropes;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Story
 {

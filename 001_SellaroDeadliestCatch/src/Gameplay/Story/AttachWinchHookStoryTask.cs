@@ -1,6 +1,5 @@
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
 using Sellaro.DeadliestCatch.Gameplay.GameEvents;
-using Sellaro.DeadliestCatch.Gameplay.Ropes;
 using static Sellaro.DeadliestCatch.Gameplay.Equipment.WinchHook;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Story

@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using Sellaro.DeadliestCatch.Gameplay.Enhancements;
-using Sellaro.DeadliestCatch.Gameplay.Enhancements.EnhancementsManager;
+using static Sellaro.DeadliestCatch.Gameplay.Enhancements.EnhancementsManager;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Story
 {

@@ -63,7 +63,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
         internal override void Notify(WaterEventsArgs.SubmersionStateChanged args)
         {
             // Only entering the water counts; leaving or other state changes are ignored.
-            if (args.State != WaterSampler.SubmersionState.Submerged) return;
+            if (args.State != WaterSampler.SubmersionState.Under) return;
             var entityType = args.Item?.Type;
 
             // Items other than a single crab or a crab pile do not count.

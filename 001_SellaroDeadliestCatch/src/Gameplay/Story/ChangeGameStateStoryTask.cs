@@ -2,7 +2,6 @@ using System;
 using Sellaro.DeadliestCatch.Gameplay.GameEvents;
 using UnityEngine;
 using Sellaro.DeadliestCatch.GameData.GameState;
-using Sellaro.DeadliestCatch.Gameplay.Ship.Bridge;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Story
 {

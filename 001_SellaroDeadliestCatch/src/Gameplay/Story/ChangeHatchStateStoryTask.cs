@@ -1,5 +1,5 @@
 using System;
-using Sellaro.DeadliestCatch.Gameplay.Ship.Hatch;
+using static Sellaro.DeadliestCatch.Gameplay.Ship.Hatch;
 using Sirenix.OdinInspector;
 using UnityEngine;
 using CrabPot = Sellaro.DeadliestCatch.Gameplay.CrabPot.CrabPot;

@@ -50,7 +50,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
         internal override void Notify(SortingTableArgs.CrabAddedToPile args)
         {
             // Placing a crab back into no pile does not change progress.
-            if (args.Pile == CrabsPiles.None) return;
+            if (args.Pile == CrabsSorting.SortingTable.Pile.Main) return;
             
             _ClassifiedCrabs ??= new List<Crab.Crab>();
 

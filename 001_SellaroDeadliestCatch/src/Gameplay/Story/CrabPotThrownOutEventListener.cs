@@ -2,8 +2,7 @@ using System;
 using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.Gameplay.CrabPot;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
-using Sellaro.DeadliestCatch.Gameplay.Equipment.Launcher;
-using Sellaro.DeadliestCatch.Gameplay.Story.TaskTypes;
+using static Sellaro.DeadliestCatch.Gameplay.Equipment.Launcher;
 using Sellaro.DeadliestCatch.Systems.Entities;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Story

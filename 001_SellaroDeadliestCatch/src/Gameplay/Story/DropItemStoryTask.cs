@@ -1,4 +1,4 @@
-using Sellaro.DeadliestCatch.Gameplay.Interaction.Interactions;
+using static Sellaro.DeadliestCatch.Gameplay.Interaction.Interactions;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Story
 {

@@ -1,5 +1,5 @@
 using System;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.FinesOfficeArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.FinesOfficeArgs;
 using Sellaro.DeadliestCatch.Gameplay.Services;
 using JetBrains.Annotations;
 

@@ -1,5 +1,5 @@
 using System;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.GasStationArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.GasStationArgs;
 using JetBrains.Annotations;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Story

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.GameStateArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.GameStateArgs;
 using Sellaro.DeadliestCatch.GameData.GameState;
 using JetBrains.Annotations;
 using MEC;

@@ -1,6 +1,6 @@
 using System;
 using JetBrains.Annotations;
-using Sellaro.DeadliestCatch.Gameplay.Equipment.Grinder;
+using static Sellaro.DeadliestCatch.Gameplay.Equipment.Grinder;
 using Sellaro.DeadliestCatch.GameData.Equipment;
 using Sirenix.OdinInspector;
 using UnityEngine;

@@ -1,6 +1,6 @@
 using System;
 using MessagePack;
-using Sellaro.DeadliestCatch.Gameplay.CrewManagement.CrewmenManagement;
+using static Sellaro.DeadliestCatch.Gameplay.CrewManagement.CrewmenManagement;
 using Sellaro.DeadliestCatch.Systems.SaveSystem;
 using UnityEngine;
 

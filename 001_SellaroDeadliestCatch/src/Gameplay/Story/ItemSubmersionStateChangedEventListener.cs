@@ -1,5 +1,5 @@
 using System;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.WaterEventsArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.WaterEventsArgs;
 using JetBrains.Annotations;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Story

@@ -1,6 +1,6 @@
 using System;
 using JetBrains.Annotations;
-using Sellaro.DeadliestCatch.Gameplay.Equipment.Launcher;
+using static Sellaro.DeadliestCatch.Gameplay.Equipment.Launcher;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Story
 {
@@ -11,10 +11,10 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
     [UsedImplicitly]
     public sealed class LauncherStateChangedEventListener: StoryEventListener<StateChangedArgs>, IDisposable
     {
-        private readonly Launcher _Launcher;
+        private readonly Equipment.Launcher _Launcher;
 
         [UsedImplicitly]
-        public LauncherStateChangedEventListener(Launcher launcher)
+        public LauncherStateChangedEventListener(Equipment.Launcher launcher)
         {
             _Launcher = launcher;
             _Launcher.StateChanged += OnLauncherStateChanged;

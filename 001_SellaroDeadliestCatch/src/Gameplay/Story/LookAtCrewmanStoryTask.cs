@@ -1,5 +1,5 @@
 using System;
-using Sellaro.DeadliestCatch.Gameplay.CrewManagement.CrewInteractions;
+using static Sellaro.DeadliestCatch.Gameplay.CrewManagement.CrewInteractions;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Story
 {

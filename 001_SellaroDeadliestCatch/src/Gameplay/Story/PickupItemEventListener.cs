@@ -1,6 +1,6 @@
 using System;
 using JetBrains.Annotations;
-using Sellaro.DeadliestCatch.Gameplay.Interaction.Interactions;
+using static Sellaro.DeadliestCatch.Gameplay.Interaction.Interactions;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Story
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using JetBrains.Annotations;
-using Sellaro.DeadliestCatch.Gameplay.Interaction.Interactions;
+using static Sellaro.DeadliestCatch.Gameplay.Interaction.Interactions;
 using Sellaro.DeadliestCatch.Systems.Entities;
 using Sirenix.OdinInspector;
 using UnityEngine;

@@ -1,5 +1,5 @@
 using System;
-using Sellaro.DeadliestCatch.Gameplay.Equipment.Launcher;
+using static Sellaro.DeadliestCatch.Gameplay.Equipment.Launcher;
 using UnityEngine;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Story

@@ -1,5 +1,5 @@
 using System;
-using Sellaro.DeadliestCatch.Gameplay.Equipment.Launcher;
+using static Sellaro.DeadliestCatch.Gameplay.Equipment.Launcher;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Story
 {
@@ -8,9 +8,9 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
     /// </summary>
     public sealed class SpillOutCrabsFromCrabPotEventListener: StoryEventListener<LaunchableThrowContentArgs>, IDisposable
     {
-        private readonly Launcher _Launcher;
+        private readonly Equipment.Launcher _Launcher;
         
-        public SpillOutCrabsFromCrabPotEventListener(Launcher launcher)
+        public SpillOutCrabsFromCrabPotEventListener(Equipment.Launcher launcher)
         {
             _Launcher = launcher;
             _Launcher.LaunchableThrowContent += LauncherOnLaunchableThrowContent;

@@ -1,4 +1,4 @@
-using Sellaro.DeadliestCatch.Gameplay.Equipment.Launcher;
+using static Sellaro.DeadliestCatch.Gameplay.Equipment.Launcher;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Story
 {

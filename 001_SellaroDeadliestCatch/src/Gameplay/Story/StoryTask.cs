@@ -29,7 +29,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
             }
         }
 
-        [SerializeField] internal StoryEventIdentifier _StoryEventIdentifier = null!;
+        [SerializeField] internal StoryEventIdentifier _StoryEventIdentifier;
         [Sirenix.OdinInspector.ShowInInspector] [ReadOnly]
         private bool _IsComplete;
         /// <summary>

@@ -1,5 +1,5 @@
 using System;
-using Sellaro.DeadliestCatch.Gameplay.CrewManagement.Assignment;
+using static Sellaro.DeadliestCatch.Gameplay.CrewManagement.Assignment;
 using Sellaro.DeadliestCatch.UserInterface.Windows.Tablet;
 using Sellaro.Messages;
 

@@ -1,4 +1,4 @@
-using Sellaro.DeadliestCatch.Gameplay.Equipment.Grinder;
+using static Sellaro.DeadliestCatch.Gameplay.Equipment.Grinder;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Story
 {

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using JetBrains.Annotations;
-using Sellaro.DeadliestCatch.Gameplay.Equipment.Launcher;
-using Sellaro.DeadliestCatch.Systems.Configuration;
+using static Sellaro.DeadliestCatch.Gameplay.Equipment.Launcher;
 using Sirenix.OdinInspector;
 using UnityEngine;
 

@@ -1,6 +1,6 @@
 using System;
-using Sellaro.DeadliestCatch.Gameplay.CrewManagement.Assignment;
-using Sellaro.DeadliestCatch.Gameplay.CrewManagement.CrewmenManagement;
+using static Sellaro.DeadliestCatch.Gameplay.CrewManagement.Assignment;
+using static Sellaro.DeadliestCatch.Gameplay.CrewManagement.CrewmenManagement;
 using UnityEngine;
 using CrewmenAssignment = Sellaro.DeadliestCatch.Gameplay.CrewManagement.Assignments;
 

@@ -1,5 +1,5 @@
 using System;
-using Sellaro.DeadliestCatch.Gameplay.CrabsSorting.SortingTable;
+using static Sellaro.DeadliestCatch.Gameplay.CrabsSorting.SortingTable;
 using UnityEngine;
 using UnityEngine.Serialization;
 

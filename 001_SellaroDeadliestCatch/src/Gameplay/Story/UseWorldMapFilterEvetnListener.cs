@@ -1,7 +1,7 @@
 using System;
 using Sellaro.DeadliestCatch.GameData.WorldMap;
 using JetBrains.Annotations;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.WorldMapArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.WorldMapArgs;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Story
 {

@@ -2,7 +2,7 @@ using System;
 using Sellaro.DeadliestCatch.Gameplay.Vessel;
 using Sellaro.DeadliestCatch.Localization;
 using Sellaro.DeadliestCatch.Systems.SceneLoading;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
 using Sellaro.Messages;
 using Zenject;
@@ -56,7 +56,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Towing
             message.Properties = new MessageBoxProperties(_Settings.HeaderLocalizedString.TranslationKey,
                 _Settings.MessageLocalizedString.TranslationKey, _Settings.ConfirmButtonLocalizedString.TranslationKey,
                 TowShipToPort,
-                cancelButtonText: "UI/UI_BUTTON_CANCEL");
+                cancelLabelKey: "UI/UI_BUTTON_CANCEL");
             this.Signal(message);
         }
 

@@ -3,7 +3,7 @@ using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.Gameplay.GameEvents;
 using Sellaro.DeadliestCatch.GameData.WorldMap;
 using Sellaro.DeadliestCatch.Systems.SceneLoading;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
 using Sellaro.Messages;
 using Sirenix.OdinInspector;

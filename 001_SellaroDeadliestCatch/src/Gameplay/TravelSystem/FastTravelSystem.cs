@@ -7,7 +7,7 @@ using Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
 using Sellaro.DeadliestCatch.GameData.WorldMap;
 using Sellaro.DeadliestCatch.Gameplay.Vessel;
 using Sellaro.DeadliestCatch.Systems.SceneLoading;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
 using Sellaro.Messages;
 using UnityEngine;

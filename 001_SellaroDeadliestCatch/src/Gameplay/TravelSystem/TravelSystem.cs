@@ -7,8 +7,8 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UnityEngine.UI.Extensions;
 using Zenject;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.WorldMapArgs;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.TravelSystemArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.WorldMapArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.TravelSystemArgs;
 using Sirenix.OdinInspector;
 
 namespace Sellaro.DeadliestCatch.Gameplay.TravelSystem

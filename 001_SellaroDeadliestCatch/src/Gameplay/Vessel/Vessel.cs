@@ -16,6 +16,8 @@ using Sellaro.DeadliestCatch.Systems.SceneLoading;
 using Sirenix.OdinInspector;
 using UnityEngine;
 using Zenject;
+using Multipliers = Sellaro.DeadliestCatch.GameData.Multipliers;
+using SystemsOfMeasurement = Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Vessel
 {

@@ -56,8 +56,8 @@ namespace Sellaro.DeadliestCatch.Presenters.CrabItem
         [UsedImplicitly, UsedInInspector]
         public void OnSubmersionStateChanged()
         {
-            // State None is treated as falling into the water, so the crab is destroyed.
-            if (_WaterSampler.State == WaterSampler.SubmersionState.None)
+            // Going under the water is falling into it, so the crab is destroyed.
+            if (_WaterSampler.State == WaterSampler.SubmersionState.Under)
             {
                 _OnFallIntoTheWater?.Invoke();
                 _CrabItemComponent.DestroyInWater();

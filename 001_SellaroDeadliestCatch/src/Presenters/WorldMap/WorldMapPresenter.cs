@@ -8,8 +8,6 @@ using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.GamePlay.FishingConditions;
 using Sellaro.DeadliestCatch.Systems.SceneLoading;
 using Sellaro.DeadliestCatch.UserInterface;
-using Sellaro.DeadliestCatch.UserInterface.Messages;
-using Sellaro.DeadliestCatch.UserInterface.Windows.Parameters;
 using Sellaro.Messages;
 using Sirenix.OdinInspector;
 
@@ -130,7 +128,7 @@ namespace Sellaro.DeadliestCatch.Presenters.WorldMap {
             // For a port trip the position is unused and left at zero; the Vessel marker separates
             // it from a trip to a clicked point.
             properties.TravelPosition = travelToPort ? Vector3.zero : _TravelPosition;
-            properties.Marker = travelToPort ? FastTravelMessage.MarkerType.Vessel : FastTravelMessage.MarkerType.Camera;
+            properties.Marker = travelToPort ? FastTravelMessage.MarkerType.Port : FastTravelMessage.MarkerType.None;
 
             this.Signal(properties);
 

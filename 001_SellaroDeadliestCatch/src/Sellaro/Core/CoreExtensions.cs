@@ -76,7 +76,7 @@ namespace Sellaro.Core
 			}
 		}
 		
-		public static void Copy<T>(T from, T to, BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.FlattenHierarchy)
+		public static void Copy<T>(this T from, T to, BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.FlattenHierarchy)
 		{
 			// Uses the static type T, so members declared only on a derived runtime type are not
 			// copied.

@@ -1,5 +1,5 @@
 using Cinemachine;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.GameStateArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.GameStateArgs;
 using Sellaro.DeadliestCatch.GameData.GameState;
 using Sellaro.DeadliestCatch.GameData.Settings;
 using JetBrains.Annotations;

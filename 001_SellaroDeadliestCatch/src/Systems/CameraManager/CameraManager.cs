@@ -1,8 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using MEC;
-using Sellaro.DeadliestCatch.Systems.Messages;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.Messages;
 using UnityEngine;
 

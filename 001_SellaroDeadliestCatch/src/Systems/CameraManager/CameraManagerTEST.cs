@@ -29,17 +29,17 @@ namespace Sellaro.DeadliestCatch.Systems.CameraManager
         [UsedImplicitly]
         private void Update()
         {
-            if (Input.GetKeyDown(KeyCode.Alpha1))
+            if (UnityEngine.Input.GetKeyDown(KeyCode.Alpha1))
             {
                 OnCubesCameraGroup.Invoke();
             }
             
-            if (Input.GetKeyDown(KeyCode.Alpha2))
+            if (UnityEngine.Input.GetKeyDown(KeyCode.Alpha2))
             {
                 OnCylindersCameraGroup.Invoke();
             }
             
-            if (Input.GetKeyDown(KeyCode.N))
+            if (UnityEngine.Input.GetKeyDown(KeyCode.N))
             {
                 NextCamera.Invoke();
             }

@@ -1,5 +1,5 @@
 using System;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
 using Sellaro.Messages;
 
@@ -24,7 +24,7 @@ namespace Sellaro.DeadliestCatch.Systems.Input
             var message = MessageDispatcher.Allocate<ShowMessageBox>();
 
             message.Properties = new MessageBoxProperties(_CaptionKey, _MessageKey, _AcceptKey, onAccept, _CancelKey, onCancel);
-            MessageDispatcher.Signal(message);
+            MessageDispatcher.Signal(message, null);
         }
     }
 }

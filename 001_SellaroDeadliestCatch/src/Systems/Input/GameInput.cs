@@ -279,6 +279,16 @@ namespace Sellaro.DeadliestCatch.Systems.Input
 
         public bool IsCategoryActive(int categoryId) => CurrentCategories.Contains(categoryId);
 
+        /// <summary>
+        /// Map categories by control mode; each value is the matching InputConstants.Category id.
+        /// </summary>
+        public enum MapCategory
+        {
+            Character = InputConstants.Category.FishingPlayer,
+            Crane = InputConstants.Category.Crane,
+            Ship = InputConstants.Category.Ship
+        }
+
         #region Player
 
         public bool PlayerActionButtonLongPressDown => GetButtonLongPressDown((int) InputConstants.Action.Click);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.Shared;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
 using Sellaro.Messages;
 using MEC;
@@ -16,7 +16,7 @@ namespace Sellaro.DeadliestCatch.Systems.SceneLoading
     /// <summary>
     /// Provides a central location to load/unload Unity scenes.
     /// </summary>
-    public sealed class DeadliestCatchSceneManager : IInitializable
+    public sealed class DeadliestCatchSceneManager : IInitializable, IMessageSender
     {
         #region Public API (readonly)
 
@@ -353,7 +353,7 @@ namespace Sellaro.DeadliestCatch.Systems.SceneLoading
             {
                 this.Signal(new ShowLoadingScreen
                 {
-                    Properties = new LoadingScreenProperties(onFadeInFinish: ContinueAfterFadeIn)
+                    Properties = new LoadingScreenProperties(true, onFadeInCompleted: ContinueAfterFadeIn)
                 });
                 _LoadingScreenShowing = true;
             }

@@ -7,8 +7,8 @@ namespace Sellaro.DeadliestCatch.Systems.Transpose
 	/// </summary>
 	public sealed class CameraLink : MonoBehaviour
 	{
-		internal Camera _Source;
-		internal Camera _Destination;
+		internal UnityEngine.Camera _Source;
+		internal UnityEngine.Camera _Destination;
 
 		private void LateUpdate()
 		{

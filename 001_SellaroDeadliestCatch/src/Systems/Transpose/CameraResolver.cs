@@ -7,7 +7,7 @@ namespace Sellaro.DeadliestCatch.Systems.Transpose
 	[Serializable]
 	public sealed class CameraResolver : TransposeSystem.IResolver
 	{
-		public Type Type => typeof(Camera);
+		public Type Type => typeof(UnityEngine.Camera);
 
 		public void Copy(
 			TransposeSystem system,
@@ -15,10 +15,10 @@ namespace Sellaro.DeadliestCatch.Systems.Transpose
 			GameObject source,
 			GameObject destination)
 		{
-			if (source.Get<Camera>() is not { } camera)
+			if (source.Get<UnityEngine.Camera>() is not { } camera)
 				return;
 
-			Camera destinationCamera = TransposeSystem.CopyCamera(camera, destination);
+			UnityEngine.Camera destinationCamera = TransposeSystem.CopyCamera(camera, destination);
 			// Depth plus two makes the copy render after the source camera.
 			destinationCamera.depth = camera.depth + 2;
 

@@ -431,7 +431,7 @@ namespace Sellaro.DeadliestCatch.Systems.Transpose
 			return copy;
 		}
 
-		internal static Camera CopyCamera (Camera original, GameObject destination)
+		internal static UnityEngine.Camera CopyCamera (UnityEngine.Camera original, GameObject destination)
 		{
 			var copy = CopyComponent (original, destination);
 			copy.ResetWorldToCameraMatrix();

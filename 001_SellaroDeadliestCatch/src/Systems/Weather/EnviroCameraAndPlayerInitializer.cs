@@ -13,7 +13,7 @@ namespace Sellaro.DeadliestCatch.Systems.Weather
 		{
 			// Searches direct children only, not deeper levels; if none is tagged MainCamera, null
 			// is returned and GetComponent throws.
-			Camera mainCamera = FindChildGameObjectWithTag("MainCamera").GetComponent<Camera>();
+			UnityEngine.Camera mainCamera = FindChildGameObjectWithTag("MainCamera").GetComponent<UnityEngine.Camera>();
 
 			EnviroSkyMgr.instance.AssignAndStart(mainCamera.gameObject, mainCamera);
 		}

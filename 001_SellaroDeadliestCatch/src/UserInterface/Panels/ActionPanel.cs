@@ -4,8 +4,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Serialization;
-using Ce.Gambling.UserInterface;
-using Ce.Gambling.UserInterface.Panels;
 
 namespace Sellaro.DeadliestCatch.UserInterface.Panels
 {

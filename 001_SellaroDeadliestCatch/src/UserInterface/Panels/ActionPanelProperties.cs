@@ -1,5 +1,4 @@
 using System;
-using Ce.Gambling.UserInterface;
 using Sirenix.OdinInspector;
 using UnityEngine;
 using UnityEngine.UI;

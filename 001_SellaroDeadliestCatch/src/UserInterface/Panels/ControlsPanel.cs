@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using Sellaro.Core.Singleton;
 using Sellaro.DeadliestCatch.Systems.Input;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
-using Sellaro.DeadliestCatch.UserInterface.ViewModels;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.Messages;
 using Sirenix.OdinInspector;
 using UnityEngine;

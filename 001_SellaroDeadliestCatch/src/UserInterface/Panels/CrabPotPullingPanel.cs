@@ -4,7 +4,6 @@ using Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
 using Sellaro.DeadliestCatch.Gameplay.MiniGames.CrabPotPulling;
 using Sellaro.DeadliestCatch.Systems.Input;
 using Sellaro.DeadliestCatch.UserInterface.Panels;
-using Sellaro.DeadliestCatch.UserInterface.ViewModels;
 using Rewired;
 using Sirenix.OdinInspector;
 using TMPro;

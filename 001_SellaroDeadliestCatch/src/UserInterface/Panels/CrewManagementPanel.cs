@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using Sellaro.DeadliestCatch.Gameplay;
 using Sellaro.DeadliestCatch.Gameplay.CrewManagement;
 using Sellaro.DeadliestCatch.Gameplay.Story;
-using Sellaro.DeadliestCatch.UserInterface.ViewModels;
 using JetBrains.Annotations;
 using MEC;
 using Sellaro.DeadliestCatch.Systems.Effects;

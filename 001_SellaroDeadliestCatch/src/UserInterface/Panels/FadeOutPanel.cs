@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using MEC;
 using Sellaro.DeadliestCatch.Gameplay.GameEvents;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.Messages;
 using Sirenix.OdinInspector;
 using UnityEngine;

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.Rendering;
 using UnityEngine.UI;
 using UnityEngine.Serialization;
-using Ce.Gambling.UserInterface;
 
 namespace Sellaro.DeadliestCatch.UserInterface.Panels
 {

@@ -1,5 +1,4 @@
 using System;
-using Ce.Gambling.UserInterface;
 using Sellaro.DeadliestCatch.GameData.Notifications;
 using UnityEngine;
 using UnityEngine.Serialization;

@@ -1,6 +1,4 @@
 using JetBrains.Annotations;
-using Sellaro.Core.Singleton;
-using Sellaro.DeadliestCatch.UserInterface.External.Models;
 using Sellaro.Messages;
 using UnityEngine;
 using Zenject;
@@ -10,7 +8,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Panels
     /// <summary>
     /// Opens the radar panel when Show is called.
     /// </summary>
-    public class RadarComponent : MonoBehaviour
+    public class RadarComponent : MonoBehaviour, IMessageSender
     {
         public void Show()
         {

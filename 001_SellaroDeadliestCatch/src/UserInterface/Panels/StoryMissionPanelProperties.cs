@@ -1,5 +1,4 @@
 using System;
-using Ce.Gambling.UserInterface;
 using Sellaro.DeadliestCatch.Gameplay.Story;
 using UnityEngine;
 using UnityEngine.Serialization;
@@ -10,7 +9,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Panels
     /// Carries the story journal the story mission panel reads.
     /// </summary>
     [Serializable]
-    public sealed class StoryMissionPanelProperties : Ce.Gambling.UserInterface.PanelProperties
+    public sealed class StoryMissionPanelProperties : PanelProperties
     {
         /// <summary>
         /// Renamed field keeps data saved under the earlier name.

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.Messages;
 using Sirenix.OdinInspector;
 using TMPro;

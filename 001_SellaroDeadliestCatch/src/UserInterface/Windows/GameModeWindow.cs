@@ -2,7 +2,7 @@ using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.Gameplay;
 using Sellaro.DeadliestCatch.Systems.SceneLoading;
 using Sellaro.DeadliestCatch.UserInterface.External;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.Messages;
 using System;
 using UnityEngine;
@@ -70,7 +70,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
         public void Inspector_ShowComingSoon()
         {
             var msg = MessageDispatcher.Allocate<ShowComingSoonTooltipPanel>();
-            msg.Properties = new ComingSoonTooltipProperties();
+            msg.Properties = new ComingSoonTooltipProperties(null);
             this.Signal(msg);
         }
 

@@ -133,13 +133,13 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
             // ButtonJustReleased rather than pressed, so the release of a press that opened or
             // focused something else is not the one acting here.
             _GameInput.AddListener(OnCancel, InputActionEventType.ButtonJustReleased,
-                Action.Cancel);
+                InputConstants.Action.UICancel);
         }
 
         protected override void RemoveListeners()
         {
             _GameInput.RemoveListener(OnCancel, InputActionEventType.ButtonJustReleased,
-                Action.Cancel);
+                InputConstants.Action.UICancel);
         }
 
         protected override void OnPropertiesSet()

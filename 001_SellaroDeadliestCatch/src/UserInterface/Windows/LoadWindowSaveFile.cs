@@ -77,6 +77,12 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
         }
 
         [UsedInInspector]
+        public void Inspector_OnSaveClicked()
+        {
+            OnSaveButtonDown?.Invoke(_Header);
+        }
+
+        [UsedInInspector]
         public void Inspector_OnDeleteClicked()
         {
             OnDeleteButtonDown?.Invoke(_Header, gameObject);

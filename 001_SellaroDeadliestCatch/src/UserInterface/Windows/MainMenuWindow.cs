@@ -1,6 +1,5 @@
 using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.Shared.GeneralMessages;
-using Sellaro.DeadliestCatch.UserInterface.Common;
 using Sellaro.DeadliestCatch.UserInterface.External;
 using Sellaro.Messages;
 using MessageBox = Sellaro.DeadliestCatch.UserInterface.External.Messages.ShowMessageBox;

@@ -35,11 +35,11 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
             this.Signal<ShowMessageBox>(new ShowMessageBox()
             {
                 Properties =  new MessageBoxProperties(
-                    caption: _Header,
-                    message: _Message,
-                    confirmLabel: _Confirm,
+                    captionKey: _Header,
+                    messageKey: _Message,
+                    confirmLabelKey: _Confirm,
                     confirmResult: ExitGameConfirmed,
-                    cancelLabel : _Cancel,
+                    cancelLabelKey : _Cancel,
                     cancelResult: () => {})
             });
         }

@@ -1,6 +1,5 @@
 using JetBrains.Annotations;
 using Sellaro.Core;
-using Sellaro.DeadliestCatch.UserInterface.Common;
 using Sellaro.DeadliestCatch.UserInterface.CoreElements;
 using I2.Loc;
 using Sirenix.OdinInspector;

@@ -7,13 +7,12 @@ using System.Security.AccessControl;
 using Sellaro.DeadliestCatch.Systems.SaveSystem;
 using System.Security.Cryptography;
 using UnityEngine.SceneManagement;
-using Sellaro.DeadliestCatch.Flows;
 using UnityEngine.Assertions;
 using MessagePack;
 using Sellaro.DeadliestCatch.GameData.CareerMode;
 using TMPro;
 using Sellaro.Messages;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using I2.Loc;
 
 namespace Sellaro.DeadliestCatch.UserInterface.Windows

@@ -104,6 +104,18 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
         }
 
         [UsedInInspector]
+        public void Inspector_OnLoadClicked()
+        {
+            OnLoadButtonDown?.Invoke(_Header);
+        }
+
+        [UsedInInspector]
+        public void Inspector_OnDeleteClicked()
+        {
+            OnDeleteButtonDown?.Invoke(_Header, gameObject);
+        }
+
+        [UsedInInspector]
         public void Inspector_OnSaveClicked()
         {
             SetHeaderParameters();

@@ -98,6 +98,12 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
         }
 
         [UsedInInspector]
+        public void Inspector_OnLoadClicked()
+        {
+            OnLoadButtonDown?.Invoke(_Header);
+        }
+
+        [UsedInInspector]
         public void Inspector_OnDeleteClicked()
         {
             // Passes this row's GameObject so the window can destroy the row after deleting the

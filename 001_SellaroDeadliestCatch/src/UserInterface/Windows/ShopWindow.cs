@@ -1,10 +1,10 @@
 using Sellaro.DeadliestCatch.Gameplay;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.ShopArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.ShopArgs;
 using Sellaro.DeadliestCatch.GameData;
 using Sellaro.DeadliestCatch.GameData.Equipment;
 using Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
 using Sellaro.DeadliestCatch.Gameplay.Interaction;
-using Sellaro.DeadliestCatch.Gameplay.ShopInstaller;
+using static Sellaro.DeadliestCatch.Gameplay.ShopInstaller;
 using Sellaro.DeadliestCatch.Structure;
 using Sellaro.DeadliestCatch.Systems;
 

@@ -7,7 +7,7 @@ using JetBrains.Annotations;
 using Sellaro.Core;
 using Sellaro.DeadliestCatch.Gameplay;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
-using Sellaro.DeadliestCatch.Gameplay.Equipment.StorageInstaller;
+using static Sellaro.DeadliestCatch.Gameplay.Equipment.StorageInstaller;
 using Sellaro.DeadliestCatch.Gameplay.Interaction;
 using Sellaro.DeadliestCatch.GameData.Equipment;
 using Sellaro.DeadliestCatch.GameData.Database;

@@ -1,6 +1,6 @@
 #nullable enable
 using System;
-using Sellaro.DeadliestCatch.Gameplay.Tablet;
+using static Sellaro.DeadliestCatch.Gameplay.Tablet;
 using UnityEngine.Serialization;
 using static Sellaro.DeadliestCatch.Gameplay.Tablet.Screens;
 

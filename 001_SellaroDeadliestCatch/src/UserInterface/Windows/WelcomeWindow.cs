@@ -1,10 +1,7 @@
 using System;
 using JetBrains.Annotations;
-using Sellaro.DeadliestCatch.Audio;
-using Sellaro.DeadliestCatch.Input.Actions;
 using Sellaro.Messages;
 using Sellaro.Core;
-using Sellaro.Messages.Channels.Event;
 using Rewired;
 using Zenject;
 

@@ -31,7 +31,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
 
         [FoldoutGroup("References/Header"), SerializeField] private localized_string _ScreenNameLocalizedString;
 
-        [Inject, UsedImplicitly] private Tablet   _Tablet;
+        [Inject, UsedImplicitly] private Gameplay.Tablet   _Tablet;
         [Inject, UsedImplicitly] private WorldMap _WorldMap;
 
         private CoroutineHandle _SlowUpdateHandle;

@@ -1,10 +1,6 @@
 using System;
-using Sellaro.DeadliestCatch.Audio;
-using Sellaro.DeadliestCatch.Gameplay.WorldMap;
-using Sellaro.DeadliestCatch.Input.Actions;
 using Sellaro.Messages;
 using Sellaro.Core;
-using Sellaro.Messages.Channels.Event;
 using Rewired;
 using Zenject;
 

@@ -3,7 +3,7 @@ using Sellaro.DeadliestCatch.Gameplay.Equipment;
 using Sellaro.DeadliestCatch.Gameplay.GameEvents;
 using Sellaro.DeadliestCatch.GameData.GameState;
 using Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
 using Sellaro.Messages;
 using System;
@@ -354,12 +354,12 @@ namespace Sellaro.DeadliestCatch.Gameplay.MiniGames.CrabPotPulling
         {
             var message = MessageDispatcher.Allocate<ShowMessageBox>();
             message.Properties = new MessageBoxProperties(
-                localizedTitleKey:          "UI/UI_GRAPPLING_HOOK_WARNING_TITLE",
-                localizedMessageKey:        "UI/UI_GRAPPLING_HOOK_WARNING_TEXT",
-                localizedConfirmButtonKey:  "UI/UI_BUTTON_LETGO",
-                confirmCallback:            () => Close(false),
-                localizedCancelButtonKey:   "UI/UI_BUTTON_BACK",
-                cancelCallback:             () => { });
+                captionKey:      "UI/UI_GRAPPLING_HOOK_WARNING_TITLE",
+                messageKey:      "UI/UI_GRAPPLING_HOOK_WARNING_TEXT",
+                confirmLabelKey: "UI/UI_BUTTON_LETGO",
+                confirmResult:   () => Close(false),
+                cancelLabelKey:  "UI/UI_BUTTON_BACK",
+                cancelResult:    () => { });
 
             MessageDispatcher.Signal(message, this);
         }

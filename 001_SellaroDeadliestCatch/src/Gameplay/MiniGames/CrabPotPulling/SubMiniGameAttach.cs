@@ -50,7 +50,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.MiniGames.CrabPotPulling
 
             // If the coiler is not idle, the step completes without attaching, without the panel
             // and without OnOpen.
-            if (_Coiler.WorldState != Coiler.WorldStates.Idle)
+            if (_Coiler.WorldState != Coiler.WorldStateEnum.Idle)
             {
                 Complete();
                 return;

@@ -157,9 +157,9 @@ namespace Sellaro.DeadliestCatch.Gameplay.MiniGames.CrabPotPulling
             var yRot = _Tools.DynamicParent.rotation.eulerAngles.y;
             // The target is given relative to the dynamic parent, and the dynamic parent's yaw is
             // used as the rotation.
-            var data = _TrajectoryCalculator.CalculateThrow(begin: _Tools.StaticParent.position,
-                target: crabPotPosition - _Tools.DynamicParent.position, rotation: yRot,
-                calculationDeltaTime: _ThrowData.ThrowCalculationDeltaTime, minYBound: _ThrowData.ThrowCalculationMinY);
+            var data = _TrajectoryCalculator.CalculateThrow(startPosition: _Tools.StaticParent.position,
+                direction: crabPotPosition - _Tools.DynamicParent.position, dynamicShipAngle: yRot,
+                deltaT: _ThrowData.ThrowCalculationDeltaTime, minY: _ThrowData.ThrowCalculationMinY);
             
             _Tools.Hook.OnThrow(data.Positions, data.Duration);
         }

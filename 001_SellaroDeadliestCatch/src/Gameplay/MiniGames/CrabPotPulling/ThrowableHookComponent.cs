@@ -102,7 +102,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.MiniGames.CrabPotPulling
         [UsedInInspector]
         public void OnSubmersionStateChanged(WaterSampler.SubmersionState submersionState)
         {
-            if (submersionState == WaterSampler.SubmersionState.Underwater)
+            if (submersionState == WaterSampler.SubmersionState.Under)
                 _OnFallIntoTheWater?.Invoke();
         }
 

@@ -1,5 +1,5 @@
 using JetBrains.Annotations;
-using Sellaro.DeadliestCatch.Gameplay.Tablet;
+using static Sellaro.DeadliestCatch.Gameplay.Tablet;
 using Sirenix.OdinInspector;
 using UnityEngine;
 using UnityEngine.Serialization;

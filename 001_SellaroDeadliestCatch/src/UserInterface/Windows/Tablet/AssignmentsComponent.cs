@@ -36,7 +36,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows.Tablet
         private void RefreshComponent()
         {
             // Feed assignments are left out of the other list.
-            var otherAssignments = _OtherAssignments._Assignments.Where(x => x.Type != AssignmentId.Feed);
+            var otherAssignments = _OtherAssignments._Assignments.Where(x => x.Type != Assignments.Cooking);
             // The filtered list is copied so the collection holds a fixed snapshot; the two
             // workflow lists are read-only views over the live lists.
             _OtherAssignmentsCollection.Bind(otherAssignments.ToList().AsReadOnly());

@@ -53,7 +53,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows.Tablet
         private Image _StoryMarker;
 
         private GameObject _Duplicate;
-        private EntityType _EntityType;
+        private EntityType _EntityType = EntityType.NONE;
 
         private const string _ReferencesGroup = "References";
         private ReadOnlyCollection<EntityType> _ActiveEntityTypes = new List<EntityType>().AsReadOnly();
@@ -123,7 +123,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows.Tablet
 
             // EntityType.Empty marks a card that has not been bound; it is never interactable
             // during a story step.
-            if (_EntityType == EntityType.Empty)
+            if (_EntityType == EntityType.NONE)
             {
                 Interactable = false;
                 _StoryMarker.gameObject.SetActive(false);

@@ -1,14 +1,7 @@
 using System.Collections.Generic;
 using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.Gameplay.CrewManagement;
-using Sellaro.DeadliestCatch.Gameplay.CrewManagement.Crewmen;
-using Sellaro.DeadliestCatch.Gameplay.CrewManagement.Crewmen.Languages;
-using Sellaro.DeadliestCatch.Gameplay.CrewManagement.Crewmen.Names;
 using Sellaro.DeadliestCatch.Localization;
-using Sellaro.DeadliestCatch.Messages.Notifications;
-using Sellaro.DeadliestCatch.Utilities;
-using Sellaro.Messages.Channels;
-using Sellaro.Messages.Dispatch;
 using Sirenix.OdinInspector;
 using TMPro;
 using UnityEngine;

@@ -7,7 +7,7 @@ using Sirenix.OdinInspector;
 using TMPro;
 using I2.Loc;
 using System.Linq;
-using Galmevio.DeadliestCatch.UserInterface.Windows.Tablet.InventoryScreen;
+using static Galmevio.DeadliestCatch.UserInterface.Windows.Tablet.InventoryScreen;
 
 namespace Sellaro.DeadliestCatch.UserInterface.Windows.Tablet
 {

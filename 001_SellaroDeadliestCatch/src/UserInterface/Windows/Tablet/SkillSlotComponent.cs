@@ -1,5 +1,3 @@
-using Sellaro.DeadliestCatch.Audio;
-using Sellaro.DeadliestCatch.Audio.UserInterface;
 using Sellaro.DeadliestCatch.Gameplay.Enhancements;
 using Sirenix.OdinInspector;
 using UnityEngine;
@@ -22,7 +20,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows.Tablet
         private EnhancementId _BoundEnhancementId;
 
         [SerializeField, BoxGroup(_SettingsGroup)]
-        private EnhancementsColorSettings _ColorSettings;
+        private GameData.EnhancementsColorSettings _ColorSettings;
 
         public EnhancementId EnhancementId => _BoundEnhancementId;
 

@@ -3,8 +3,9 @@ using System.Linq;
 using I2.Loc;
 using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.Gameplay.Enhancements;
+using Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
 using Sellaro.DeadliestCatch.Gameplay.Services;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.Messages;
 using Sirenix.OdinInspector;
 using TMPro;
@@ -32,7 +33,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows.Tablet
         
         [SerializeField]
         [BoxGroup(_SettingsGroup)]
-        private EnhancementsColorSettings _ColorSettings = default;
+        private GameData.EnhancementsColorSettings _ColorSettings = default;
 
         [SerializeField]
         [BoxGroup(_ReferencesGroup)]

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using JetBrains.Annotations;
-using Sellaro.DeadliestCatch.Gameplay.Tablet;
+using static Sellaro.DeadliestCatch.Gameplay.Tablet;
 using MEC;
 using Sirenix.OdinInspector;
 using TMPro;

@@ -1,4 +1,4 @@
-using Sellaro.DeadliestCatch.Gameplay.Tablet;
+using static Sellaro.DeadliestCatch.Gameplay.Tablet;
 using Sellaro.DeadliestCatch.Localization;
 using Sirenix.OdinInspector;
 using UnityEngine;

@@ -20,7 +20,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows.Tablet
         /// scene state for every status.
         /// </summary>
         [SerializeField, BoxGroup(_SettingsGroup)] private bool _AllowBuying = false;
-        [SerializeField, BoxGroup(_SettingsGroup)] private EnhancementsColorSettings _ColorSettings = default;
+        [SerializeField, BoxGroup(_SettingsGroup)] private GameData.EnhancementsColorSettings _ColorSettings = default;
 
         [SerializeField, BoxGroup(_ReferencesGroup)] private I2.Loc.Localize _UpgradeStateLocalize = default;
         [SerializeField, BoxGroup(_ReferencesGroup)] private TMPro.TextMeshProUGUI _UpgradeNameText = default;

@@ -1,7 +1,7 @@
 using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.Gameplay.Enhancements;
 using Sellaro.DeadliestCatch.Gameplay.Services;
-using Sellaro.DeadliestCatch.UserInterface.External.Messages;
+using static Sellaro.DeadliestCatch.UserInterface.External.Messages;
 using Sellaro.Messages;
 using Sirenix.OdinInspector;
 using System;

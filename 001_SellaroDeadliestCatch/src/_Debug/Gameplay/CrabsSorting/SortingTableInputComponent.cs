@@ -11,6 +11,7 @@ using System;
 using UnityEngine;
 using UnityEngine.Events;
 using Zenject;
+using GameEvents = Sellaro.DeadliestCatch.Gameplay.GameEvents;
 
 namespace _Debug.Gameplay.CrabsSorting
 {

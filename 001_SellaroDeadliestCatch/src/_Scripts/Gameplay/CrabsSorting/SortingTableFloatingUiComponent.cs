@@ -1,5 +1,5 @@
 using Sellaro.DeadliestCatch.Gameplay.CrabsSorting;
-using Sellaro.DeadliestCatch.Gameplay.GameEvents.SortingTableArgs;
+using static Sellaro.DeadliestCatch.Gameplay.GameEvents.SortingTableArgs;
 using Sellaro.DeadliestCatch.Systems.Transpose;
 using Sellaro.DeadliestCatch.Systems.Input;
 using TMPro;
@@ -156,7 +156,7 @@ namespace _Scripts.Gameplay.CrabsSorting
         private void TableAnimationDelegate(object sender, SortingTable.TableAnimationArgs tableAnimationArgs)
         {
             // Only the Open animation changes visibility here.
-            if (tableAnimationArgs.Animation != SortingTable.TableAnimationType.Open)
+            if (tableAnimationArgs.Animation != SortingTable.TableAnimationArgs.Anim.Movement)
             {
                 return;
             }

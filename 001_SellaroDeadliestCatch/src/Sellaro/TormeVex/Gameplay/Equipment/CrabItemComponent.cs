@@ -1,12 +1,11 @@
 using System.Collections.Generic;
-using Sellaro.TormeVex.Gameplay.Crab;
-using Sellaro.TormeVex.Systems.Entities;
+using Sellaro.DeadliestCatch.Systems.Entities;
 using MEC;
 using Sirenix.OdinInspector;
 using UnityEngine;
 using UnityEngine.Events;
 
-namespace Sellaro.TormeVex.Gameplay.Equipment
+namespace Sellaro.DeadliestCatch.Gameplay.Equipment
 {
     public sealed class CrabItemComponent : MonoBehaviour, IEntityComponent<CrabItem>
     {
@@ -83,7 +82,7 @@ namespace Sellaro.TormeVex.Gameplay.Equipment
             // other state neither is synced, so physics alone moves it.
             switch (_Entity.WorldState)
             {
-            case CrabItem.WorldStateEnum.Equipped:
+            case CrabItem.WorldStateEnum.Idle:
                 _Entity.Position = _Transform.position;
                 _Entity.Rotation = _Transform.rotation;
                 break;

@@ -1,4 +1,4 @@
-namespace Sellaro.TormeVex.Systems.Transpose
+namespace Sellaro.DeadliestCatch.Systems.Transpose
 {
 	/// <summary>
 	/// Copies a CameraFitter using the generic component rule.

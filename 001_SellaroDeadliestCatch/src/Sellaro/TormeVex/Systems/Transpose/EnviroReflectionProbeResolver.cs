@@ -1,4 +1,4 @@
-namespace Sellaro.TormeVex.Systems.Transpose
+namespace Sellaro.DeadliestCatch.Systems.Transpose
 {
 	/// <summary>
 	/// Copies an EnviroReflectionProbe using the generic component rule.

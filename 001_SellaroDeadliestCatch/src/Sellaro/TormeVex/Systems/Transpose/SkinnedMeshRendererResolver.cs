@@ -1,7 +1,7 @@
 using Sellaro.Core;
 using UnityEngine;
 
-namespace Sellaro.TormeVex.Systems.Transpose
+namespace Sellaro.DeadliestCatch.Systems.Transpose
 {
 	/// <summary>
 	/// Rebinds a skinned mesh onto its transposed copy; bones and root bone must already exist in

@@ -3,7 +3,7 @@ using Sirenix.OdinInspector;
 using System;
 using UnityEngine;
 
-namespace Sellaro.TormeVex.Systems.Transpose
+namespace Sellaro.DeadliestCatch.Systems.Transpose
 {
 	/// <summary>
 	/// Per-object settings choosing copy, move or skip.

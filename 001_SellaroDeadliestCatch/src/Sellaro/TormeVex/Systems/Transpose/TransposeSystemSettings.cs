@@ -2,7 +2,7 @@ using Sirenix.OdinInspector;
 using System.Collections.Generic;
 using UnityEngine;
 
-namespace Sellaro.TormeVex.Systems.Transpose
+namespace Sellaro.DeadliestCatch.Systems.Transpose
 {
 	[CreateAssetMenu(menuName = "TormeVex/Systems/Transpose System Settings")]
 	public sealed class TransposeSystemSettings : SerializedScriptableObject

@@ -2,7 +2,7 @@ using Sellaro.Core;
 using UltimateWater;
 using UnityEngine;
 
-namespace Sellaro.TormeVex.Systems.Transpose
+namespace Sellaro.DeadliestCatch.Systems.Transpose
 {
 	/// <summary>
 	/// Rebuilds a WaterCamera on the destination from selected settings instead of a generic copy.

@@ -1,0 +1,120 @@
+using System;
+using UnityEngine;
+
+namespace Sellaro.DeadliestCatch.UserInterface
+{
+    /// <summary>
+    /// Shared base of windows and panels. Transitions have no animation: showing activates the
+    /// object and hiding deactivates it, and each raises its transition event at once.
+    /// </summary>
+    public abstract class UIScreen<TProps> : MonoBehaviour, IUIScreen where TProps : IScreenProperties
+    {
+        /// <summary>
+        /// Properties used when the screen is shown without any.
+        /// </summary>
+        [SerializeField]
+        private TProps _Properties;
+
+        public event Action<IUIScreen> InTransitionFinished;
+        public event Action<IUIScreen> OutTransitionFinished;
+        public event Action<IUIScreen> CloseRequest;
+        public event Action<IUIScreen> ScreenDestroyed;
+
+        public bool IsVisible { get; private set; }
+
+        public string ScreenId { get; set; }
+
+        protected TProps Properties
+        {
+            get => _Properties;
+            set => _Properties = value;
+        }
+
+        #region Unity Events
+
+        protected virtual void Awake()
+        {
+            AddListeners();
+        }
+
+        protected virtual void OnDestroy()
+        {
+            ScreenDestroyed?.Invoke(this);
+            RemoveListeners();
+
+            InTransitionFinished = null;
+            OutTransitionFinished = null;
+            CloseRequest = null;
+            ScreenDestroyed = null;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Properties of another kind than the screen's are refused and the current ones kept.
+        /// </summary>
+        public void Show(IScreenProperties properties = null)
+        {
+            if (properties is TProps typedProperties)
+            {
+                Properties = typedProperties;
+            }
+            else if (properties != null)
+            {
+                UnityEngine.Debug.LogError($"Properties {properties.GetType().Name} do not fit screen {ScreenId} ({GetType().Name}), which takes {typeof(TProps).Name}.");
+            }
+
+            OnPropertiesSet();
+
+            if (!gameObject.activeSelf)
+            {
+                gameObject.SetActive(true);
+            }
+
+            IsVisible = true;
+            InTransitionFinished?.Invoke(this);
+        }
+
+        /// <summary>
+        /// A screen that is already hidden is left as it is.
+        /// </summary>
+        public void Hide(bool animate = true)
+        {
+            if (!IsVisible && !gameObject.activeSelf)
+            {
+                return;
+            }
+
+            OnHide();
+
+            gameObject.SetActive(false);
+
+            IsVisible = false;
+            OutTransitionFinished?.Invoke(this);
+        }
+
+        protected virtual void AddListeners()
+        {
+        }
+
+        protected virtual void RemoveListeners()
+        {
+        }
+
+        protected virtual void OnPropertiesSet()
+        {
+        }
+
+        protected virtual void OnHide()
+        {
+        }
+
+        /// <summary>
+        /// Asks whoever holds the screen (the UI frame) to close it.
+        /// </summary>
+        protected void OnCloseRequest(IUIScreen screen)
+        {
+            CloseRequest?.Invoke(screen);
+        }
+    }
+}

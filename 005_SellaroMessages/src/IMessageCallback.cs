@@ -1,0 +1,10 @@
+namespace Sellaro.Messages
+{
+    /// <summary>
+    /// Marks an object that adds dispatcher callbacks through the extensions in
+    /// <see cref="Extentions"/>.
+    /// </summary>
+    public interface IMessageCallback
+    {
+    }
+}
