@@ -379,26 +379,34 @@ namespace Sellaro.DeadliestCatch.Enemies{
 
 		/// <summary>
 		/// True when the trip has to end now: the days-at-sea limit is reached on the way home, or
-		/// (when towing is considered) the fuel is just enough to get home.
+		/// the fuel left is no more than the way home takes. A boat that does not consider towing
+		/// only notices this here, once it is short.
 		/// </summary>
 		private bool MustReturn(DateTime dateTime){
-			var distanceHome = Vector3.Distance(_State.Position, DutchHarborPosition);
-			return !CanAfford(distanceHome + MetersPerMinute, dateTime, 0d);
+			var minutesHome = TravelMinutes(_State.Position, Enumerable.Empty<Vector3>());
+
+			if (minutesHome == int.MaxValue){
+				return true;
+			}
+
+			minutesHome++;
+
+			return (_Settings.FuelConsumptionPerMinute * minutesHome).TotalLiters >= _State.CurrentFuel.TotalLiters ||
+			       !CanAfford(minutesHome, dateTime, 0d);
 		}
 
 		/// <summary>
-		/// Whether a trip of this length ending in Dutch Harbour fits the fuel left (when towing is
-		/// considered) and the days-at-sea limit (0 means none), waiting minutes included.
+		/// Whether a trip of this many sailing minutes ending in Dutch Harbour leaves fuel in the
+		/// tank (when towing is considered) and fits the days-at-sea limit (0 means none), waiting
+		/// minutes included.
 		/// </summary>
-		private bool CanAfford(float distance, DateTime dateTime, double waitMinutes){
-			if (MetersPerMinute <= 0f){
+		private bool CanAfford(int travelMinutes, DateTime dateTime, double waitMinutes){
+			if (travelMinutes == int.MaxValue){
 				return false;
 			}
 
-			double travelMinutes = distance / MetersPerMinute;
-
 			if (_Settings.ConsiderTowing &&
-			    (_Settings.FuelConsumptionPerMinute * travelMinutes).TotalLiters > _State.CurrentFuel.TotalLiters){
+			    (_Settings.FuelConsumptionPerMinute * travelMinutes).TotalLiters >= _State.CurrentFuel.TotalLiters){
 				return false;
 			}
 
@@ -414,16 +422,24 @@ namespace Sellaro.DeadliestCatch.Enemies{
 			return true;
 		}
 
-		private static float PathLength(Vector3 start, IEnumerable<Vector3> points){
-			float length = 0f;
+		/// <summary>
+		/// Sailing minutes from start through the points and back to Dutch Harbour. Every leg
+		/// ends with a part minute that still burns a whole minute of fuel, so legs round up.
+		/// </summary>
+		private int TravelMinutes(Vector3 start, IEnumerable<Vector3> points){
+			if (MetersPerMinute <= 0f){
+				return int.MaxValue;
+			}
+
+			var minutes = 0;
 			var from = start;
 
-			foreach (var point in points){
-				length += Vector3.Distance(from, point);
+			foreach (var point in points.Append(DutchHarborPosition)){
+				minutes += Mathf.CeilToInt(Vector3.Distance(from, point) / MetersPerMinute);
 				from = point;
 			}
 
-			return length + Vector3.Distance(from, DutchHarborPosition);
+			return minutes;
 		}
 
 		#endregion
@@ -482,7 +498,7 @@ namespace Sellaro.DeadliestCatch.Enemies{
 			foreach (var spot in candidates){
 				var points = LayOutFormation(formation, spot, amountOfCrabPots);
 
-				if (!CanAfford(PathLength(_State.Position, points), dateTime, 0d)){
+				if (!CanAfford(TravelMinutes(_State.Position, points), dateTime, 0d)){
 					continue;
 				}
 
@@ -512,7 +528,7 @@ namespace Sellaro.DeadliestCatch.Enemies{
 				var score = (float) ((dateTime - pots[0].DroppedIntoWaterDate).TotalMinutes - _Settings.MinTimeOfPotsInWater);
 				var wait = Math.Max(0d, -score - distance / MetersPerMinute);
 
-				if (!CanAfford(PathLength(_State.Position, pots.Select(x => x.Position)), dateTime, wait)){
+				if (!CanAfford(TravelMinutes(_State.Position, pots.Select(x => x.Position)), dateTime, wait)){
 					continue;
 				}
 

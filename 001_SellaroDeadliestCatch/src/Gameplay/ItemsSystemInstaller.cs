@@ -17,6 +17,7 @@ namespace Sellaro.DeadliestCatch.Gameplay
             Container.BindInterfacesAndSelfTo<ItemsSystem>().AsSingle().NonLazy();
             
             Container.BindInterfacesAndSelfTo<ItemsInHandSave>().AsSingle().NonLazy();
+            Container.Bind<Interaction.PlayerInteractionHand>().AsSingle();
             Container.BindInstance(_Settings).AsSingle().NonLazy();
         }
     }

@@ -12,6 +12,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment
             // Single Crane shared by everything injected in this container, created eagerly with
             // the inspector settings.
             Container.BindInterfacesAndSelfTo<Crane>().AsSingle().WithArguments(_CraneSettings).NonLazy();
+            Container.Bind<Facade.GameFacade>().AsSingle();
         }
     }
 }
