@@ -82,12 +82,13 @@ namespace Stubs.Engine
             }
         }
 
-        /// <summary>OnApplicationQuit on every live behaviour, Application.quitting, then destroys every object.</summary>
+        /// <summary>OnApplicationQuit on every live behaviour, Application.quitting, then destroys every object and closes every scene.</summary>
         public static void Shutdown()
         {
             EngineCore.Broadcast(m => m.OnApplicationQuit);
             UnityEngine.Application.RaiseQuitting();
             EngineCore.DestroyEverything();
+            SceneData.CloseAll();
         }
 
         public static void SetFocus(bool focused)

@@ -111,12 +111,13 @@ namespace UnityEngine
         // Called once per frame by the player loop: the head of the queue makes progress.
         internal static void ProcessQueue()
         {
-            while (s_Queue.Count > 0)
+            // A load held at 0.9 (allowSceneActivation false) lets the operations behind it go on.
+            for (int i = 0; i < s_Queue.Count; i++)
             {
-                Operation op = s_Queue[0];
+                Operation op = s_Queue[i];
                 if (op.Unload != null)
                 {
-                    s_Queue.RemoveAt(0);
+                    s_Queue.RemoveAt(i);
                     UnloadNow(op.Unload);
                     op.Op.Complete();
                     return;
@@ -129,8 +130,8 @@ namespace UnityEngine
                     return;
                 }
                 op.Op.progress = 0.9f;
-                if (!op.Op.allowSceneActivation) return;
-                s_Queue.RemoveAt(0);
+                if (!op.Op.allowSceneActivation) continue;
+                s_Queue.RemoveAt(i--);
                 LoadNow(op.BuildIndex, op.Mode);
                 op.Op.Complete();
                 if (op.Async) return;
@@ -155,6 +156,15 @@ namespace UnityEngine
             }
             Populate(scene, Stubs.Engine.Scenes.Populate);
             SceneManager.RaiseLoaded(new Scene(scene), mode);
+        }
+
+        // After a quit: no scene stays loaded and no load stays queued.
+        internal static void CloseAll()
+        {
+            s_Queue.Clear();
+            foreach (SceneData scene in Loaded) scene.IsLoaded = scene.Valid = false;
+            Loaded.Clear();
+            Active = null;
         }
 
         static void UnloadNow(SceneData scene)

@@ -316,6 +316,9 @@ namespace Sellaro.DeadliestCatch.Systems.SceneLoading
                 yield return Timing.WaitUntilDone(loadRoutine, _UpdateSegment);
             }
 
+            // Held scenes come in once let through; the loading screen hides after them.
+            yield return Timing.WaitUntilTrue(() => config.RequiredScenes.TrueForAll(scene => IsLoaded(scene.ScenePath)));
+
             // Hide is requested before the final asset cleanup, so the screen may fade while
             // memory is still being released.
             RequestHideLoadingScreen();
