@@ -20,13 +20,13 @@ namespace MessagePack.Unity
 
         static UnityResolver()
         {
-            Add(new FloatsFormatter<Vector2>(2, v => new[] { v.x, v.y }, f => new Vector2(f[0], f[1])));
-            Add(new FloatsFormatter<Vector3>(3, v => new[] { v.x, v.y, v.z }, f => new Vector3(f[0], f[1], f[2])));
-            Add(new FloatsFormatter<Vector4>(4, v => new[] { v.x, v.y, v.z, v.w }, f => new Vector4(f[0], f[1], f[2], f[3])));
-            Add(new FloatsFormatter<Quaternion>(4, v => new[] { v.x, v.y, v.z, v.w }, f => new Quaternion(f[0], f[1], f[2], f[3])));
-            Add(new FloatsFormatter<Color>(4, v => new[] { v.r, v.g, v.b, v.a }, f => new Color(f[0], f[1], f[2], f[3])));
-            Add(new FloatsFormatter<Rect>(4, v => new[] { v.x, v.y, v.width, v.height }, f => new Rect(f[0], f[1], f[2], f[3])));
-            Add(new IntsFormatter<Vector2Int>(2, v => new[] { v.x, v.y }, i => new Vector2Int(i[0], i[1])));
+            Add(new ValuesFormatter<Vector2, float>(2, SingleFormatter.Instance, v => new[] { v.x, v.y }, f => new Vector2(f[0], f[1])));
+            Add(new ValuesFormatter<Vector3, float>(3, SingleFormatter.Instance, v => new[] { v.x, v.y, v.z }, f => new Vector3(f[0], f[1], f[2])));
+            Add(new ValuesFormatter<Vector4, float>(4, SingleFormatter.Instance, v => new[] { v.x, v.y, v.z, v.w }, f => new Vector4(f[0], f[1], f[2], f[3])));
+            Add(new ValuesFormatter<Quaternion, float>(4, SingleFormatter.Instance, v => new[] { v.x, v.y, v.z, v.w }, f => new Quaternion(f[0], f[1], f[2], f[3])));
+            Add(new ValuesFormatter<Color, float>(4, SingleFormatter.Instance, v => new[] { v.r, v.g, v.b, v.a }, f => new Color(f[0], f[1], f[2], f[3])));
+            Add(new ValuesFormatter<Rect, float>(4, SingleFormatter.Instance, v => new[] { v.x, v.y, v.width, v.height }, f => new Rect(f[0], f[1], f[2], f[3])));
+            Add(new ValuesFormatter<Vector2Int, int>(2, Int32Formatter.Instance, v => new[] { v.x, v.y }, i => new Vector2Int(i[0], i[1])));
         }
 
         private UnityResolver()
@@ -47,15 +47,17 @@ namespace MessagePack.Unity
                 _Formatters.TryGetValue(typeof(T), out var formatter) ? (IMessagePackFormatter<T>)formatter : null;
         }
 
-        private sealed class FloatsFormatter<T> : IMessagePackFormatter<T>
+        private sealed class ValuesFormatter<T, TValue> : IMessagePackFormatter<T>
         {
             private readonly int _Count;
-            private readonly Func<T, float[]> _ToValues;
-            private readonly Func<float[], T> _FromValues;
+            private readonly IMessagePackFormatter<TValue> _ValueFormatter;
+            private readonly Func<T, TValue[]> _ToValues;
+            private readonly Func<TValue[], T> _FromValues;
 
-            public FloatsFormatter(int count, Func<T, float[]> toValues, Func<float[], T> fromValues)
+            public ValuesFormatter(int count, IMessagePackFormatter<TValue> valueFormatter, Func<T, TValue[]> toValues, Func<TValue[], T> fromValues)
             {
                 _Count = count;
+                _ValueFormatter = valueFormatter;
                 _ToValues = toValues;
                 _FromValues = fromValues;
             }
@@ -64,8 +66,8 @@ namespace MessagePack.Unity
             {
                 int start = offset;
                 offset += MessagePackBinary.WriteArrayHeader(ref bytes, offset, _Count);
-                foreach (float f in _ToValues(value))
-                    offset += MessagePackBinary.WriteSingle(ref bytes, offset, f);
+                foreach (TValue v in _ToValues(value))
+                    offset += _ValueFormatter.Serialize(ref bytes, offset, v, formatterResolver);
                 return offset - start;
             }
 
@@ -77,56 +79,11 @@ namespace MessagePack.Unity
                 int start = offset;
                 int length = MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
                 offset += readSize;
-                var values = new float[_Count];
+                var values = new TValue[_Count];
                 for (int i = 0; i < length; i++)
                 {
                     if (i < _Count)
-                        values[i] = MessagePackBinary.ReadSingle(bytes, offset, out readSize);
-                    else
-                        readSize = MessagePackBinary.ReadNextBlock(bytes, offset);
-                    offset += readSize;
-                }
-
-                readSize = offset - start;
-                return _FromValues(values);
-            }
-        }
-
-        private sealed class IntsFormatter<T> : IMessagePackFormatter<T>
-        {
-            private readonly int _Count;
-            private readonly Func<T, int[]> _ToValues;
-            private readonly Func<int[], T> _FromValues;
-
-            public IntsFormatter(int count, Func<T, int[]> toValues, Func<int[], T> fromValues)
-            {
-                _Count = count;
-                _ToValues = toValues;
-                _FromValues = fromValues;
-            }
-
-            public int Serialize(ref byte[] bytes, int offset, T value, IFormatterResolver formatterResolver)
-            {
-                int start = offset;
-                offset += MessagePackBinary.WriteArrayHeader(ref bytes, offset, _Count);
-                foreach (int v in _ToValues(value))
-                    offset += MessagePackBinary.WriteInt32(ref bytes, offset, v);
-                return offset - start;
-            }
-
-            public T Deserialize(byte[] bytes, int offset, IFormatterResolver formatterResolver, out int readSize)
-            {
-                if (MessagePackBinary.IsNil(bytes, offset))
-                    throw new InvalidOperationException("typecode is null, struct not supported");
-
-                int start = offset;
-                int length = MessagePackBinary.ReadArrayHeader(bytes, offset, out readSize);
-                offset += readSize;
-                var values = new int[_Count];
-                for (int i = 0; i < length; i++)
-                {
-                    if (i < _Count)
-                        values[i] = MessagePackBinary.ReadInt32(bytes, offset, out readSize);
+                        values[i] = _ValueFormatter.Deserialize(bytes, offset, formatterResolver, out readSize);
                     else
                         readSize = MessagePackBinary.ReadNextBlock(bytes, offset);
                     offset += readSize;
