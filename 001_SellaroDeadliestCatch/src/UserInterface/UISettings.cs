@@ -8,7 +8,7 @@ namespace Sellaro.DeadliestCatch.UserInterface
     /// One UI's make-up: the frame template and the screen prefabs to put in it. Each screen is
     /// registered under its prefab's name.
     /// </summary>
-    [CreateAssetMenu(menuName = "Deadliest Catch/UserInterface/UI Settings")]
+    [CreateAssetMenu(menuName = "UserInterface/UI Settings")]
     public sealed class UISettings : ScriptableObject
     {
         [SerializeField]
