@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -70,27 +71,41 @@ namespace Host
         };
 
         private static readonly Dictionary<string, Object> _Assets = new Dictionary<string, Object>();
+        private static readonly List<Dictionary<string, GameObject>> _Prefabs = new List<Dictionary<string, GameObject>>();
         private static Dictionary<string, GameObject> _Scope = new Dictionary<string, GameObject>();
         private static string _DataFolder;
 
         /// <summary>
-        /// The project context, with the project's objects under it; assets are made anew.
+        /// The project context, with the project's objects under it; assets are made anew, and those that the code loads
+        /// through Resources ("$resource": true) are registered.
         /// </summary>
         public static void ComposeProject()
         {
             _Assets.Clear();
+            Stubs.Engine.Resources.Clear();
+            foreach (string file in Directory.EnumerateFiles(_DataFolder ??= FindDataFolder(), "*.json", SearchOption.AllDirectories))
+            {
+                string json = File.ReadAllText(file);
+                using var document = JsonDocument.Parse(json);
+                if (document.RootElement.TryGetProperty("$resource", out JsonElement resource) && resource.GetBoolean())
+                {
+                    string name = Path.GetFileNameWithoutExtension(file);
+                    Stubs.Engine.Resources.Register(name, (Object)Named(name, typeof(Object)));
+                }
+            }
             var project = new GameObject("ProjectContext");
             project.AddComponent<ProjectContext>();
             Compose(Project, project.transform);
         }
 
         /// <summary>
-        /// Makes the objects (under parent, if given), fills them, and runs the context among them with the installers
-        /// among them in table order.
+        /// Makes the objects (under parent, if given) with their components and children, fills them, and runs the
+        /// context among them with the installers among them in table order.
         /// </summary>
         public static void Compose((string Name, string Type, string Fields)[] objects, Transform parent = null)
         {
             var components = new List<Component>();
+            var pending = new List<(Component, string)>();
             _Scope = new Dictionary<string, GameObject>();
             foreach (var entry in objects)
             {
@@ -100,21 +115,15 @@ namespace Host
                     gameObject.transform.SetParent(parent, false);
                 }
                 _Scope[entry.Name] = gameObject;
-                components.Add(gameObject.AddComponent(FindType(entry.Type)));
-            }
-            for (int i = 0; i < objects.Length; i++)
-            {
-                string file = DataFile(objects[i].Type);
-                if (file != null)
+                Component component = gameObject.AddComponent(FindType(entry.Type));
+                components.Add(component);
+                Build(gameObject, component, DataFile(entry.Type), _Scope, pending);
+                if (entry.Fields != null)
                 {
-                    Apply(components[i], File.ReadAllText(file));
+                    Build(gameObject, component, entry.Fields.Replace('\'', '"'), _Scope, pending);
                 }
-                if (objects[i].Fields != null)
-                {
-                    Apply(components[i], objects[i].Fields.Replace('\'', '"'));
-                }
-                AddPlaceholders(components[i]);
             }
+            Fill(pending);
             var context = (parent != null ? parent.GetComponent<Context>() : null) ?? components.OfType<Context>().FirstOrDefault();
             if (context != null)
             {
@@ -127,15 +136,79 @@ namespace Host
         /// <summary>
         /// A type of the game, else of the stand-ins, by name.
         /// </summary>
-        private static Type FindType(string name) =>
+        private static Type FindType(string name) => FindTypeOrNull(name) ?? throw new ArgumentException("no type " + name);
+
+        private static Type FindTypeOrNull(string name) =>
             new[] { typeof(Sellaro.DeadliestCatch.Systems.SceneLoading.SceneLoader).Assembly, typeof(GameObject).Assembly }
-                .SelectMany(a => a.GetTypes()).FirstOrDefault(t => t.Name == name || t.FullName == name)
-            ?? throw new ArgumentException("no type " + name);
+                .SelectMany(a => a.GetTypes()).FirstOrDefault(t => t.Name == name || t.FullName == name);
 
         #region Data
 
         /// <summary>
-        /// Unity's JSON into the serialized fields, then the object references it names.
+        /// The object's other components ("$components") and children ("$children"), made now and named in scope;
+        /// the JSON of each component waits in pending until every object exists.
+        /// </summary>
+        private static void Build(GameObject gameObject, Component component, string json, Dictionary<string, GameObject> scope, List<(Component, string)> pending)
+        {
+            if (json == null)
+            {
+                return;
+            }
+            if (!json.TrimStart().StartsWith("{"))
+            {
+                json = File.ReadAllText(json);
+            }
+            pending.Add((component, json));
+            using var document = JsonDocument.Parse(json);
+            JsonElement root = document.RootElement;
+            if (root.TryGetProperty("$active", out JsonElement active) && !active.GetBoolean())
+            {
+                gameObject.SetActive(false);
+            }
+            if (root.TryGetProperty("$position", out JsonElement position))
+            {
+                float[] xyz = position.EnumerateArray().Select(p => p.GetSingle()).ToArray();
+                gameObject.transform.localPosition = new Vector3(xyz[0], xyz[1], xyz[2]);
+            }
+            if (root.TryGetProperty("$components", out JsonElement more))
+            {
+                foreach (JsonElement other in more.EnumerateArray())
+                {
+                    Type type = FindType(other.GetProperty("$type").GetString());
+                    Component added = gameObject.AddComponent(type);
+                    Build(gameObject, added, DataFile(type.Name), scope, pending);
+                    Build(gameObject, added, other.GetRawText(), scope, pending);
+                }
+            }
+            if (root.TryGetProperty("$children", out JsonElement children))
+            {
+                foreach (JsonElement child in children.EnumerateArray())
+                {
+                    var childObject = new GameObject(child.GetProperty("$name").GetString());
+                    childObject.transform.SetParent(gameObject.transform, false);
+                    scope.TryAdd(childObject.name, childObject);
+                    Type type = child.TryGetProperty("$type", out JsonElement typeName) ? FindType(typeName.GetString()) : typeof(Transform);
+                    Component added = type == typeof(Transform) ? childObject.transform : childObject.AddComponent(type);
+                    Build(childObject, added, type == typeof(Transform) ? null : DataFile(type.Name), scope, pending);
+                    Build(childObject, added, child.GetRawText(), scope, pending);
+                }
+            }
+        }
+
+        private static void Fill(List<(Component Component, string Json)> pending)
+        {
+            foreach (var (component, json) in pending)
+            {
+                Apply(component, json);
+            }
+            foreach (Component component in pending.Select(p => p.Component).Where(c => !(c is Transform)).Distinct())
+            {
+                AddPlaceholders(component);
+            }
+        }
+
+        /// <summary>
+        /// Unity's JSON into the serialized fields, then the object references, calls and values that it leaves out.
         /// </summary>
         private static void Apply(object target, string json)
         {
@@ -148,43 +221,88 @@ namespace Host
         {
             foreach (FieldInfo field in SerializedFields(target.GetType()))
             {
-                if (!json.TryGetProperty(field.Name, out JsonElement value))
+                if (json.TryGetProperty(field.Name, out JsonElement value))
                 {
-                    continue;
-                }
-                Type type = field.FieldType;
-                Type element = type.IsArray ? type.GetElementType() : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
-                if (IsReference(type))
-                {
-                    field.SetValue(target, Reference(value, type));
-                }
-                else if (element != null && IsReference(element) && value.ValueKind == JsonValueKind.Array)
-                {
-                    var items = value.EnumerateArray().Select(item => Reference(item, element)).ToList();
-                    IList list = type.IsArray ? Array.CreateInstance(element, items.Count) : (IList)Activator.CreateInstance(type);
-                    for (int i = 0; i < items.Count; i++)
-                    {
-                        if (type.IsArray) list[i] = items[i]; else list.Add(items[i]);
-                    }
-                    field.SetValue(target, list);
-                }
-                else if (typeof(UnityEvent).IsAssignableFrom(type) && value.ValueKind == JsonValueKind.Array)
-                {
-                    var unityEvent = (UnityEvent)(field.GetValue(target) ?? Activator.CreateInstance(type));
-                    foreach (JsonElement call in value.EnumerateArray())
-                    {
-                        string[] parts = call.GetString().Split('.');
-                        var receiver = _Scope[parts[0]].GetComponents<Component>().First(c => c.GetType().GetMethod(parts[1], Type.EmptyTypes) != null);
-                        unityEvent.AddListener(() => receiver.GetType().GetMethod(parts[1], Type.EmptyTypes).Invoke(receiver, null));
-                    }
-                    field.SetValue(target, unityEvent);
-                }
-                else if (value.ValueKind == JsonValueKind.Object && field.GetValue(target) is object inner)
-                {
-                    Resolve(value, inner);
-                    field.SetValue(target, inner);
+                    field.SetValue(target, Read(value, field.FieldType, field.GetValue(target)));
                 }
             }
+        }
+
+        /// <summary>
+        /// A value as the JSON gives it, on top of what JsonUtility has read into existing.
+        /// </summary>
+        private static object Read(JsonElement value, Type type, object existing)
+        {
+            Type element = type.IsArray ? type.GetElementType() : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
+            if (IsReference(type) || (type.IsAbstract && value.ValueKind == JsonValueKind.Object))
+            {
+                return Reference(value, type);
+            }
+            if (element != null && value.ValueKind == JsonValueKind.Array)
+            {
+                var old = existing as IList;
+                var items = value.EnumerateArray().Select((item, i) => Read(item, element, old != null && i < old.Count ? old[i] : Plain(item, element))).ToList();
+                IList list = type.IsArray ? Array.CreateInstance(element, items.Count) : (IList)Activator.CreateInstance(type);
+                for (int i = 0; i < items.Count; i++)
+                {
+                    if (type.IsArray) list[i] = items[i]; else list.Add(items[i]);
+                }
+                return list;
+            }
+            if (typeof(UnityEventBase).IsAssignableFrom(type) && value.ValueKind == JsonValueKind.Array)
+            {
+                var unityEvent = (UnityEventBase)(existing ?? Activator.CreateInstance(type));
+                foreach (JsonElement call in value.EnumerateArray())
+                {
+                    string text = call.GetString();
+                    int colon = text.IndexOf(':');
+                    string head = colon < 0 ? text : text.Substring(0, colon);
+                    int dot = head.LastIndexOf('.');
+                    string method = head.Substring(dot + 1);
+                    Stubs.Engine.Events.AddPersistent(unityEvent, Receiver(head.Substring(0, dot), method), method, colon < 0 ? null : text.Substring(colon + 1));
+                }
+                return unityEvent;
+            }
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Dictionary<,>))
+            {
+                Type[] arguments = type.GetGenericArguments();
+                var dictionary = (IDictionary)Activator.CreateInstance(type);
+                IEnumerable<(JsonElement Key, JsonElement Value)> entries = value.ValueKind == JsonValueKind.Array
+                    ? value.EnumerateArray().Select(e => (e.GetProperty("Key"), e.GetProperty("Value")))
+                    : value.EnumerateObject().Select(p => (JsonDocument.Parse(JsonSerializer.Serialize(p.Name)).RootElement, p.Value));
+                foreach (var (key, entry) in entries)
+                {
+                    dictionary[Read(key, arguments[0], Plain(key, arguments[0]))] = Read(entry, arguments[1], Plain(entry, arguments[1]));
+                }
+                return dictionary;
+            }
+            if (value.ValueKind == JsonValueKind.Object && existing != null)
+            {
+                Resolve(value, existing);
+            }
+            return existing;
+        }
+
+        /// <summary>
+        /// A value that holds no engine object, read as JsonUtility reads it (enums also by name).
+        /// </summary>
+        private static object Plain(JsonElement value, Type type)
+        {
+            if (IsReference(type) || type.IsAbstract)
+            {
+                return null;
+            }
+            if (type.IsEnum)
+            {
+                return value.ValueKind == JsonValueKind.String ? Enum.Parse(type, value.GetString(), true) : Enum.ToObject(type, value.GetInt64());
+            }
+            if (type == typeof(string) || type.IsPrimitive)
+            {
+                return value.ValueKind == JsonValueKind.String ? Convert.ChangeType(value.GetString(), type, CultureInfo.InvariantCulture)
+                    : value.ValueKind == JsonValueKind.Number ? Convert.ChangeType(value.GetDouble(), type, CultureInfo.InvariantCulture)
+                    : value.GetBoolean();
+            }
+            return JsonUtility.FromJson(value.GetRawText(), type);
         }
 
         private static bool IsReference(Type type) => typeof(Object).IsAssignableFrom(type) || type.IsInterface;
@@ -196,18 +314,39 @@ namespace Host
                 case JsonValueKind.String:
                     return Named(value.GetString(), type);
                 case JsonValueKind.Object:
-                    return Make(value.GetRawText(), type, null);
+                    Type made = value.TryGetProperty("$type", out JsonElement typeName) ? FindType(typeName.GetString()) : type;
+                    if (typeof(Object).IsAssignableFrom(made))
+                    {
+                        return Make(value.GetRawText(), type, null);
+                    }
+                    object instance = Activator.CreateInstance(made, true);
+                    Apply(instance, value.GetRawText());
+                    return instance;
                 default:
                     return null;
             }
         }
 
         /// <summary>
-        /// An object of the scene being made, else an asset: made once from its data file, or blank.
+        /// The target of a call: the component of a named object that has the method, else an asset.
+        /// </summary>
+        private static Object Receiver(string name, string method)
+        {
+            GameObject found = _Prefabs.AsEnumerable().Reverse().Append(_Scope).Select(s => s.TryGetValue(name, out GameObject o) ? o : null).FirstOrDefault(o => o != null);
+            const BindingFlags methods = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            return found != null
+                ? found.GetComponents<Component>().First(c => c.GetType().GetMethods(methods).Any(m => m.Name == method))
+                : (Object)Named(name, typeof(Object));
+        }
+
+        /// <summary>
+        /// An object of the prefabs being made, else of the scene being made, else an asset: made once from its data
+        /// file, or blank.
         /// </summary>
         private static object Named(string name, Type type)
         {
-            if (!_Scope.TryGetValue(name, out GameObject found) && _Assets.TryGetValue(name, out Object asset))
+            GameObject found = _Prefabs.AsEnumerable().Reverse().Append(_Scope).Select(s => s.TryGetValue(name, out GameObject o) ? o : null).FirstOrDefault(o => o != null);
+            if (found == null && _Assets.TryGetValue(name, out Object asset))
             {
                 if (!(asset is GameObject prefab))
                 {
@@ -217,14 +356,15 @@ namespace Host
             }
             if (found != null)
             {
-                return type == typeof(GameObject) ? found : type == typeof(Transform) ? found.transform : (object)found.GetComponent(type);
+                return type == typeof(GameObject) ? found : type == typeof(Transform) ? found.transform : type == typeof(Object) ? found : (object)found.GetComponent(type);
             }
             string file = DataFile(name);
             return Make(file != null ? File.ReadAllText(file) : "{}", type, name);
         }
 
         /// <summary>
-        /// A ScriptableObject, a prefab (a GameObject holding the component, with placeholder widgets) or another asset.
+        /// A ScriptableObject, a prefab (a GameObject holding the component, its other components and children, with
+        /// placeholder widgets) or another asset.
         /// </summary>
         private static object Make(string json, Type requested, string name)
         {
@@ -235,9 +375,9 @@ namespace Host
                 {
                     type = FindType(typeName.GetString());
                 }
-                else if (type.IsAbstract || type.IsInterface || type == typeof(GameObject))
+                else if (type.IsAbstract || type.IsInterface || type == typeof(GameObject) || type == typeof(Object))
                 {
-                    type = FindType(name);
+                    type = FindTypeOrNull(name) ?? (type == typeof(GameObject) ? typeof(Transform) : throw new ArgumentException("no type " + name));
                 }
             }
             Object made;
@@ -246,15 +386,33 @@ namespace Host
                 made = Stubs.Engine.Assets.CreateScriptableObject(type, so =>
                 {
                     so.name = name ?? type.Name;
+                    if (name != null)
+                    {
+                        _Assets[name] = so;
+                    }
                     Apply(so, json);
                 });
             }
             else if (typeof(Component).IsAssignableFrom(type))
             {
                 GameObject prefab = Stubs.Engine.Assets.NewPrefab(name ?? type.Name);
-                Component component = prefab.AddComponent(type);
-                Apply(component, json);
-                AddPlaceholders(component);
+                if (name != null)
+                {
+                    _Assets[name] = prefab;
+                }
+                Component component = type == typeof(Transform) ? prefab.transform : prefab.AddComponent(type);
+                var scope = new Dictionary<string, GameObject> { [prefab.name] = prefab };
+                var pending = new List<(Component, string)>();
+                _Prefabs.Add(scope);
+                try
+                {
+                    Build(prefab, component, json, scope, pending);
+                    Fill(pending);
+                }
+                finally
+                {
+                    _Prefabs.Remove(scope);
+                }
                 made = prefab;
             }
             else
@@ -266,7 +424,7 @@ namespace Host
             {
                 _Assets[name] = made;
             }
-            return made is GameObject gameObject && requested != typeof(GameObject) ? gameObject.GetComponent(requested) : made;
+            return made is GameObject gameObject && requested != typeof(GameObject) && requested != typeof(Object) ? gameObject.GetComponent(requested) : made;
         }
 
         /// <summary>
@@ -299,7 +457,7 @@ namespace Host
             {
                 foreach (FieldInfo field in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!field.IsInitOnly && (field.IsPublic || field.IsDefined(typeof(SerializeField), false)))
+                    if (!field.IsInitOnly && (field.IsPublic || field.IsDefined(typeof(SerializeField), false) || field.IsDefined(typeof(Sirenix.Serialization.OdinSerializeAttribute), false)))
                     {
                         yield return field;
                     }

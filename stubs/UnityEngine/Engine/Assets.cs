@@ -38,6 +38,13 @@ namespace Stubs.Engine
         public static void Clear() => s_Entries.Clear();
     }
 
+    public static class Events
+    {
+        /// <summary>A call set in the editor: target's method, with the event's arguments or with one fixed argument.</summary>
+        public static void AddPersistent(UnityEngine.Events.UnityEventBase unityEvent, UnityEngine.Object target, string method, string argument = null)
+            => unityEvent.m_PersistentCalls.Add(new UnityEngine.Events.PersistentCall { m_Target = target, m_MethodName = method, m_Argument = argument });
+    }
+
     public static class AppSettings
     {
         static string s_PersistentDataPath;

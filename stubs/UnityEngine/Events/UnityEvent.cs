@@ -15,6 +15,9 @@ namespace UnityEngine.Events
     {
         internal readonly List<Delegate> m_Calls = new List<Delegate>();
 
+        // The calls set in the editor: copied (and remapped to the copy) when their object is instantiated.
+        [SerializeField] internal List<PersistentCall> m_PersistentCalls = new List<PersistentCall>();
+
         protected void AddCall(Delegate call)
         {
             if (call != null) m_Calls.Add(call);
@@ -28,9 +31,38 @@ namespace UnityEngine.Events
 
         protected Delegate[] Calls() => m_Calls.ToArray();
 
+        protected void InvokePersistent(params object[] args)
+        {
+            foreach (PersistentCall call in m_PersistentCalls.ToArray()) call.Invoke(args);
+        }
+
         public void RemoveAllListeners() => m_Calls.Clear();
 
-        public int GetPersistentEventCount() => 0;
+        public int GetPersistentEventCount() => m_PersistentCalls.Count;
+    }
+
+    /// <summary>A method of an object, called with the event's arguments or with one fixed argument.</summary>
+    [Serializable]
+    internal class PersistentCall
+    {
+        public Object m_Target;
+        public string m_MethodName;
+        public string m_Argument;
+
+        internal void Invoke(object[] args)
+        {
+            if (!m_Target) return;
+            System.Reflection.MethodInfo[] methods = m_Target.GetType().GetMethods(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+            System.Reflection.MethodInfo method = Array.Find(methods, m => m.Name == m_MethodName && m_Argument == null && m.GetParameters().Length == args.Length)
+                ?? Array.Find(methods, m => m.Name == m_MethodName && m.GetParameters().Length == (m_Argument == null ? 0 : 1));
+            if (method == null) throw new MissingMethodException(m_Target.GetType().Name, m_MethodName);
+            System.Reflection.ParameterInfo[] parameters = method.GetParameters();
+            object[] values = parameters.Length == 0 ? null
+                : m_Argument == null ? args
+                : new[] { parameters[0].ParameterType.IsEnum ? Enum.Parse(parameters[0].ParameterType, m_Argument, true)
+                    : Convert.ChangeType(m_Argument, parameters[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture) };
+            method.Invoke(m_Target, values);
+        }
     }
 
     [Serializable]
@@ -41,6 +73,7 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
+            InvokePersistent();
             foreach (Delegate d in Calls()) ((UnityAction)d)();
         }
     }
@@ -53,6 +86,7 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0)
         {
+            InvokePersistent(arg0);
             foreach (Delegate d in Calls()) ((UnityAction<T0>)d)(arg0);
         }
     }
@@ -65,6 +99,7 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0, T1 arg1)
         {
+            InvokePersistent(arg0, arg1);
             foreach (Delegate d in Calls()) ((UnityAction<T0, T1>)d)(arg0, arg1);
         }
     }
@@ -77,6 +112,7 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0, T1 arg1, T2 arg2)
         {
+            InvokePersistent(arg0, arg1, arg2);
             foreach (Delegate d in Calls()) ((UnityAction<T0, T1, T2>)d)(arg0, arg1, arg2);
         }
     }
