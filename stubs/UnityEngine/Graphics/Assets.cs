@@ -64,6 +64,9 @@ namespace UnityEngine
 
         public Material(Shader shader) => this.shader = shader;
 
+        /// <summary>A material asset made from data, with no shader yet.</summary>
+        private Material() { }
+
         public Material(Material source)
         {
             shader = source.shader;
