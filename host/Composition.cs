@@ -100,7 +100,6 @@ namespace Host
                 ("FishingConditionsInstaller", "FishingConditionsInstaller", null),
                 ("CrabPopulationSystemInstaller", "CrabPopulationSystemInstaller", null),
                 ("CrabGeneratorInstaller", "CrabGeneratorInstaller", null),
-                ("EnemiesInstaller", "EnemiesInstaller", null),
                 ("TowingEventListenerInstaller", "TowingEventListenerInstaller", null),
                 ("KickstarterRewardsInstaller", "KickstarterRewardsInstaller", null),
                 ("SteamworksGameplayInstaller", "SteamworksGameplayInstaller", null),
@@ -134,6 +133,7 @@ namespace Host
             {
                 ("SceneContext", "SceneContext", "{'_ParentContractNames': ['Gameplay']}"),
                 ("SceneActivator", "SceneActivator", null),
+                ("StorySceneValidator", "StorySceneValidator", null),
             },
         };
 

@@ -110,6 +110,14 @@ namespace Host
                 case "click" when words.Length >= 3:
                     Click(argument, words[2], words.Skip(3).ToArray());
                     break;
+                case "set" when words.Length >= 3:
+                    var field = Object.FindObjectsOfType<TMPro.TMP_InputField>().FirstOrDefault(f => f.name == argument && f.isActiveAndEnabled);
+                    Report(field != null, "input field", argument);
+                    if (field != null)
+                    {
+                        field.text = string.Join(" ", words.Skip(2));
+                    }
+                    break;
                 case "use" when words.Length == 2 || words.Length == 3:
                     Use(argument, words.Length == 3 ? words[2] : nameof(InputConstants.Action.Click));
                     return true;
