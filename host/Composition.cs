@@ -68,6 +68,38 @@ namespace Host
                 ("UserInterface", "UserInterfaceControllerMainMenu", "{'_UISettings': 'MainMenuUI', '_HideUiComponent': 'HideUI'}"),
                 ("MainMenuPresenter", "MainMenuWindowPresenter", "{'_UserInterfaceController': 'UserInterface'}"),
             },
+            ["04-DutchHarbor"] = new[]
+            {
+                ("SceneContext", "SceneContext", "{'_ParentContractNames': ['Gameplay']}"),
+                ("SceneActivator", "SceneActivator", (string)null),
+                ("EventSystem", "EventSystem", null),
+                ("Camera", "Camera", null),
+                ("SceneStateInstaller", "SceneStateInstaller", "{'_SceneStates': 'SceneStates'}"),
+                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['DutchHarborState', 'PauseState']}"),
+                ("EnterDutchHarborState", "GameStateComponent", "{'GameState': 'DutchHarborState'}"),
+                ("EnterPauseState", "GameStateComponent", "{'GameState': 'PauseState'}"),
+                ("SceneEvents", "SceneLoaderEventsHandler", "{'_OnSceneLoaded': ['EnterDutchHarborState.ChangeState']}"),
+                ("HideUI", "HideUIComponent", null),
+                ("UserInterface", "UserInterfaceControllerDutchHarbour", "{'_UISettings': 'DutchHarborUI', '_HideUiComponent': 'HideUI',"
+                    + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState']}"),
+                ("PausePresenter", "PauseWindowPresenter", "{'_UIController': 'UserInterface'}"),
+            },
+            ["03-CrabVessel"] = new[]
+            {
+                ("SceneContext", "SceneContext", "{'_ParentContractNames': ['Gameplay']}"),
+                ("SceneActivator", "SceneActivator", (string)null),
+                ("EventSystem", "EventSystem", null),
+                ("Camera", "Camera", null),
+                ("SceneStateInstaller", "SceneStateInstaller", "{'_SceneStates': 'SceneStates'}"),
+                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['CharacterMovementState', 'PauseState']}"),
+                ("EnterCharacterMovementState", "GameStateComponent", "{'GameState': 'CharacterMovementState'}"),
+                ("EnterPauseState", "GameStateComponent", "{'GameState': 'PauseState'}"),
+                ("SceneEvents", "SceneLoaderEventsHandler", "{'_OnSceneLoaded': ['EnterCharacterMovementState.ChangeState']}"),
+                ("HideUI", "HideUIComponent", null),
+                ("UserInterface", "UserInterfaceControllerCrabVessel", "{'_UISettings': 'CrabVesselUI', '_HideUiComponent': 'HideUI',"
+                    + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState']}"),
+                ("PausePresenter", "PauseWindowPresenter", "{'_UIController': 'UserInterface'}"),
+            },
         };
 
         private static readonly Dictionary<string, Object> _Assets = new Dictionary<string, Object>();

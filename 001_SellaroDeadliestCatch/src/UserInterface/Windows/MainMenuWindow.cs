@@ -1,3 +1,4 @@
+using System.Linq;
 using JetBrains.Annotations;
 using Sellaro.DeadliestCatch.Shared.GeneralMessages;
 using Sellaro.DeadliestCatch.UserInterface.External;
@@ -17,6 +18,8 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
         private const string _Confirm = "UI/UI_BUTTON_ACCEPT";
         private const string _Cancel = "UI/UI_BUTTON_CANCEL";
 
+        [Zenject.Inject] private Systems.SaveSystem.SaveSystem _SaveSystem;
+
         [UsedImplicitly]
         public virtual void Inspector_Credits()
         {
@@ -28,6 +31,12 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
         [UsedImplicitly]
         public virtual void Inspector_Continue()
         {
+            // The newest save by its header's date.
+            Systems.SaveSystem.SaveSystem.Header newest = _SaveSystem.Headers.OrderBy(h => System.DateTime.Parse(h.Date, System.Globalization.CultureInfo.InvariantCulture)).LastOrDefault();
+            if (newest != null)
+            {
+                _SaveSystem.Load(newest);
+            }
         }
 
         [UsedImplicitly]

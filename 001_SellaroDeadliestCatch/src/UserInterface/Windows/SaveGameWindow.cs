@@ -39,6 +39,9 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
         [Inject]
         private SaveSystem _SaveSystem;
 
+        [Inject]
+        private DiContainer _Container;
+
         [SerializeField]
         private GameObject _NewSaveFilePrefab;
 
@@ -115,7 +118,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
                         }
                         break;
                 }
-                SaveWindowSaveFile saveWindowSaveFile = UnityEngine.Object.Instantiate<GameObject>(this._SaveFilePrefab, this._SaveFileContainer).GetComponent<SaveWindowSaveFile>();
+                SaveWindowSaveFile saveWindowSaveFile = this._Container.InstantiatePrefab(this._SaveFilePrefab, this._SaveFileContainer).GetComponent<SaveWindowSaveFile>();
                 saveWindowSaveFile.Initialize(header, this._ContentToggleGroup);
                 saveWindowSaveFile.OnSaveButtonDown = (Action<SaveSystem.Header>)Delegate.Combine(saveWindowSaveFile.OnSaveButtonDown, new Action<SaveSystem.Header>(OnSaveFile));
                 saveWindowSaveFile.OnDeleteButtonDown = (Action<SaveSystem.Header, GameObject>)Delegate.Combine(saveWindowSaveFile.OnDeleteButtonDown, new Action<SaveSystem.Header, GameObject>(OnDeleteFile));
@@ -171,7 +174,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
             {
                 return;
             }
-            this._NewSaveFileObject = UnityEngine.Object.Instantiate<GameObject>(this._NewSaveFilePrefab, this._SaveFileContainer);
+            this._NewSaveFileObject = this._Container.InstantiatePrefab(this._NewSaveFilePrefab, this._SaveFileContainer);
             SaveWindowNewSaveFile component = this._NewSaveFileObject.GetComponent<SaveWindowNewSaveFile>();
             // Starts from an empty header. SaveWindowNewSaveFile fills the name, date and paths
             // when save is clicked.

@@ -75,6 +75,9 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
 
         private Toggle _Toggle;
 
+        [Zenject.Inject]
+        private GameData.Calendar.IGameDateTimeInfo _GameDateTime;
+
         public void Initialize(SaveSystem.Header header, ToggleGroup toggleGroup)
         {
             _Header = header;
@@ -165,7 +168,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
             _Header.HeaderPath = fileName + _HeaderPathSuffix;
 
             _Header.Captain = "TODO";
-            _Header.GameTime = "TODO";
+            _Header.GameTime = _GameDateTime.Current.ToString("HH:mm", System.Globalization.CultureInfo.InvariantCulture);
 
             // New saves made here are always career saves.
             _Header.IsMission = false;

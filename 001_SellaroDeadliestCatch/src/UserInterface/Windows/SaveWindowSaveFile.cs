@@ -70,6 +70,9 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
 
         private Toggle _Toggle;
 
+        [Zenject.Inject]
+        private GameData.Calendar.IGameDateTimeInfo _GameDateTime;
+
         public void Initialize(SaveSystem.Header header, ToggleGroup toggleGroup)
         {
             _Header = header;
@@ -137,7 +140,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
 
         private void SetHeaderParameters()
         {
-            _Header.GameTime = "TODO";
+            _Header.GameTime = _GameDateTime.Current.ToString("HH:mm", System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }
