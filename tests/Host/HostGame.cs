@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Zenject;
+
+namespace Tests.Host
+{
+    /// <summary>
+    /// Runs the program on typed input in a new data folder, as HostStartTests does; each "#probe" line (which the host
+    /// skips) calls the probe between frames.
+    /// </summary>
+    internal static class HostGame
+    {
+        public const string Career = "click MainMenuWindow Inspector_NewGame\nclick GameModeWindow Inspector_Career\nclick CareerModeWindow Inspector_Play\nwait 5\n";
+
+        public const string NewCareer = "wait 10\n" + Career;
+
+        public static string Run(string input, Action<string> probe = null)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "host-game-" + Guid.NewGuid().ToString("N"));
+            Stubs.Engine.AppSettings.PersistentDataPath = folder;
+            TextReader consoleIn = Console.In;
+            TextWriter consoleOut = Console.Out;
+            var printed = new StringWriter();
+            try
+            {
+                Console.SetIn(new ProbedInput(input, () => probe?.Invoke(folder)));
+                Console.SetOut(printed);
+                global::Host.Program.Main();
+            }
+            finally
+            {
+                Console.SetIn(consoleIn);
+                Console.SetOut(consoleOut);
+                Stubs.Engine.AppSettings.PersistentDataPath = null;
+                Directory.Delete(folder, true);
+            }
+            return printed.ToString();
+        }
+
+        /// <summary>
+        /// A binding of the running gameplay scene (02), or default when it is not loaded.
+        /// </summary>
+        public static T Model<T>()
+        {
+            SceneContext gameplay = UnityEngine.Object.FindObjectsOfType<SceneContext>().FirstOrDefault(c => c.ContractNames.Contains("Gameplay"));
+            return gameplay != null ? gameplay.Container.Resolve<T>() : default;
+        }
+
+        private sealed class ProbedInput : StringReader
+        {
+            private readonly Action _Probe;
+
+            public ProbedInput(string text, Action probe) : base(text) => _Probe = probe;
+
+            public override string ReadLine()
+            {
+                string line = base.ReadLine();
+                if (line == "#probe")
+                {
+                    _Probe();
+                }
+                return line;
+            }
+        }
+    }
+}
