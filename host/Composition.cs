@@ -60,6 +60,7 @@ namespace Host
             ["01-Menu"] = new[]
             {
                 ("SceneContext", "SceneContext", (string)null),
+                ("SceneActivator", "SceneActivator", null),
                 ("SceneStateInstaller", "SceneStateInstaller", "{'_SceneStates': 'SceneStates'}"),
                 ("SceneStates", "SceneStateSettings", "{'_GameStates': ['MainMenuState']}"),
                 ("EnterMainMenuState", "GameStateComponent", "{'GameState': 'MainMenuState'}"),

@@ -82,13 +82,15 @@ namespace Stubs.Engine
             }
         }
 
-        /// <summary>OnApplicationQuit on every live behaviour, Application.quitting, then destroys every object and closes every scene.</summary>
+        /// <summary>OnApplicationQuit on every live behaviour, Application.quitting, then destroys every object and closes every scene;
+        /// time runs at normal speed for a later start.</summary>
         public static void Shutdown()
         {
             EngineCore.Broadcast(m => m.OnApplicationQuit);
             UnityEngine.Application.RaiseQuitting();
             EngineCore.DestroyEverything();
             SceneData.CloseAll();
+            UnityEngine.Time.timeScale = 1f;
         }
 
         public static void SetFocus(bool focused)

@@ -1,0 +1,72 @@
+using System;
+using System.Linq;
+using Sellaro.DeadliestCatch.GameData.Calendar;
+using Sellaro.DeadliestCatch.Gameplay;
+using Sellaro.DeadliestCatch.Gameplay.CrewManagement;
+using Sellaro.DeadliestCatch.Gameplay.Vessel;
+using Sellaro.DeadliestCatch.Structure;
+using Sellaro.DeadliestCatch.UserInterface.Panels;
+using Sellaro.DeadliestCatch.UserInterface.Windows;
+using TMPro;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Tests.Host
+{
+    /// <summary>
+    /// A new career and the tutorial, typed into the program from the main menu (values from data/Gameplay).
+    /// </summary>
+    public class HostNewGameTests
+    {
+        [Fact]
+        public void ACareerStartsInTheHarbourWithTheTypedNamesTheStartingMoneyAndTheSeason()
+        {
+            string[] scenes = null;
+            double money = 0;
+            DateTime seasonStart = default;
+            IParticipantInfo player = null;
+            int menuWindows = -1;
+            string text = HostGame.Run("wait 10\nclick MainMenuWindow Inspector_NewGame\nclick GameModeWindow Inspector_Career\n"
+                + "set _CaptainName Ahab\nset _VesselName Pequod\nclick CareerModeWindow Inspector_Play\nwait 5\n#probe\nquit\n", _ =>
+            {
+                scenes = Enumerable.Range(0, SceneManager.sceneCount).Select(i => SceneManager.GetSceneAt(i).name).ToArray();
+                menuWindows = UnityEngine.Object.FindObjectsOfType<CareerModeWindow>(true).Length;
+                money = HostGame.Model<Game>().Money.TotalUnitedStatesDollars;
+                var season = HostGame.Model<ISeasonInfo>();
+                seasonStart = season.IsRunning ? season.StartDateTime : default;
+                player = season.Participants.Count > 0 ? season.Participants[0] : null;
+            });
+
+            Assert.Subset(scenes.ToHashSet(), new[] { "02-Gameplay", "04-DutchHarbor" }.ToHashSet());
+            Assert.DoesNotContain("01-Menu", scenes);
+            Assert.Equal(25000, money);
+            Assert.Equal(new DateTime(2021, 10, 15, 6, 0, 0), seasonStart);
+            Assert.Equal(("Ahab", "Pequod"), (player?.Captain, player?.Vessel));
+            Assert.Equal(0, menuWindows);
+            Assert.Contains("[panel] LoadingScreenPanel hidden", text.Substring(text.IndexOf("[scene] 04-DutchHarbor loaded", StringComparison.Ordinal)));
+        }
+
+        [Fact]
+        public void TheTutorialUsesItsSettingsStartsNoSeasonAndShowsItsFirstStep()
+        {
+            bool tutorial = false, season = true;
+            (double, int, double) settings = default;
+            string step = null;
+            string text = HostGame.Run("wait 10\nclick MainMenuWindow Inspector_NewGame\nclick GameModeWindow Inspector_Tutorial\n"
+                + "click TutorialStartPopupWindow Inspector_Confirm\nwait 5\n#probe\nquit\n", _ =>
+            {
+                tutorial = HostGame.Model<InitialValues>().IsTutorial;
+                season = HostGame.Model<ISeasonInfo>().IsRunning;
+                settings = (HostGame.Model<Game>().Money.TotalUnitedStatesDollars, HostGame.Model<Crew>().MaximumCrewSize,
+                    HostGame.Model<FuelTank>().CurrentVolume.TotalLiters);
+                step = UnityEngine.Object.FindObjectOfType<StoryMissionPanel>().GetComponentsInChildren<TMP_Text>().Single(t => t.name == "_StepDescription").text;
+            });
+
+            Assert.True(tutorial);
+            Assert.False(season);
+            Assert.Equal((5000, 2, 5000), settings);
+            Assert.Equal("TUTORIAL/TUTORIAL_STEP_READ_INFORMATION_DESCRIPTION", step);
+            Assert.Contains("[panel] StoryMissionPanel shown", text);
+        }
+    }
+}
