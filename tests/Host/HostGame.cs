@@ -12,7 +12,7 @@ namespace Tests.Host
     /// </summary>
     internal static class HostGame
     {
-        public const string Career = "click MainMenuWindow Inspector_NewGame\nclick GameModeWindow Inspector_Career\nclick CareerModeWindow Inspector_Play\nwait 5\n";
+        public const string Career = "click MainMenuWindow Inspector_NewGame\nclick GameModeWindow Inspector_Tutorial\nclick TutorialStartPopupWindow Inspector_Confirm\nwait 5\n";
 
         public const string NewCareer = "wait 10\n" + Career;
 
@@ -20,6 +20,7 @@ namespace Tests.Host
         {
             string folder = Path.Combine(Path.GetTempPath(), "host-game-" + Guid.NewGuid().ToString("N"));
             Stubs.Engine.AppSettings.PersistentDataPath = folder;
+            Time.timeScale = 1f;
             TextReader consoleIn = Console.In;
             TextWriter consoleOut = Console.Out;
             var printed = new StringWriter();
