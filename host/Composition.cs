@@ -100,7 +100,6 @@ namespace Host
                 ("FishingConditionsInstaller", "FishingConditionsInstaller", null),
                 ("CrabPopulationSystemInstaller", "CrabPopulationSystemInstaller", null),
                 ("CrabGeneratorInstaller", "CrabGeneratorInstaller", null),
-                ("EnemiesInstaller", "EnemiesInstaller", null),
                 ("TowingEventListenerInstaller", "TowingEventListenerInstaller", null),
                 ("KickstarterRewardsInstaller", "KickstarterRewardsInstaller", null),
                 ("SteamworksGameplayInstaller", "SteamworksGameplayInstaller", null),
@@ -134,6 +133,7 @@ namespace Host
             {
                 ("SceneContext", "SceneContext", "{'_ParentContractNames': ['Gameplay']}"),
                 ("SceneActivator", "SceneActivator", (string)null),
+                ("StorySceneValidator", "StorySceneValidator", null),
                 ("EventSystem", "EventSystem", null),
                 ("Camera", "Camera", null),
                 ("SceneStateInstaller", "SceneStateInstaller", "{'_SceneStates': 'SceneStates'}"),
@@ -150,6 +150,7 @@ namespace Host
             {
                 ("SceneContext", "SceneContext", "{'_ParentContractNames': ['Gameplay']}"),
                 ("SceneActivator", "SceneActivator", (string)null),
+                ("StorySceneValidator", "StorySceneValidator", null),
                 ("EventSystem", "EventSystem", null),
                 ("Camera", "Camera", null),
                 ("SceneStateInstaller", "SceneStateInstaller", "{'_SceneStates': 'SceneStates'}"),
