@@ -39,6 +39,7 @@ namespace Host
             ("GameStateInstaller", "GameStateInstaller", "{'_GameStateManager': 'GameStateManager'}"),
             ("GameTimeScaleInstaller", "GameTimeScaleInstaller", null),
             ("SteamworksInstaller", "SteamworksInstaller", null),
+            ("SRDebuggerInstaller", "SRDebuggerInstaller", null),
             ("BugReporterInstaller", "BugReporterInstaller", null),
             ("UserInterface", "UserInterfaceControllerProject", "{'_UISettings': 'ProjectUI'}"),
         };
@@ -67,6 +68,7 @@ namespace Host
                 ("HideUI", "HideUIComponent", null),
                 ("UserInterface", "UserInterfaceControllerMainMenu", "{'_UISettings': 'MainMenuUI', '_HideUiComponent': 'HideUI'}"),
                 ("MainMenuPresenter", "MainMenuWindowPresenter", "{'_UserInterfaceController': 'UserInterface'}"),
+                ("Changelog", "ChangelogPanel", "{'_EntryPrefab': 'ChangelogEntryPrefab', '_EntriesRoot': 'ChangelogEntries', '$children': [{'$name': 'ChangelogEntries'}]}"),
             },
         };
 

@@ -2,12 +2,14 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using Sellaro.DeadliestCatch.Systems.Input;
 using Sellaro.DeadliestCatch.UserInterface;
 using Stubs.Engine;
 using Stubs.Input;
+using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
@@ -19,6 +21,22 @@ namespace Host
         private const float _FrameTime = 1f / 30f;
 
         private static readonly Dictionary<IUIScreen, bool> _Screens = new Dictionary<IUIScreen, bool>();
+
+        /// <summary>
+        /// 001_SellaroDeadliestCatch/data, above the program's folder.
+        /// </summary>
+        internal static string DataFolder
+        {
+            get
+            {
+                var directory = new DirectoryInfo(AppContext.BaseDirectory);
+                while (!Directory.Exists(Path.Combine(directory.FullName, "001_SellaroDeadliestCatch", "data")))
+                {
+                    directory = directory.Parent;
+                }
+                return Path.Combine(directory.FullName, "001_SellaroDeadliestCatch", "data");
+            }
+        }
 
         /// <summary>
         /// Reads commands from standard input until quit, the end of input, or the game quits.
@@ -47,15 +65,8 @@ namespace Host
         private static void Start()
         {
             _Screens.Clear();
-            foreach (var category in typeof(InputConstants.Category).GetFields())
-            {
-                HostInput.DefineCategory((int)category.GetValue(null), category.Name);
-            }
-            // The constants name no action category, so every action is in Always, which stays enabled.
-            foreach (var action in typeof(InputConstants.Action).GetFields())
-            {
-                HostInput.DefineAction((int)action.GetValue(null), action.Name, InputConstants.Category.Always);
-            }
+            AppSettings.StreamingAssetsPath = Path.Combine(DataFolder, "StreamingAssets");
+            InputDefinitions.Define();
             Scenes.BuildList = Composition.BuildList;
             Scenes.Populate = scene =>
             {
@@ -78,6 +89,7 @@ namespace Host
             Console.Out.WriteLine("> " + line);
             string[] words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
             string argument = words.Length > 1 ? words[1] : null;
+            string rest = words.Length > 2 ? line.Substring(line.IndexOf(words[2], line.IndexOf(argument, StringComparison.Ordinal) + argument.Length, StringComparison.Ordinal)) : null;
             float number = 0f;
             bool hasNumber = words.Length > 2 ? float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out number)
                 : words.Length > 1 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out number);
@@ -103,12 +115,21 @@ namespace Host
                 case "axis" when words.Length == 3 && hasNumber:
                     Report(HostInput.SetAxis(argument, number), "action", argument);
                     break;
-                case "click" when words.Length == 2:
-                    var button = Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.name == argument);
-                    Report(button != null && button.Click(), "button", argument);
+                case "key" when words.Length == 2:
+                    Key(argument);
                     break;
-                case "click" when words.Length >= 3:
-                    Click(argument, words[2], words.Skip(3).ToArray());
+                case "set" when words.Length >= 3:
+                    DuringFrame(() => Set(argument, rest));
+                    break;
+                case "text" when words.Length == 2:
+                    Text(argument);
+                    return true;
+                case "click" when words.Length >= 3 && Object.FindObjectsOfType<MonoBehaviour>().Any(c => c.GetType().Name == argument || c.name == argument):
+                    DuringFrame(() => Click(argument, words[2], words.Skip(3).ToArray()));
+                    break;
+                case "click" when words.Length >= 2:
+                    string label = line.Substring(line.IndexOf(argument, StringComparison.Ordinal));
+                    DuringFrame(() => Report(ClickButton(label), "button", label));
                     break;
                 case "use" when words.Length == 2 || words.Length == 3:
                     Use(argument, words.Length == 3 ? words[2] : nameof(InputConstants.Action.Click));
@@ -121,6 +142,27 @@ namespace Host
             return true;
         }
 
+        /// <summary>
+        /// Runs the action in the next frame's Update, as the event system delivers clicks and edits.
+        /// </summary>
+        private static void DuringFrame(Action action)
+        {
+            Action once = null;
+            once = () =>
+            {
+                PlayerLoop.Update -= once;
+                try
+                {
+                    action();
+                }
+                catch (Exception exception)
+                {
+                    Debug.LogException(exception);
+                }
+            };
+            PlayerLoop.Update += once;
+        }
+
         private static void Report(bool known, string kind, string name)
         {
             if (!known)
@@ -130,16 +172,18 @@ namespace Host
         }
 
         /// <summary>
-        /// Calls a public method of a live component, as a button or UnityEvent wired to it would.
+        /// Calls a public method of a live component (named by its type, or by its object where several match), as a
+        /// button or UnityEvent wired to it would.
         /// </summary>
         private static void Click(string componentName, string methodName, string[] arguments)
         {
-            var component = Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(c => c.GetType().Name == componentName && c.isActiveAndEnabled);
-            var method = component?.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
-                .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == arguments.Length);
-            if (component == null || method == null)
+            var components = Object.FindObjectsOfType<MonoBehaviour>().Where(c => (c.GetType().Name == componentName || c.name == componentName) && c.isActiveAndEnabled).ToList();
+            var method = components.Select(c => c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
+                .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == arguments.Length)).FirstOrDefault(m => m != null);
+            var component = components.FirstOrDefault(c => method != null && method.DeclaringType.IsInstanceOfType(c));
+            if (component == null)
             {
-                Console.Out.WriteLine(component == null ? "unknown component: " + componentName : "unknown method: " + componentName + "." + methodName);
+                Console.Out.WriteLine(components.Count == 0 ? "unknown component: " + componentName : "unknown method: " + componentName + "." + methodName);
                 return;
             }
             try
@@ -154,6 +198,104 @@ namespace Host
                 Debug.LogException(exception is TargetInvocationException ? exception.InnerException : exception);
             }
         }
+
+        /// <summary>
+        /// Clicks a live button or toggle by its object name, else the one that shows the text (e.g. a row of a list).
+        /// </summary>
+        private static bool ClickButton(string name)
+        {
+            var selectables = Object.FindObjectsOfType<Selectable>().Where(s => s is Button || s is Toggle).ToList();
+            var target = selectables.FirstOrDefault(s => s.name == name)
+                ?? selectables.FirstOrDefault(s => Texts(s.gameObject).Any(t => string.Equals(t?.Trim(), name, StringComparison.OrdinalIgnoreCase)));
+            return target is Button button ? button.Click() : target is Toggle toggle && toggle.Click();
+        }
+
+        /// <summary>
+        /// Presses and releases a keyboard key (a KeyCode name), as the engine's input reads it.
+        /// </summary>
+        private static void Key(string name)
+        {
+            if (!Enum.TryParse(name, true, out KeyCode key))
+            {
+                Console.Out.WriteLine("unknown key: " + name);
+                return;
+            }
+            InputState.SetKey(key, true);
+            Step();
+            InputState.SetKey(key, false);
+        }
+
+        /// <summary>
+        /// Sets a live widget's value by its object name as a user would, so its events are raised: a slider's number,
+        /// a toggle's true/false, a dropdown's option (by its text or index), an input field's text.
+        /// </summary>
+        private static void Set(string objectName, string value)
+        {
+            var widget = Live(objectName).SelectMany(o => o.GetComponents<Selectable>()).FirstOrDefault(s => s.IsInteractable());
+            int Option(IEnumerable<string> options)
+            {
+                int index = options.ToList().FindIndex(o => string.Equals(o, value, StringComparison.OrdinalIgnoreCase));
+                return index >= 0 ? index : int.Parse(value, CultureInfo.InvariantCulture);
+            }
+            try
+            {
+                switch (widget)
+                {
+                    case Slider slider:
+                        slider.value = float.Parse(value, CultureInfo.InvariantCulture);
+                        break;
+                    case Toggle toggle:
+                        toggle.isOn = bool.Parse(value);
+                        break;
+                    case Dropdown dropdown:
+                        dropdown.value = Option(dropdown.options.Select(o => o.text));
+                        break;
+                    case TMP_Dropdown dropdown:
+                        dropdown.value = Option(dropdown.options.Select(o => o.text));
+                        break;
+                    case TMP_InputField field:
+                        field.text = value;
+                        break;
+                    default:
+                        Console.Out.WriteLine("no widget to set: " + objectName);
+                        break;
+                }
+            }
+            catch (FormatException)
+            {
+                Console.Out.WriteLine("not a value for " + objectName + ": " + value);
+            }
+        }
+
+        /// <summary>
+        /// Prints what the active text widgets under the named object show: texts, dropdown captions, toggle marks.
+        /// </summary>
+        private static void Text(string objectName)
+        {
+            var objects = Live(objectName).ToList();
+            if (objects.Count == 0)
+            {
+                Console.Out.WriteLine("unknown object: " + objectName);
+            }
+            foreach (string text in objects.SelectMany(Texts).Where(t => !string.IsNullOrWhiteSpace(t)))
+            {
+                Console.Out.WriteLine("  " + text.Trim());
+            }
+        }
+
+        private static IEnumerable<string> Texts(GameObject root) =>
+            root.GetComponentsInChildren<Component>().Where(c => c is Behaviour b && b.isActiveAndEnabled).Select(c => c switch
+            {
+                TMP_Text text => text.text,
+                TMP_InputField field => field.text,
+                Dropdown dropdown => dropdown.options.Count > dropdown.value ? dropdown.options[dropdown.value].text : null,
+                TMP_Dropdown dropdown => dropdown.options.Count > dropdown.value ? dropdown.options[dropdown.value].text : null,
+                Toggle toggle => toggle.name + (toggle.isOn ? " [x]" : " [ ]"),
+                _ => null,
+            });
+
+        private static IEnumerable<GameObject> Live(string name) =>
+            Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(o => (o.name == name || o.name == name + "(Clone)") && o.activeInHierarchy);
 
         /// <summary>
         /// Looks at the object (every ray cast hits its collider) and presses the action.

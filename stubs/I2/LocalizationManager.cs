@@ -142,6 +142,7 @@ namespace I2.Loc
             if (_Initialized)
                 return;
             _Initialized = true;
+            Application.quitting += Forget;
             _CurrentLanguage = string.Empty;
             _CurrentLanguageCode = string.Empty;
             _CurrentCulture = CultureInfo.CurrentCulture;
@@ -153,6 +154,15 @@ namespace I2.Loc
             if (index < 0)
                 index = IndexOfLanguage(GetLanguageFromCode(CultureInfo.CurrentUICulture.Name, false));
             SetLanguage(index < 0 ? 0 : index, false);
+        }
+
+        /// <summary>
+        /// The next start picks its language anew (from PlayerPrefs), as a new run of the game does.
+        /// </summary>
+        private static void Forget()
+        {
+            Application.quitting -= Forget;
+            _Initialized = false;
         }
 
         private static void SetLanguage(int index, bool remember)

@@ -14,6 +14,11 @@ namespace Stubs.Input
         #region Definitions
 
         /// <summary>
+        /// Forgets every category, action, default binding, player and input state, as a new start of the game does.
+        /// </summary>
+        public static void Reset() => InputSystem.Reset();
+
+        /// <summary>
         /// Defines an action category and the map category of the same id and name; each player gets an
         /// (initially empty) keyboard and mouse map in it.
         /// </summary>

@@ -46,6 +46,16 @@ namespace Rewired
 
         internal static IEnumerable<Player> CreatedPlayers => _Players;
 
+        internal static void Reset()
+        {
+            Categories.Clear();
+            Actions.Clear();
+            DefaultBindings.Clear();
+            HeldActions.Clear();
+            TappedActions.Clear();
+            _Players.Clear();
+        }
+
         internal static int NextMapId() => ++_LastMapId;
         internal static int NextElementMapId() => ++_LastElementMapId;
 

@@ -72,6 +72,8 @@ namespace TMPro
             set => Set(value, true);
         }
 
+        public List<OptionData> options => m_Options;
+
         public void AddOptions(List<string> options) => m_Options.AddRange(options.ConvertAll(o => new OptionData(o)));
 
         public void ClearOptions()

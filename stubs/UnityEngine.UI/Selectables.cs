@@ -98,7 +98,7 @@ namespace UnityEngine.UI
         public class ToggleEvent : UnityEvent<bool> { }
 
         [SerializeField] private bool m_IsOn;
-        [SerializeField] private ToggleGroup m_Group;
+        private ToggleGroup m_Group;
 
         public ToggleEvent onValueChanged = new ToggleEvent();
 
@@ -258,10 +258,20 @@ namespace UnityEngine.UI
         }
     }
 
-    // Holds its scroll state; no content is moved (no layout here).
+    // Moves its content by its velocity after each frame's updates, as the engine's does, and keeps the content covering the
+    // viewport (its own rect; clamped movement), so scrolling stops at the content's end.
     public class ScrollRect : UIBehaviour
     {
+        [SerializeField] private RectTransform m_Content;
+        [SerializeField] private bool m_Horizontal = true;
+        [SerializeField] private bool m_Vertical = true;
         [SerializeField] private float m_ScrollSensitivity = 1f;
+
+        public RectTransform content
+        {
+            get => m_Content;
+            set => m_Content = value;
+        }
 
         public float scrollSensitivity
         {
@@ -278,6 +288,28 @@ namespace UnityEngine.UI
             get => normalizedPosition.y;
             set => normalizedPosition = new Vector2(normalizedPosition.x, value);
         }
+
+        private void LateUpdate()
+        {
+            if (m_Content == null || velocity == Vector2.zero)
+                return;
+            var delta = velocity * Time.unscaledDeltaTime;
+            delta = new Vector2(m_Horizontal ? delta.x : 0f, m_Vertical ? delta.y : 0f);
+            var view = (RectTransform)transform;
+            var corners = new Vector3[4];
+            m_Content.GetWorldCorners(corners);
+            Vector2 min = view.InverseTransformPoint(corners[0]), max = view.InverseTransformPoint(corners[2]);
+            Rect bounds = view.rect;
+            m_Content.anchoredPosition += delta + new Vector2(Clamp(min.x, max.x, delta.x, bounds.xMin, bounds.xMax),
+                                                             Clamp(min.y, max.y, delta.y, bounds.yMin, bounds.yMax));
+        }
+
+        // Content that fits the viewport does not scroll; else the shift that brings the moved content back over the
+        // viewport's far edge, else its near edge.
+        private static float Clamp(float min, float max, float delta, float viewMin, float viewMax) =>
+            max - min <= viewMax - viewMin ? -delta
+            : max + delta < viewMax ? viewMax - max - delta
+            : min + delta > viewMin ? viewMin - min - delta : 0f;
     }
 
     public class Dropdown : Selectable

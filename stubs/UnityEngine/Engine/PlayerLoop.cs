@@ -82,13 +82,15 @@ namespace Stubs.Engine
             }
         }
 
-        /// <summary>OnApplicationQuit on every live behaviour, Application.quitting, then destroys every object and closes every scene.</summary>
+        /// <summary>OnApplicationQuit on every live behaviour, Application.quitting, then destroys every object and closes every scene;
+        /// a later start begins anew.</summary>
         public static void Shutdown()
         {
             EngineCore.Broadcast(m => m.OnApplicationQuit);
             UnityEngine.Application.RaiseQuitting();
             EngineCore.DestroyEverything();
             SceneData.CloseAll();
+            QuitRequested = false;
         }
 
         public static void SetFocus(bool focused)
