@@ -6,10 +6,10 @@ namespace Tests.Host
     internal static class HostRun
     {
         /// <summary>
-        /// Starts the program once per input, all with one persistent data folder (so later runs are restarts), and
-        /// returns what each run printed.
+        /// Starts the program once per input, all with one persistent data folder (so each later run is a restart), and
+        /// returns what each run printed; inspect sees the folder before it is deleted.
         /// </summary>
-        public static string[] Run(params string[] inputs)
+        public static string[] Run(Action<string> inspect, params string[] inputs)
         {
             string folder = Path.Combine(Path.GetTempPath(), "host-run-" + Guid.NewGuid().ToString("N"));
             Stubs.Engine.AppSettings.PersistentDataPath = folder;
@@ -20,12 +20,13 @@ namespace Tests.Host
             {
                 for (int i = 0; i < inputs.Length; i++)
                 {
-                    var writer = new StringWriter();
-                    Console.SetIn(new StringReader(inputs[i]));
+                    var writer = new StringWriter { NewLine = "\n" };
+                    Console.SetIn(new StringReader("wait 10\n" + inputs[i]));
                     Console.SetOut(writer);
                     global::Host.Program.Main();
                     printed[i] = writer.ToString();
                 }
+                inspect?.Invoke(folder);
             }
             finally
             {
@@ -35,6 +36,23 @@ namespace Tests.Host
                 Directory.Delete(folder, true);
             }
             return printed;
+        }
+
+        public static string[] Run(params string[] inputs) => Run(null, inputs);
+
+        /// <summary>
+        /// What the output prints after the typed line, up to the next typed line.
+        /// </summary>
+        public static string After(this string output, string line)
+        {
+            int start = output.IndexOf("> " + line + "\n", StringComparison.Ordinal);
+            if (start < 0)
+            {
+                return null;
+            }
+            start += line.Length + 3;
+            int end = output.IndexOf("\n> ", start - 1, StringComparison.Ordinal);
+            return output.Substring(start, (end < 0 ? output.Length : end + 1) - start);
         }
     }
 }
