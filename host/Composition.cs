@@ -39,8 +39,8 @@ namespace Host
             ("GameStateInstaller", "GameStateInstaller", "{'_GameStateManager': 'GameStateManager'}"),
             ("GameTimeScaleInstaller", "GameTimeScaleInstaller", null),
             ("SteamworksInstaller", "SteamworksInstaller", null),
-            ("BugReporterInstaller", "BugReporterInstaller", null),
             ("SRDebuggerInstaller", "SRDebuggerInstaller", null),
+            ("BugReporterInstaller", "BugReporterInstaller", null),
             ("UserInterface", "UserInterfaceControllerProject", "{'_UISettings': 'ProjectUI'}"),
         };
 
@@ -69,6 +69,7 @@ namespace Host
                 ("HideUI", "HideUIComponent", null),
                 ("UserInterface", "UserInterfaceControllerMainMenu", "{'_UISettings': 'MainMenuUI', '_HideUiComponent': 'HideUI'}"),
                 ("MainMenuPresenter", "MainMenuWindowPresenter", "{'_UserInterfaceController': 'UserInterface'}"),
+                ("Changelog", "ChangelogPanel", "{'_EntryPrefab': 'ChangelogEntryPrefab', '_EntriesRoot': 'ChangelogEntries', '$children': [{'$name': 'ChangelogEntries'}]}"),
             },
             // The model layer, under the locations (03, 04) as their parent contract; installers in the order their
             // InstallBindings need, which is also the order the save system registers and loads the saveables.

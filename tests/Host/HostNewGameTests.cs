@@ -5,9 +5,7 @@ using Sellaro.DeadliestCatch.Gameplay;
 using Sellaro.DeadliestCatch.Gameplay.CrewManagement;
 using Sellaro.DeadliestCatch.Gameplay.Vessel;
 using Sellaro.DeadliestCatch.Structure;
-using Sellaro.DeadliestCatch.UserInterface.Panels;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
-using TMPro;
 using UnityEngine.SceneManagement;
 using Xunit;
 
@@ -26,8 +24,7 @@ namespace Tests.Host
             DateTime seasonStart = default;
             IParticipantInfo player = null;
             int menuWindows = -1;
-            string text = HostGame.Run("wait 10\nclick MainMenuWindow Inspector_NewGame\nclick GameModeWindow Inspector_Career\n"
-                + "set _CaptainName Ahab\nset _VesselName Pequod\nclick CareerModeWindow Inspector_Play\nwait 5\n#probe\nquit\n", _ =>
+            string text = HostGame.Run(HostGame.NewCareer + "#probe\nquit\n", _ =>
             {
                 scenes = Enumerable.Range(0, SceneManager.sceneCount).Select(i => SceneManager.GetSceneAt(i).name).ToArray();
                 menuWindows = UnityEngine.Object.FindObjectsOfType<CareerModeWindow>(true).Length;
@@ -51,22 +48,20 @@ namespace Tests.Host
         {
             bool tutorial = false, season = true;
             (double, int, double) settings = default;
-            string step = null;
             string text = HostGame.Run("wait 10\nclick MainMenuWindow Inspector_NewGame\nclick GameModeWindow Inspector_Tutorial\n"
-                + "click TutorialStartPopupWindow Inspector_Confirm\nwait 5\n#probe\nquit\n", _ =>
+                + "click TutorialStartPopupWindow Inspector_Confirm\nwait 5\n#probe\ntext StoryMissionPanel\nquit\n", _ =>
             {
                 tutorial = HostGame.Model<InitialValues>().IsTutorial;
                 season = HostGame.Model<ISeasonInfo>().IsRunning;
                 settings = (HostGame.Model<Game>().Money.TotalUnitedStatesDollars, HostGame.Model<Crew>().MaximumCrewSize,
                     HostGame.Model<FuelTank>().CurrentVolume.TotalLiters);
-                step = UnityEngine.Object.FindObjectOfType<StoryMissionPanel>().GetComponentsInChildren<TMP_Text>().Single(t => t.name == "_StepDescription").text;
             });
 
             Assert.True(tutorial);
             Assert.False(season);
             Assert.Equal((5000, 2, 5000), settings);
-            Assert.Equal("TUTORIAL/TUTORIAL_STEP_READ_INFORMATION_DESCRIPTION", step);
             Assert.Contains("[panel] StoryMissionPanel shown", text);
+            Assert.Contains("> text StoryMissionPanel\n  TUTORIAL/TUTORIAL_STEP_READ_INFORMATION_DESCRIPTION\n", text);
         }
     }
 }
