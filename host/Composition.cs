@@ -71,42 +71,49 @@ namespace Host
                 ("MainMenuPresenter", "MainMenuWindowPresenter", "{'_UserInterfaceController': 'UserInterface'}"),
                 ("Changelog", "ChangelogPanel", "{'_EntryPrefab': 'ChangelogEntryPrefab', '_EntriesRoot': 'ChangelogEntries', '$children': [{'$name': 'ChangelogEntries'}]}"),
             },
-            // The model layer, under the locations (03, 04) as their parent contract; installers in the order their
-            // InstallBindings need, which is also the order the save system registers and loads the saveables.
+            // The model layer, parent (contract "Gameplay") of the locations 03 and 04. Binding order is the order of starting and
+            // of registering with the save system, so also the order in which a load restores the saveables.
             ["02-Gameplay"] = new[]
             {
                 ("SceneContext", "SceneContext", "{'_ContractNames': ['Gameplay']}"),
+                // Factories, money and fines, services (InitialValues is read while installing the game)
                 ("ObjectFactoryInstaller", "ObjectFactoryInstaller", null),
                 ("TransposeInstaller", "TransposeInstaller", null),
                 ("GameObjectFactoryInstaller", "GameObjectFactoryInstaller", null),
-                ("ItemsSystemInstaller", "ItemsSystemInstaller", null),
                 ("GameInstaller", "GameInstaller", null),
                 ("GameServicesInstaller", "GameServicesInstaller", null),
+                ("CareerModeInstaller", "CareerModeInstaller", null),
+                // Storages, pots, calendar, enhancements. The calendar's sub-container starts after every object bound in this table, so
+                // Season registers and loads last and re-raises the season start (Season.cs:210) over the loaded state.
                 ("StorageInstaller", "StorageInstaller", null),
                 ("CrabPotSystemInstaller", "CrabPotSystemInstaller", null),
                 ("CalendarContextInstaller", "CalendarContextInstaller", null),
-                ("CareerModeInstaller", "CareerModeInstaller", null),
                 ("EnhancementsInstaller", "EnhancementsInstaller", null),
+                // Crew (InitialValues is read while installing)
                 ("CrewmenNamesInstaller", "CrewmenNamesInstaller", null),
                 ("CrewmanPrefabInstaller", "CrewmanPrefabInstaller", null),
                 ("CrewManagementInstaller", "CrewManagementInstaller", null),
+                // Map, travel and world systems
                 ("WorldMap", "WorldMapInstaller", null),
                 ("TravelSystem", "TravelSystemInstaller", null),
+                ("WeatherSystemInstaller", "WeatherSystemInstaller", null),
+                ("FishingConditionsInstaller", "FishingConditionsInstaller", null),
+                ("CrabPopulationSystemInstaller", "CrabPopulationSystemInstaller", null),
+                ("CrabGeneratorInstaller", "CrabGeneratorInstaller", null),
+                // Vessel, harbour services and events
                 ("VesselGameplayInstaller", "VesselGameplayInstaller", null),
                 ("ProcessingFactoryInstaller", "ProcessingFactoryInstaller", null),
                 ("ShopInstaller", "ShopInstaller", null),
                 ("GasStationInstaller", "GasStationInstaller", null),
-                ("WeatherSystemInstaller", "WeatherSystemInstaller", null),
                 ("RestTimeInstaller", "RestTimeInstaller", null),
                 ("NotificationsInstaller", "NotificationsInstaller", null),
-                ("FishingConditionsInstaller", "FishingConditionsInstaller", null),
-                ("CrabPopulationSystemInstaller", "CrabPopulationSystemInstaller", null),
-                ("CrabGeneratorInstaller", "CrabGeneratorInstaller", null),
                 ("TowingEventListenerInstaller", "TowingEventListenerInstaller", null),
                 ("KickstarterRewardsInstaller", "KickstarterRewardsInstaller", null),
                 ("SteamworksGameplayInstaller", "SteamworksGameplayInstaller", null),
                 ("RepairableToolEventsInstaller", "RepairableToolEventsInstaller", null),
                 ("WaterEventsInstaller", "WaterEventsInstaller", null),
+                // Player and deck services and deck equipment that the model's objects inject (WorldStates, story listeners, enhancement
+                // effects); the launcher before the deterioration, which resolves it while installing
                 ("PlayerControllerInstaller", "PlayerControllerInstaller", null),
                 ("NavigationSystemInstaller", "NavigationSystemInstaller", null),
                 ("InteractionEventsInstaller", "InteractionEventsInstaller", null),
@@ -127,7 +134,10 @@ namespace Host
                 ("SortingTableInstaller", "SortingTableInstaller", null),
                 ("DeteriorationInstaller", "DeteriorationInstaller", null),
                 ("StoryInstaller", "StoryInstaller", null),
+                // Enhancements, items and crew register after the deck they act on, then the item in hand, which indexes the loaded items
                 ("ZenjectExecutionOrderInstaller", "ZenjectExecutionOrderInstaller", null),
+                ("ItemsSystemInstaller", "ItemsSystemInstaller", null),
+                // The captain's profile, shared with the menu's career window; registers participant 0 at the season start
                 ("PlayerProfileManager", "PlayerProfileManager", "{'_Data': 'PlayerProfileData'}"),
                 ("PlayerProfileManagerInstaller", "PlayerProfileManagerInstaller", "{'_PlayerProfileManager': 'PlayerProfileManager'}"),
             },
