@@ -12,8 +12,7 @@ namespace Tests.Host
     /// </summary>
     internal static class HostGame
     {
-        public const string Career = "click MainMenuWindow Inspector_NewGame\nclick GameModeWindow Inspector_Career\nset _CaptainName Ahab\nset _VesselName Pequod\n"
-            + "click CareerModeWindow Inspector_Play\nwait 5\n";
+        public const string Career = "click NewGame\nclick Career\nset CaptainName Ahab\nset VesselName Pequod\nclick Play\nwait 5\n";
 
         public const string NewCareer = "wait 10\n" + Career;
 

@@ -48,8 +48,7 @@ namespace Tests.Host
         {
             bool tutorial = false, season = true;
             (double, int, double) settings = default;
-            string text = HostGame.Run("wait 10\nclick MainMenuWindow Inspector_NewGame\nclick GameModeWindow Inspector_Tutorial\n"
-                + "click TutorialStartPopupWindow Inspector_Confirm\nwait 5\n#probe\ntext StoryMissionPanel\nquit\n", _ =>
+            string text = HostGame.Run("wait 10\nclick NewGame\nclick Tutorial\nclick Confirm\nwait 5\n#probe\ntext StoryMissionPanel\nquit\n", _ =>
             {
                 tutorial = HostGame.Model<InitialValues>().IsTutorial;
                 season = HostGame.Model<ISeasonInfo>().IsRunning;
