@@ -1,4 +1,4 @@
-// Stand-in for Opsive's AnimatorMonitor, CharacterFootEffects and CameraController; they store what is set, nothing animates.
+// Stand-in for Opsive's AnimatorMonitor, CharacterFootEffects (they store what is set, nothing animates) and CameraController (pitches the view).
 using UnityEngine;
 
 namespace Opsive.UltimateCharacterController.Character
@@ -23,7 +23,18 @@ namespace Opsive.UltimateCharacterController.Character
 
 namespace Opsive.UltimateCharacterController.Camera
 {
+    /// <summary>Pitches its own transform from the LookVertical action; yaw comes from the character it sits under.</summary>
     public class CameraController : MonoBehaviour
     {
+        /// <summary>Pitch in degrees per second at full look input.</summary>
+        public float LookSpeed = 120f;
+
+        private float _Pitch;
+
+        private void Update()
+        {
+            _Pitch = Mathf.Clamp(_Pitch - Rewired.ReInput.players.GetPlayer(0).GetAxis("LookVertical") * LookSpeed * Time.deltaTime, -80f, 80f);
+            transform.localRotation = Quaternion.Euler(_Pitch, 0f, 0f);
+        }
     }
 }

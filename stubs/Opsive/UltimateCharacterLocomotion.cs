@@ -1,4 +1,4 @@
-// Stand-in for Opsive's UltimateCharacterLocomotion and its handler; they store state, no physics or input.
+// Stand-in for Opsive's UltimateCharacterLocomotion and its handler: the handler reads the move and look actions, the locomotion walks and turns.
 using System;
 using Opsive.UltimateCharacterController.Character.Abilities;
 using UnityEngine;
@@ -15,7 +15,29 @@ namespace Opsive.UltimateCharacterController.Character
 
         public bool Moving { get; set; }
 
+        /// <summary>Walking speed in m/s at full input.</summary>
+        public float MotorSpeed = 3f;
+
+        private Vector2 _InputVector;
+        private float _DeltaYaw;
+
         public void SetPosition(Vector3 position) => transform.position = position;
+
+        /// <summary>Input for the next update: sideways and forward in -1..1, yaw in degrees.</summary>
+        public void Move(float horizontalMovement, float forwardMovement, float deltaYawRotation)
+        {
+            _InputVector = new Vector2(horizontalMovement, forwardMovement);
+            _DeltaYaw = deltaYawRotation;
+        }
+
+        private void Update()
+        {
+            transform.rotation = Quaternion.Euler(0f, _DeltaYaw, 0f) * transform.rotation;
+            Vector3 local = Vector3.ClampMagnitude(new Vector3(_InputVector.x, 0f, _InputVector.y), 1f);
+            transform.position += transform.rotation * local * (MotorSpeed * Time.deltaTime);
+            _InputVector = Vector2.zero;
+            _DeltaYaw = 0f;
+        }
 
         public bool IsAbilityTypeActive<T>() where T : Ability => Array.Exists(Abilities, a => a is T && a.IsActive);
 
@@ -34,7 +56,21 @@ namespace Opsive.UltimateCharacterController.Character
         }
     }
 
+    /// <summary>Reads the game's Rewired actions for player 0 and feeds them to the locomotion each frame.</summary>
     public class UltimateCharacterLocomotionHandler : MonoBehaviour
     {
+        /// <summary>Turn in degrees per second at full look input.</summary>
+        public float LookSpeed = 120f;
+
+        private UltimateCharacterLocomotion _Locomotion;
+
+        private void Awake() => _Locomotion = GetComponent<UltimateCharacterLocomotion>();
+
+        private void Update()
+        {
+            var player = Rewired.ReInput.players.GetPlayer(0);
+            _Locomotion.Move(player.GetAxis("MoveHorizontal"), player.GetAxis("MoveVertical"),
+                             player.GetAxis("LookHorizontal") * LookSpeed * Time.deltaTime);
+        }
     }
 }

@@ -225,7 +225,7 @@ namespace Sellaro.DeadliestCatch.UserInterface
         
         [MessageSlot] void HideFastTravelPopup(HideFastTravelPopup message)
         {
-            _UIFrame.OpenWindow("FastTravelPopupWindow");
+            _UIFrame.CloseWindow("FastTravelPopupWindow");
         }
 
         [MessageSlot]
@@ -237,7 +237,7 @@ namespace Sellaro.DeadliestCatch.UserInterface
         [MessageSlot]
         void HideStoryInformationWindow(HideFastTravelPopup message)
         {
-            _UIFrame.OpenWindow("StoryInformationWindow");
+            _UIFrame.CloseWindow("StoryInformationWindow");
         }
         
         [MessageSlot]

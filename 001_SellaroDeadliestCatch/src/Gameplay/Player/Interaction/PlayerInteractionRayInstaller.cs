@@ -28,6 +28,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Player.Interaction
             // Hands the inspector settings to the ray constructor; the InteractionRay dependency
             // is resolved from the parent container.
             subContainer.BindInterfacesAndSelfTo<global::Sellaro.DeadliestCatch.Gameplay.Player.PlayerInteractionRay>().AsSingle().WithArguments(_PlayerInteractionRaySettings);
+            subContainer.BindInterfacesTo<global::Sellaro.DeadliestCatch.Gameplay.Player.PlayerInteractionInput>().AsSingle().WithArguments(_PlayerInteractionRaySettings);
         }
 
         #endregion
