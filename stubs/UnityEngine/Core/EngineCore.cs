@@ -591,16 +591,22 @@ namespace UnityEngine
 
         #endregion
 
-        internal static object InvokeByName(MonoBehaviour mb, string methodName, object value)
+        internal static object InvokeByName(MonoBehaviour mb, string methodName, object value) => InvokeByName(mb, methodName, _ => value, out _);
+
+        /// <summary>Calls the first method of that name taking at most one parameter, with argument(parameter type).</summary>
+        internal static object InvokeByName(MonoBehaviour mb, string methodName, Func<Type, object> argument, out bool found)
         {
+            found = false;
             for (Type t = mb.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
                 foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (mi.Name != methodName || mi.IsGenericMethodDefinition || mi.GetParameters().Length > 1) continue;
+                    ParameterInfo[] parameters = mi.GetParameters();
+                    if (mi.Name != methodName || mi.IsGenericMethodDefinition || parameters.Length > 1) continue;
+                    found = true;
                     try
                     {
-                        return mi.Invoke(mb, mi.GetParameters().Length == 0 ? null : new[] { value });
+                        return mi.Invoke(mb, parameters.Length == 0 ? null : new[] { argument(parameters[0].ParameterType) });
                     }
                     catch (TargetInvocationException e)
                     {

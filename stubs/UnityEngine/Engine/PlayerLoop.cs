@@ -49,6 +49,8 @@ namespace Stubs.Engine
                 UnityEngine.Time.fixedTime += fixedStep;
                 EngineCore.RunPhase(LoopPhase.FixedUpdate);
                 FixedUpdate?.Invoke();
+                UnityEngine.Animator.TickAll(true);
+                if (UnityEngine.Physics.autoSimulation) UnityEngine.Physics.Step(fixedStep);
                 Coroutines.Tick(Coroutines.Point.FixedUpdate);
             }
             UnityEngine.Time.inFixedTimeStep = false;
@@ -59,6 +61,7 @@ namespace Stubs.Engine
             Update?.Invoke();
             UnityEngine.AI.NavMeshAgent.TickAll(UnityEngine.Time.deltaTime);
             Coroutines.Tick(Coroutines.Point.Update);
+            UnityEngine.Animator.TickAll(false);
 
             EngineCore.RunStarts();
             EngineCore.RunPhase(LoopPhase.LateUpdate);

@@ -11,7 +11,9 @@ namespace UnityEngine
 
         public bool enabled { get; set; } = true;
         public bool isVisible => false;
-        public Bounds bounds => new Bounds(transform.position, Vector3.zero);
+
+        /// <summary>From a collider on the object, else the unit cube placed and scaled by the transform.</summary>
+        public Bounds bounds => GetComponent<Collider>() is Collider c ? c.bounds : Physics.WorldBox(transform, Vector3.zero, Vector3.one);
         public ShadowCastingMode shadowCastingMode { get; set; } = ShadowCastingMode.On;
         public bool receiveShadows { get; set; } = true;
         public int sortingOrder { get; set; }
