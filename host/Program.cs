@@ -57,6 +57,7 @@ namespace Host
                 Console.Out.WriteLine("[host] the game quit");
             }
             PlayerLoop.Shutdown();
+            HostInput.Reset();
             Scenes.Populate = null;
             Scenes.BuildList = new string[0];
             Console.Out.Flush();
