@@ -203,7 +203,7 @@ namespace Host
             {
                 Apply(component, json);
             }
-            foreach (Component component in pending.Select(p => p.Component).Where(c => !(c is Transform)).Distinct())
+            foreach (Component component in pending.Select(p => p.Component).Where(c => c.GetType().Assembly != typeof(GameObject).Assembly).Distinct())
             {
                 AddPlaceholders(component);
             }
@@ -236,6 +236,10 @@ namespace Host
         private static object Read(JsonElement value, Type type, object existing)
         {
             Type element = type.IsArray ? type.GetElementType() : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) ? type.GetGenericArguments()[0] : null;
+            if (type.IsEnum && value.ValueKind == JsonValueKind.String)
+            {
+                return Enum.Parse(type, value.GetString(), true);
+            }
             if (IsReference(type) || (type.IsAbstract && value.ValueKind == JsonValueKind.Object))
             {
                 return Reference(value, type);
