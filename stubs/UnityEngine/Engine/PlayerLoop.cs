@@ -82,13 +82,16 @@ namespace Stubs.Engine
             }
         }
 
-        /// <summary>OnApplicationQuit on every live behaviour, Application.quitting, then destroys every object and closes every scene.</summary>
+        /// <summary>OnApplicationQuit on every live behaviour, Application.quitting, then destroys every object and closes every scene;
+        /// a later start begins anew, its time at normal speed.</summary>
         public static void Shutdown()
         {
             EngineCore.Broadcast(m => m.OnApplicationQuit);
             UnityEngine.Application.RaiseQuitting();
             EngineCore.DestroyEverything();
             SceneData.CloseAll();
+            QuitRequested = false;
+            UnityEngine.Time.timeScale = 1f;
         }
 
         public static void SetFocus(bool focused)
