@@ -78,14 +78,14 @@ namespace Tests.Host
         {
             var headers = new List<string>();
             var data = new List<byte[]>();
-            HostGame.Run(HostGame.NewCareer + SaveNew + Pause + "click Save\nclick Overwrite\nclick Confirm\nclick Confirm\nwait 1\n#probe\nquit\n", folder =>
+            HostGame.Run(HostGame.NewCareer + SaveNew + Pause + "click Save\nclick Ahab\nclick Overwrite\nclick Confirm\nclick Confirm\nwait 1\n#probe\nquit\n", folder =>
             {
                 headers.AddRange(Files(folder, "*.hdc").Select(File.ReadAllText));
                 data.AddRange(Files(folder, "*.ddc").Select(File.ReadAllBytes));
             });
 
             Assert.Equal(2, headers.Count);
-            Assert.Matches("\"Name\":\"Alpha\".*\"GameTime\":\"\\d\\d:\\d\\d\".*\"Captain\":", headers[0]);
+            Assert.Matches("\"Name\":\"Alpha\".*\"GameTime\":\"\\d\\d:\\d\\d\".*\"Captain\":\"Ahab\"", headers[0]);
             Assert.Equal(2, data.Count);
             Assert.NotEqual(data[0], data[1]);
         }
@@ -95,9 +95,9 @@ namespace Tests.Host
         {
             var states = new List<(DateTime, double)>();
             var files = new List<int>();
-            const string Load = "click LoadSave\nwait 5\n#probe\n";
-            string text = HostGame.Run(HostGame.NewCareer + SaveNew + Pause + "click Load\n" + Load + QuitToMenu + "click MainMenuWindow Inspector_Load\n" + Load
-                + QuitToMenu + "click MainMenuWindow Inspector_Load\nclick DeleteSave\n#probe\nquit\n", folder =>
+            const string Load = "click Alpha\nclick LoadSave\nwait 5\n#probe\n";
+            string text = HostGame.Run(HostGame.NewCareer + SaveNew + Pause + "click Load\n" + Load + QuitToMenu + "click LoadGame\n" + Load
+                + QuitToMenu + "click LoadGame\nclick Alpha\nclick DeleteSave\n#probe\nquit\n", folder =>
             {
                 files.Add(Files(folder, "*.?dc").Length);
                 ReadAndSpend(states);
@@ -114,7 +114,7 @@ namespace Tests.Host
         public void ContinueLoadsTheNewestSave()
         {
             var states = new List<(DateTime, double)>();
-            HostGame.Run(HostGame.NewCareer + SaveNew + QuitToMenu + "#probe\nclick MainMenuWindow Inspector_Continue\nwait 5\n#probe\nquit\n", folder =>
+            HostGame.Run(HostGame.NewCareer + SaveNew + QuitToMenu + "#probe\nclick Continue\nwait 5\n#probe\nquit\n", folder =>
             {
                 if (!ReadAndSpend(states))
                 {

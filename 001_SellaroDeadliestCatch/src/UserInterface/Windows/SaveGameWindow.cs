@@ -170,7 +170,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
         {
             // Returns early if a new-save entry is already under the container. In that case
             // _NewSaveFileObject stays null, and the refresh skips moving and selecting it.
-            if (this._SaveFileContainer.GetComponentInChildren<SaveWindowNewSaveFile>() != null)
+            if (this._SaveFileContainer.GetComponentInChildren<SaveWindowNewSaveFile>(true) != null)
             {
                 return;
             }
