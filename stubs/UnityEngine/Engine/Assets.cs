@@ -35,7 +35,15 @@ namespace Stubs.Engine
         /// <summary>Makes an object loadable by Resources.Load(path) (path relative to a Resources folder, without extension).</summary>
         public static void Register(string path, UnityEngine.Object asset) => s_Entries.Add(new KeyValuePair<string, UnityEngine.Object>(path.Replace('\\', '/').Trim('/'), asset));
 
-        public static void Clear() => s_Entries.Clear();
+        /// <summary>Unloads the registered objects (an instance kept from them reads as destroyed) and forgets them.</summary>
+        public static void Clear()
+        {
+            foreach (KeyValuePair<string, UnityEngine.Object> entry in s_Entries)
+            {
+                UnityEngine.Object.DestroyImmediate(entry.Value, true);
+            }
+            s_Entries.Clear();
+        }
     }
 
     public static class Events

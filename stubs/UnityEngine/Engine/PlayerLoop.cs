@@ -86,7 +86,7 @@ namespace Stubs.Engine
         }
 
         /// <summary>OnApplicationQuit on every live behaviour, Application.quitting, then destroys every object and closes every scene;
-        /// a later start begins anew, its time at normal speed.</summary>
+        /// a later start begins anew, its time at normal speed and its resources loaded again.</summary>
         public static void Shutdown()
         {
             EngineCore.Broadcast(m => m.OnApplicationQuit);
@@ -95,6 +95,7 @@ namespace Stubs.Engine
             SceneData.CloseAll();
             QuitRequested = false;
             UnityEngine.Time.timeScale = 1f;
+            Resources.Clear();
         }
 
         public static void SetFocus(bool focused)
