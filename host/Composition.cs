@@ -282,7 +282,8 @@ namespace Host
                 foreach (JsonElement other in more.EnumerateArray())
                 {
                     Type type = FindType(other.GetProperty("$type").GetString());
-                    Component added = gameObject.AddComponent(type);
+                    // One that [RequireComponent] has added already is filled, not added again.
+                    Component added = gameObject.GetComponents(type).FirstOrDefault(c => c.GetType() == type && pending.All(p => p.Item1 != c)) ?? gameObject.AddComponent(type);
                     Build(gameObject, added, DataFile(type.Name), scope, pending);
                     Build(gameObject, added, other.GetRawText(), scope, pending);
                 }
