@@ -20,7 +20,6 @@ namespace Tests.Host
         {
             string folder = Path.Combine(Path.GetTempPath(), "host-game-" + Guid.NewGuid().ToString("N"));
             Stubs.Engine.AppSettings.PersistentDataPath = folder;
-            Time.timeScale = 1f;
             TextReader consoleIn = Console.In;
             TextWriter consoleOut = Console.Out;
             var printed = new StringWriter();
