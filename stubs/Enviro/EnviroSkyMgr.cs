@@ -1,4 +1,4 @@
-// Stand-in for Enviro's sky manager, weather presets, cloud quality and reflection probe (global namespace); they store what is set, nothing renders.
+// Stand-in for Enviro's sky manager, weather presets, cloud quality and reflection probe (global namespace); they store what is set and log the weather preset given, nothing renders.
 using System;
 using UnityEngine;
 
@@ -42,9 +42,16 @@ public class EnviroSkyMgr : MonoBehaviour
         PlayerCamera = camera;
     }
 
-    public void ChangeWeather(EnviroWeatherPreset preset) => CurrentWeatherPreset = preset;
+    public void ChangeWeather(EnviroWeatherPreset preset) => Show(preset, "");
 
-    public void ChangeWeatherInstant(EnviroWeatherPreset preset) => CurrentWeatherPreset = preset;
+    public void ChangeWeatherInstant(EnviroWeatherPreset preset) => Show(preset, " (instant)");
+
+    // The sky the screen would show.
+    private void Show(EnviroWeatherPreset preset, string how)
+    {
+        CurrentWeatherPreset = preset;
+        Debug.Log("[sky] weather " + (preset != null ? preset.name : "none") + how);
+    }
 
     public void SetTime(DateTime date) => CurrentTime = date;
 }

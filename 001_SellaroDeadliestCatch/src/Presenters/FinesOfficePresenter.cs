@@ -129,10 +129,9 @@ namespace Sellaro.DeadliestCatch.Presenters
         /// </summary>
         private void RequestSeasonCompletion()
         {
-            _WasSeasonCompleted = true;
-
             if (_SeasonManagement.IsRunning)
             {
+                _WasSeasonCompleted = true;
                 _RestTime.RewindTimeWithLoadingScreen(_SeasonManagement.EndDateTime);
             }
             else

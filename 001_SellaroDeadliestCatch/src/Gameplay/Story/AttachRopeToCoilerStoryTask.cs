@@ -6,6 +6,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
     /// <summary>
     /// Completes once the rope reaches the Attached state on the coiler.
     /// </summary>
+    [System.Serializable]
     public sealed class AttachRopeToCoilerStoryTask : StoryTask<CoilerArgs.StateChange>
     {
         internal override void Notify(CoilerArgs.StateChange args)

@@ -7,6 +7,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
     /// <summary>
     /// Any winch hook attachment completes this step; the args are not inspected.
     /// </summary>
+    [System.Serializable]
     public sealed class AttachWinchHookStoryTask : StoryTask<AttachedArgs>
     {
         internal override void Notify(AttachedArgs args) => Complete();

@@ -10,6 +10,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
     /// <summary>
     /// Тривиальный квест на установку бакена в краболовку 
     /// </summary>
+    [System.Serializable]
     public sealed class MountBuoyInCrabPotStoryTask : StoryTask<CrabPot.CrabPot.BuoyMounted>
     {
         /// <summary>

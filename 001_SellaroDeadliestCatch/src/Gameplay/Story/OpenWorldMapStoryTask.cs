@@ -5,6 +5,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
     /// <summary>
     /// Тривиальтный квест на открытие карты
     /// </summary>
+    [System.Serializable]
     public sealed class OpenWorldMapStoryTask : StoryTask<WorldMapArgs.Shown>
     {
         /// <summary>

@@ -5,6 +5,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
     /// <summary>
     /// Тривиальный квест на установку краболовки в слот 
     /// </summary>
+    [System.Serializable]
     public sealed class PutCrabPotIntoSlotStoryTask : StoryTask<ObjectOrganizerArgs.Put>
     {
         /// <summary>

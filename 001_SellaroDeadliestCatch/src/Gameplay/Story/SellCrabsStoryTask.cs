@@ -5,6 +5,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
     /// <summary>
     /// Тривиальный квест на продажу крабов
     /// </summary>
+    [System.Serializable]
     public sealed class SellCrabsStoryTask : StoryTask<ProcessingFactoryArgs.CrabsSold>
     {
         /// <summary>

@@ -2,6 +2,7 @@ using static Sellaro.DeadliestCatch.Gameplay.Equipment.Launcher;
 
 namespace Sellaro.DeadliestCatch.Gameplay.Story
 {
+    [System.Serializable]
     public sealed class SpillOutCrabsFromCrabPotStoryTask : StoryTask<LaunchableThrowContentArgs>
     {
         /// <summary>

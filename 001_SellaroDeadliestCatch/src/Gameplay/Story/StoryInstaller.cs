@@ -78,6 +78,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
             Container.BindInterfacesAndSelfTo<CrabAddedToPileEventListener>().AsSingle().NonLazy();
             Container.BindInterfacesAndSelfTo<ToolRepairedEventListener>().AsSingle().NonLazy();
             Container.BindInterfacesAndSelfTo<FastTravelUsedEventListener>().AsSingle().NonLazy();
+            Container.BindInterfacesAndSelfTo<MarkerUsedEventListener>().AsSingle().NonLazy();
             Container.BindInterfacesAndSelfTo<VesselReachedAreaEventListener>().AsSingle().NonLazy();
             Container.BindInterfacesAndSelfTo<CrabPotThrownOutEventListener>().AsSingle().NonLazy();
             Container.BindInterfacesAndSelfTo<CrabPotAttachedToGrapplingHookEventListener>().AsSingle().NonLazy();

@@ -5,6 +5,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
     /// <summary>
     /// Тривиальный квест на взятие наживки из грайндера
     /// </summary>
+    [System.Serializable]
     public sealed class TakeBaitFromGrinderStoryTask : StoryTask<BaitTaken>
     {
         /// <summary>

@@ -5,6 +5,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
     /// <summary>
     /// Тривиальный квест на извлечение краболовки из слота
     /// </summary>
+    [System.Serializable]
     public sealed class TakeCrabPotFromSlotStoryTask : StoryTask<ObjectOrganizerArgs.Take>
     {
         /// <summary>

@@ -6,6 +6,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
     /// <summary>
     /// Тривиальтный квест на включение коилера
     /// </summary>
+    [System.Serializable]
     public sealed class TurnOnCoilerStoryTask : StoryTask<CoilerArgs.StateChange>
     {
         internal override void Notify(CoilerArgs.StateChange args)

@@ -49,6 +49,7 @@ namespace Sellaro.DeadliestCatch.Systems.Steam
 
         void IInitializable.Initialize()
         {
+            SaveSystem.SaveSystem.Register(this);
             _VesselDistanceTraveled.DistanceTraveled += OnDistanceTraveled;
             _CargoHold.CrabAdded += OnCrabAdded;
             _ProcessingFactory.OnCrabsSold += OnCrabsSold;
@@ -71,6 +72,7 @@ namespace Sellaro.DeadliestCatch.Systems.Steam
         /// </summary>
         void IDisposable.Dispose()
         {
+            SaveSystem.SaveSystem.Unregister(this);
             _VesselDistanceTraveled.DistanceTraveled -= OnDistanceTraveled;
             _CargoHold.CrabAdded -= OnCrabAdded;
             _ProcessingFactory.OnCrabsSold -= OnCrabsSold;

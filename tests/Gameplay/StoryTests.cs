@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using Sellaro.DeadliestCatch.Gameplay.GameEvents;
+using Sellaro.DeadliestCatch.Gameplay.Story;
+using Stubs.Engine;
+using Xunit;
+
+namespace Tests.Gameplay
+{
+    public class StoryTests
+    {
+        private static StoryStep Step(IStoryTask task, StoryEventIdentifier identifier) =>
+            Assets.CreateScriptableObject<StoryStep>(s => s.Set("_Tasks", new List<IStoryTask> { task.Set("_StoryEventIdentifier", identifier) }));
+
+        [Fact]
+        public void AStepCompletesOnItsOwnEventASkipCompletesTheNextAndTheMissionAssetStaysFreshForTheNextRun()
+        {
+            var mission = Assets.CreateScriptableObject<StoryMission>(m => m.Set("_Steps", new List<StoryStep>
+            {
+                Step(new OpenWorldMapStoryTask(), StoryEventIdentifier.OpenWorldMap),
+                Step(new SellCrabsStoryTask(), StoryEventIdentifier.SellCrabs)
+            }));
+            var journal = new StoryJournal { Validate = () => true };
+            bool completed = false;
+            journal.OnMissionCompleted += (s, e) => completed = true;
+            journal.StartMission(mission);
+
+            journal.Notify(StoryEventIdentifier.SellCrabs, new GameEventArgs());
+            Assert.Equal(0, journal.ActiveMission.StoryStepIndex);
+            journal.Notify(StoryEventIdentifier.OpenWorldMap, new WorldMapArgs.Shown());
+            Assert.Equal(1, journal.ActiveMission.StoryStepIndex);
+
+            new StoryInput(journal, null, null, null, null).SkipTutorialStep();
+            Assert.True(completed);
+
+            var next = new StoryJournal { Validate = () => true };
+            next.StartMission(mission);
+            Assert.Equal(0, next.ActiveMission.StoryStepIndex);
+        }
+    }
+}
