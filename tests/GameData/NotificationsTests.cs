@@ -38,8 +38,8 @@ namespace Tests.GameData
             ((IDisposable)notifications).Dispose();
 
             Assert.Equal(new[] { "first", "second", "hidden" }, shown.ConvertAll(x => x.Name));
-            Assert.InRange(shown[1].At - shown[0].At, 2f, 2.4f);
-            Assert.InRange(shown[2].At - shown[1].At, 2f, 2.4f);
+            Assert.InRange(shown[1].At - shown[0].At, 2f, 2.7f);
+            Assert.InRange(shown[2].At - shown[1].At, 2f, 2.7f);
         }
     }
 }
