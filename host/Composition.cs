@@ -128,6 +128,7 @@ namespace Host
                 ("ZenjectExecutionOrderInstaller", "ZenjectExecutionOrderInstaller", null),
                 ("PlayerProfileManager", "PlayerProfileManager", "{'_Data': 'PlayerProfileData'}"),
                 ("PlayerProfileManagerInstaller", "PlayerProfileManagerInstaller", "{'_PlayerProfileManager': 'PlayerProfileManager'}"),
+                ("EnemiesInstaller", "EnemiesInstaller", null),
             },
             ["04-DutchHarbor"] = new[]
             {

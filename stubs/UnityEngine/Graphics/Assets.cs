@@ -147,6 +147,9 @@ namespace UnityEngine
 
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
 
+        /// <summary>A texture asset made from data, with no pixels.</summary>
+        private Texture2D() => m_Pixels = Array.Empty<Color>();
+
         public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain)
         {
             base.width = width;
@@ -207,6 +210,9 @@ namespace UnityEngine
         }
 
         public RenderTexture(int width, int height, int depth, RenderTextureFormat format) : this(width, height, depth) => this.format = format;
+
+        /// <summary>A render texture asset made from data, with no size.</summary>
+        private RenderTexture() { }
 
         public int depth { get; set; }
         public RenderTextureFormat format { get; set; }
