@@ -151,6 +151,7 @@ namespace Host
             {
                 ("SceneContext", "SceneContext", "{'_ParentContractNames': ['Gameplay']}"),
                 ("SceneActivator", "SceneActivator", (string)null),
+                ("StorySceneValidator", "StorySceneValidator", null),
                 ("EventSystem", "EventSystem", null),
                 ("Camera", "Camera", null),
                 ("SceneStateInstaller", "SceneStateInstaller", "{'_SceneStates': 'SceneStates'}"),
