@@ -129,6 +129,7 @@ namespace Host
                 ("PlayerProfileManager", "PlayerProfileManager", "{'_Data': 'PlayerProfileData'}"),
                 ("PlayerProfileManagerInstaller", "PlayerProfileManagerInstaller", "{'_PlayerProfileManager': 'PlayerProfileManager'}"),
                 ("EnemiesInstaller", "EnemiesInstaller", null),
+                ("SeasonSummaryPresenter", "SeasonSummaryPresenter", null),
             },
             ["04-DutchHarbor"] = new[]
             {
@@ -138,14 +139,20 @@ namespace Host
                 ("EventSystem", "EventSystem", null),
                 ("Camera", "Camera", null),
                 ("SceneStateInstaller", "SceneStateInstaller", "{'_SceneStates': 'SceneStates'}"),
-                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['DutchHarborState', 'PauseState']}"),
+                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['DutchHarborState', 'PauseState', 'TabletState']}"),
                 ("EnterDutchHarborState", "GameStateComponent", "{'GameState': 'DutchHarborState'}"),
                 ("EnterPauseState", "GameStateComponent", "{'GameState': 'PauseState'}"),
+                ("EnterTabletState", "GameStateComponent", "{'GameState': 'TabletState'}"),
                 ("SceneEvents", "SceneLoaderEventsHandler", "{'_OnSceneLoaded': ['EnterDutchHarborState.ChangeState']}"),
                 ("HideUI", "HideUIComponent", null),
                 ("UserInterface", "UserInterfaceControllerDutchHarbour", "{'_UISettings': 'DutchHarborUI', '_HideUiComponent': 'HideUI',"
-                    + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState']}"),
+                    + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState'],"
+                    + " '_OnTabletVisible': ['EnterTabletState.ChangeState']}"),
                 ("PausePresenter", "PauseWindowPresenter", "{'_UIController': 'UserInterface'}"),
+                ("Sky", "EnviroSkyMgr", null),
+                ("SkyTime", "EnviroSetTimeEvenHandler", null),
+                ("Ocean", "WaterProfileBlend", "{'_Weights': [1, 0, 0]}"),
+                ("Weather", "WeatherInitializer", "{'_WaterProfileBlend': 'Ocean', '_Mode': 1}"),
             },
             ["03-CrabVessel"] = new[]
             {
@@ -155,14 +162,20 @@ namespace Host
                 ("EventSystem", "EventSystem", null),
                 ("Camera", "Camera", null),
                 ("SceneStateInstaller", "SceneStateInstaller", "{'_SceneStates': 'SceneStates'}"),
-                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['CharacterMovementState', 'PauseState']}"),
+                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['CharacterMovementState', 'PauseState', 'TabletState']}"),
                 ("EnterCharacterMovementState", "GameStateComponent", "{'GameState': 'CharacterMovementState'}"),
                 ("EnterPauseState", "GameStateComponent", "{'GameState': 'PauseState'}"),
+                ("EnterTabletState", "GameStateComponent", "{'GameState': 'TabletState'}"),
                 ("SceneEvents", "SceneLoaderEventsHandler", "{'_OnSceneLoaded': ['EnterCharacterMovementState.ChangeState']}"),
                 ("HideUI", "HideUIComponent", null),
                 ("UserInterface", "UserInterfaceControllerCrabVessel", "{'_UISettings': 'CrabVesselUI', '_HideUiComponent': 'HideUI',"
-                    + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState']}"),
+                    + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState'],"
+                    + " '_OnTabletVisible': ['EnterTabletState.ChangeState']}"),
                 ("PausePresenter", "PauseWindowPresenter", "{'_UIController': 'UserInterface'}"),
+                ("Sky", "EnviroSkyMgr", null),
+                ("SkyTime", "EnviroSetTimeEvenHandler", null),
+                ("Ocean", "WaterProfileBlend", "{'_Weights': [1, 0, 0]}"),
+                ("Weather", "WeatherInitializer", "{'_WaterProfileBlend': 'Ocean', '_Mode': 0}"),
             },
         };
 
