@@ -12,7 +12,7 @@ namespace Tests.Host
     /// </summary>
     internal static class HostGame
     {
-        public const string Career = "click MainMenuWindow Inspector_NewGame\nclick GameModeWindow Inspector_Career\nclick CareerModeWindow Inspector_Play\nwait 5\n";
+        public const string Career = "click MainMenuWindow Inspector_NewGame\nclick GameModeWindow Inspector_Career\nclick CareerModeWindow Inspector_Play\nwait 5\nclick StartSeason\nwait 1\n";
 
         public const string NewCareer = "wait 10\n" + Career;
 
