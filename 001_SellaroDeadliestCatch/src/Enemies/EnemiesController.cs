@@ -199,8 +199,12 @@ namespace Sellaro.DeadliestCatch.Enemies
 
 		private void RegisterEnemyToSeason(Enemy enemy)
 		{
-			enemy.RegisterToSeason();
+			// A boat that has sailed since this season's start (restored by a load, which re-raises the
+			// season) keeps its state.
+			if (enemy.EnemyState.LastDutchHarbourVisit < _SeasonManagement.StartDateTime)
+				enemy.RegisterToSeason();
 			_SeasonManagement.RegisterParticipant(enemy.EnemyState.Id, enemy.EnemyState.CaptainNameTerm, enemy.EnemyState.VesselNameTerm);
+			enemy.CurrentActionChanged -= OnEnemyCurrentActionChanged;
 			enemy.CurrentActionChanged += OnEnemyCurrentActionChanged;
 		}
 
@@ -293,8 +297,7 @@ namespace Sellaro.DeadliestCatch.Enemies
 		}
 
 		/// <summary>
-		/// Existing enemies are disposed and rebuilt from the save; season handlers are not
-		/// reattached here.
+		/// Existing enemies are disposed and rebuilt from the save, and rejoin the running season.
 		/// </summary>
 		void ISaveable.Deserialize(byte[] data)
 		{
@@ -316,6 +319,8 @@ namespace Sellaro.DeadliestCatch.Enemies
 				enemy.SpawnEnemy();
 
 				_Enemies.Add(enemy);
+				enemy.CurrentActionChanged += OnEnemyCurrentActionChanged;
+				if (_SeasonManagement.IsRunning) RefreshEnemyInSeasonData(enemy);
 			}
 		}
 
