@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Sellaro.DeadliestCatch.GameData.Calendar;
 using Sellaro.DeadliestCatch.Gameplay.Story;
+using Sellaro.DeadliestCatch.Systems.Steam;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
 using Xunit;
 
@@ -88,6 +89,20 @@ namespace Tests.Host
 
             Assert.Equal(new[] { 1, 2, 2, 0 }, steps);
             Assert.Equal(2, text.Split('\n').Count(l => l.TrimEnd() == "[window] MainMenuWindow opened"));
+        }
+
+        [Fact]
+        public void SteamStatsThatALoadChangesAreRefreshedFromTheLoadedGame()
+        {
+            var crewSizes = new List<int>();
+            HostGame.Run(HostGame.NewCareer + Save + "#probe\n" + Load + "wait 1\n#probe\nquit\n", _ =>
+            {
+                var stats = HostGame.Model<SteamStatsAndAchievements>();
+                crewSizes.Add(stats.CurrentCrewSize);
+                stats.CurrentCrewSize = -1;
+            });
+
+            Assert.Equal(crewSizes[0], crewSizes[1]);
         }
     }
 }
