@@ -14,8 +14,8 @@ namespace Tests.Host
     /// </summary>
     public class HostWorldTests
     {
-        private const string Save = "press Pause\nwait 1\nclick Save\nclick TMP_InputField set_text World\nclick SaveNew\nclick Confirm\nwait 1\nclick Continue\nwait 1\n";
-        private const string Load = "press Pause\nwait 1\nclick Load\nclick LoadSave\nwait 5\n";
+        private const string Save = "press Pause\nwait 1\nclick Save\nset SaveNameInput World\nclick SaveNew\nclick Confirm\nwait 1\nclick Continue\nwait 1\n";
+        private const string Load = "press Pause\nwait 1\nclick Load\nclick World\nclick LoadSave\nwait 5\n";
         private const string Tutorial = "click MainMenuWindow Inspector_NewGame\nclick GameModeWindow Inspector_Tutorial\nclick TutorialStartPopupWindow Inspector_Confirm\nwait 5\n";
 
         /// <summary>

@@ -49,6 +49,8 @@ namespace Stubs.Engine
                 UnityEngine.Time.fixedTime += fixedStep;
                 EngineCore.RunPhase(LoopPhase.FixedUpdate);
                 FixedUpdate?.Invoke();
+                UnityEngine.Animator.TickAll(true);
+                if (UnityEngine.Physics.autoSimulation) UnityEngine.Physics.Step(fixedStep);
                 Coroutines.Tick(Coroutines.Point.FixedUpdate);
             }
             UnityEngine.Time.inFixedTimeStep = false;
@@ -59,6 +61,7 @@ namespace Stubs.Engine
             Update?.Invoke();
             UnityEngine.AI.NavMeshAgent.TickAll(UnityEngine.Time.deltaTime);
             Coroutines.Tick(Coroutines.Point.Update);
+            UnityEngine.Animator.TickAll(false);
 
             EngineCore.RunStarts();
             EngineCore.RunPhase(LoopPhase.LateUpdate);
@@ -83,7 +86,7 @@ namespace Stubs.Engine
         }
 
         /// <summary>OnApplicationQuit on every live behaviour, Application.quitting, then destroys every object and closes every scene;
-        /// a later start begins anew, its time at normal speed.</summary>
+        /// a later start begins anew, its time at normal speed and its resources loaded again.</summary>
         public static void Shutdown()
         {
             EngineCore.Broadcast(m => m.OnApplicationQuit);
@@ -92,6 +95,7 @@ namespace Stubs.Engine
             SceneData.CloseAll();
             QuitRequested = false;
             UnityEngine.Time.timeScale = 1f;
+            Resources.Clear();
         }
 
         public static void SetFocus(bool focused)
