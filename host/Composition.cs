@@ -286,6 +286,10 @@ namespace Host
             {
                 gameObject.SetActive(false);
             }
+            if (root.TryGetProperty("$tag", out JsonElement tag))
+            {
+                gameObject.tag = tag.GetString();
+            }
             if (root.TryGetProperty("$position", out JsonElement position))
             {
                 float[] xyz = position.EnumerateArray().Select(p => p.GetSingle()).ToArray();
