@@ -18,7 +18,10 @@ namespace Host
     /// Each scene is a list of objects: (object name, component type, field values). Field values and the data files
     /// under 001_SellaroDeadliestCatch/data/ use Unity's JSON form for values; where a field holds an object, a string
     /// names it (an object of the scene, or an asset: the data file of that name, else a blank one), an inline JSON
-    /// object makes a new asset, and "$type" names the asset's type. A UnityEvent field takes "Object.Method" strings.
+    /// object makes a new asset, and "$type" names the asset's (or a plain value's) type. A UnityEvent field takes
+    /// "Object.Method" or "Object.Method:argument" strings, kept as persistent calls. An object may hold "$components",
+    /// "$children" (each with "$name"), "$active", "$position" and "$tag"; a data file with "$resource": true is loadable
+    /// through Resources. Dictionaries take a JSON object, or a list of {"Key", "Value"}.
     /// </summary>
     internal static class Composition
     {
