@@ -32,7 +32,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
 		DateTime _StartDate;
 		
 		/// <summary>
-		/// Stored but not read by the window; the slider range comes from MaxDate minus StartDate.
+		/// The longest rest in hours; the window caps the slider range (MaxDate minus StartDate) at it.
 		/// </summary>
 		[SerializeField]
 		[FormerlySerializedAs("MaxHours")]

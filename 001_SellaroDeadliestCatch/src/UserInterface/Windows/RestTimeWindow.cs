@@ -146,9 +146,9 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
 			var diff = Properties.MaxDate - Properties.StartDate;
 			
 			_RestSlider.minValue         = 1;
-			// Slider spans hours between start and max date, at least 1; e.g. start 06:00 and max
-			// 18:00 gives 1 to 12 hours.
-			_RestSlider.maxValue         = Mathf.Clamp((float)diff.TotalHours, 1, Single.MaxValue);
+			// Slider spans hours between start and max date, at least 1 and at most MaxHours; e.g.
+			// start 06:00 and max 18:00 gives 1 to 12 hours.
+			_RestSlider.maxValue         = Mathf.Clamp((float)diff.TotalHours, 1, Properties.MaxHours);
 			// Setting value may raise onValueChanged while enabled, which also refreshes the text;
 			// the explicit refresh below covers the case where it did not change.
 			_RestSlider.value            = 1f;
