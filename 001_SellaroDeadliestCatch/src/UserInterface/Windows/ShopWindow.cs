@@ -358,11 +358,12 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
                     continue;
                 }
 
-                // Each container gets up to the full amount in turn and stops at its first failed
-                // put, so the next container receives the full amount again.
+                // Each container takes what is left of the amount in turn, up to its first failed
+                // put.
+                int left = pair.Value;
                 foreach (ItemsStorage container in _Containers)
                 {
-                    for (int i = 0; i < pair.Value; i++)
+                    for (; left > 0; left--)
                     {
                         IItem item = _ObjectFactory.Create<IItem>(pair.Key);
                     
