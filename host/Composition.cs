@@ -145,6 +145,32 @@ namespace Host
                 ("UserInterface", "UserInterfaceControllerDutchHarbour", "{'_UISettings': 'DutchHarborUI', '_HideUiComponent': 'HideUI',"
                     + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState']}"),
                 ("PausePresenter", "PauseWindowPresenter", "{'_UIController': 'UserInterface'}"),
+                ("InteractionRayInstaller", "InteractionRayInstaller", null),
+                ("DebugInputInstaller", "DebugInputInstaller", null),
+                ("DutchHarborInteractionSystemInstaller", "DutchHarborInteractionSystemInstaller", "{'_InteractionSettings': {'RayCamera': 'Camera', 'RayDistance': 1000}}"),
+                ("CameraBrain", "CinemachineBrain", "{'m_DefaultBlend': {'m_Time': 0.5}}"),
+                ("Shop", "InteractableBuilding", "{'_BuildingName': 'Shop', '_DescriptionIcon': 'ShopIcon', '_CinemachineBrain': 'CameraBrain',"
+                    + " 'OnClickEvent': ['Shop.OpenShopWindow'], '$position': [0, 0, 100], '$children': [{'$name': 'ShopIcon', '$type': 'DescriptionIcon'}],"
+                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'ShopPresenter', 'OnShopClosedInteraction': ['Shop.ExitInteraction']}]}"),
+                ("GasStation", "InteractableBuilding", "{'_BuildingName': 'GasStation', '_DescriptionIcon': 'GasStationIcon', '_CinemachineBrain': 'CameraBrain',"
+                    + " 'OnClickEvent': ['GasStation.ShowGasStationWindow'], '$position': [20, 0, 100], '$children': [{'$name': 'GasStationIcon', '$type': 'DescriptionIcon'}],"
+                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'GasStationComponent', 'OnInteractionExit': ['GasStation.ExitInteraction']}]}"),
+                ("ProcessingFactory", "InteractableBuilding", "{'_BuildingName': 'ProcessingFactory', '_DescriptionIcon': 'ProcessingFactoryIcon', '_CinemachineBrain': 'CameraBrain',"
+                    + " 'OnClickEvent': ['ProcessingFactory.ShowProcessingFactoryWindow'], '$position': [40, 0, 100], '$children': [{'$name': 'ProcessingFactoryIcon', '$type': 'DescriptionIcon'}],"
+                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'ProcessingFactoryPresenter', 'OnInteractionExit': ['ProcessingFactory.ExitInteraction']}]}"),
+                ("FinesOffice", "InteractableBuilding", "{'_BuildingName': 'FinesOffice', '_DescriptionIcon': 'FinesOfficeIcon', '_CinemachineBrain': 'CameraBrain',"
+                    + " 'OnClickEvent': ['FinesOffice.ShowFinesOfficeWindow'], '$position': [60, 0, 100], '$children': [{'$name': 'FinesOfficeIcon', '$type': 'DescriptionIcon'}],"
+                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'FinesOfficePresenter', '_OnInteractionExit': ['FinesOffice.ExitInteraction']}]}"),
+                ("RecruitmentOffice", "InteractableBuilding", "{'_BuildingName': 'RecruitmentOffice', '_DescriptionIcon': 'RecruitmentOfficeIcon', '_CinemachineBrain': 'CameraBrain',"
+                    + " 'OnClickEvent': ['RecruitmentOffice.OpenWindow'], '$position': [80, 0, 100], '$children': [{'$name': 'RecruitmentOfficeIcon', '$type': 'DescriptionIcon'}],"
+                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'RecruitmentOfficePresenter', 'CrewmenClosedInteraction': ['RecruitmentOffice.ExitInteraction']}]}"),
+                ("Upgrades", "InteractableBuilding", "{'_BuildingName': 'Upgrades', '_DescriptionIcon': 'UpgradesIcon', '_CinemachineBrain': 'CameraBrain',"
+                    + " 'OnClickEvent': ['Upgrades.ShowUpgrades'], '$position': [100, 0, 100], '$children': [{'$name': 'UpgradesIcon', '$type': 'DescriptionIcon'}],"
+                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'UpgradesPresenter', 'OnInteractionExit': ['Upgrades.ExitInteraction']}]}"),
+                ("Skills", "InteractableBuilding", "{'_BuildingName': 'Skills', '_DescriptionIcon': 'SkillsIcon', '_CinemachineBrain': 'CameraBrain',"
+                    + " 'OnClickEvent': ['Skills.ShowSkills'], '$position': [120, 0, 100], '$children': [{'$name': 'SkillsIcon', '$type': 'DescriptionIcon'}],"
+                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'SkillsPresenter', 'OnInteractionExit': ['Skills.ExitInteraction']}]}"),
+                ("RestTime", "RestTimePresenter", null),
             },
             ["03-CrabVessel"] = new[]
             {
@@ -229,12 +255,12 @@ namespace Host
         }
 
         /// <summary>
-        /// A type of the game, else of the stand-ins, by name.
+        /// A type of the game, else of the stand-ins, else of the game's debug tools, by name.
         /// </summary>
         private static Type FindType(string name) => FindTypeOrNull(name) ?? throw new ArgumentException("no type " + name);
 
         private static Type FindTypeOrNull(string name) =>
-            new[] { typeof(Sellaro.DeadliestCatch.Systems.SceneLoading.SceneLoader).Assembly, typeof(GameObject).Assembly }
+            new[] { typeof(Sellaro.DeadliestCatch.Systems.SceneLoading.SceneLoader).Assembly, typeof(GameObject).Assembly, typeof(Sellaro.DeadliestCatch.Debug.DebugInput).Assembly }
                 .SelectMany(a => a.GetTypes()).FirstOrDefault(t => t.Name == name || t.FullName == name);
 
         #region Data

@@ -39,6 +39,7 @@ namespace Host
                 Console.Out.WriteLine("[host] the game quit");
             }
             PlayerLoop.Shutdown();
+            Time.timeScale = 1f;
             Scenes.Populate = null;
             Scenes.BuildList = new string[0];
             Console.Out.Flush();
@@ -47,6 +48,8 @@ namespace Host
         private static void Start()
         {
             _Screens.Clear();
+            // A new player process: the save system registers its MessagePack resolvers again (the same ones).
+            typeof(MessagePack.Resolvers.CompositeResolver).GetField("isFreezed", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             foreach (var category in typeof(InputConstants.Category).GetFields())
             {
                 HostInput.DefineCategory((int)category.GetValue(null), category.Name);
@@ -105,18 +108,26 @@ namespace Host
                     break;
                 case "click" when words.Length == 2:
                     var button = Object.FindObjectsOfType<Button>().FirstOrDefault(b => b.name == argument);
-                    Report(button != null && button.Click(), "button", argument);
+                    Report(button != null ? button.Click() : Pointer.Click(argument), "button", argument);
                     break;
                 case "click" when words.Length >= 3:
                     Click(argument, words[2], words.Skip(3).ToArray());
                     break;
                 case "set" when words.Length >= 3:
                     var field = Object.FindObjectsOfType<TMPro.TMP_InputField>().FirstOrDefault(f => f.name == argument && f.isActiveAndEnabled);
-                    Report(field != null, "input field", argument);
+                    var slider = Object.FindObjectsOfType<Slider>().FirstOrDefault(f => f.name == argument && f.isActiveAndEnabled);
+                    Report(field != null || (slider != null && hasNumber), "input field or slider", argument);
                     if (field != null)
                     {
                         field.text = string.Join(" ", words.Skip(2));
                     }
+                    else if (slider != null && hasNumber)
+                    {
+                        slider.value = number;
+                    }
+                    break;
+                case "drag" when words.Length == 3:
+                    Report(Pointer.Drag(argument, words[2]), "object", argument + " or " + words[2]);
                     break;
                 case "use" when words.Length == 2 || words.Length == 3:
                     Use(argument, words.Length == 3 ? words[2] : nameof(InputConstants.Action.Click));
@@ -164,7 +175,7 @@ namespace Host
         }
 
         /// <summary>
-        /// Looks at the object (every ray cast hits its collider) and presses the action.
+        /// Looks at the object (every ray cast hits its collider) and presses the action (Click with the mouse button).
         /// </summary>
         private static void Use(string objectName, string actionName)
         {
@@ -179,7 +190,10 @@ namespace Host
             PhysicsQueries.Raycast = (ray, distance, mask) => new[] { new RaycastHit(collider, collider.transform.position, -ray.direction, 1f) };
             Step();
             HostInput.Press(actionName);
+            // The Click action is the left mouse button: it goes down and up with the pointer on the object.
+            InputState.SetKey(KeyCode.Mouse0, actionName == nameof(InputConstants.Action.Click));
             Step();
+            InputState.SetKey(KeyCode.Mouse0, false);
             Step();
             PhysicsQueries.Raycast = previous;
         }
