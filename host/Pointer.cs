@@ -45,14 +45,22 @@ namespace Host
         private static PointerEventData Data() => new PointerEventData(EventSystem.current) { button = PointerEventData.InputButton.Left };
 
         /// <summary>
-        /// The handlers on the nearest object up from the target that has any, as the event system bubbles an event.
+        /// The handlers on the nearest object up from the target that has any, as the event system bubbles an event
+        /// (logging what they throw).
         /// </summary>
         private static void Execute<T>(GameObject target, System.Action<T> execute) where T : class
         {
             GameObject holder = Holder<T>(target);
             foreach (T handler in holder != null ? holder.GetComponents<Component>().OfType<T>().ToList() : new List<T>())
             {
-                execute(handler);
+                try
+                {
+                    execute(handler);
+                }
+                catch (System.Exception exception)
+                {
+                    Debug.LogException(exception);
+                }
             }
         }
 

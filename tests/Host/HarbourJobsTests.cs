@@ -39,16 +39,17 @@ namespace Tests.Host
         }
 
         [Fact]
-        public void TheShopChargesTheBasketAndPutsTheItemsIntoTheStoragesAndThePotSystem()
+        public void TheShopChargesTheBasketUpToTheVesselsLimitsAndPutsTheItemsIntoTheStoragesAndThePotSystem()
         {
             var states = new List<(double Money, int Buoys, int Pots)>();
-            HostGame.Run(HostGame.NewCareer + "#probe\nuse Shop\nwait 1\nclick $50\nset ShopAmount 5\nclick AddToBasket\nclick $500\nset ShopAmount 2\nclick AddToBasket\n"
+            // 25 buoys are more than the vessel's 20.
+            HostGame.Run(HostGame.NewCareer + "#probe\nuse Shop\nwait 1\nclick $50\nset ShopAmount 25\nclick AddToBasket\nclick $500\nset ShopAmount 2\nclick AddToBasket\n"
                 + "click BuyBasket\nwait 1\n#probe\nquit\n",
                 _ => states.Add((Money, HostGame.Model<List<ItemsStorage>>().Sum(s => s.Content.TryGetValue(EntityType.Buoy, out var b) ? b.Count : 0),
                     HostGame.Model<CrabPotSystem>().All.Count)));
 
-            Assert.Equal(5 * 50 + 2 * 500, states[0].Money - states[1].Money);
-            Assert.Equal(5, states[1].Buoys - states[0].Buoys);
+            Assert.Equal(20 * 50 + 2 * 500, states[0].Money - states[1].Money);
+            Assert.Equal((0, 20), (states[0].Buoys, states[1].Buoys));
             Assert.Equal(2, states[1].Pots - states[0].Pots);
         }
 
@@ -126,6 +127,19 @@ namespace Tests.Host
 
             Assert.Equal(states[0].Cost, states[0].Money - states[1].Money, 3);
             Assert.Equal(1, states[1].Crew - states[0].Crew);
+        }
+
+        [Fact]
+        public void ACrewmanDraggedOntoAnAssignmentOnTheTabletsCrewScreenIsAssignedToIt()
+        {
+            var states = new List<(Crewman Hired, Crewman Sorting)>();
+            HostGame.Run(HostGame.NewCareer + "use RecruitmentOffice\nwait 1\nclick Hire\nwait 1\nclick Confirm\nclick CloseRecruitment\nwait 1\n"
+                + "press ManageCrew\nwait 1\n#probe\ndrag CrewmanCard CREW/CRABS_SORTING\nwait 1\n#probe\nquit\n",
+                _ => states.Add((HostGame.Model<Crew>().Crewmen.Single(),
+                    HostGame.Model<OtherAssignmentsManagement>()._Assignments.Single(a => a.Type == Assignments.CrabsSorting).AssignedCrewman)));
+
+            Assert.Null(states[0].Sorting);
+            Assert.Same(states[1].Hired, states[1].Sorting);
         }
 
         [Fact]
