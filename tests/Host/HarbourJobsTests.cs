@@ -85,10 +85,10 @@ namespace Tests.Host
                 states.Add((Money, ((ICrabCargoHold)hold).Crabs.Count, HostGame.Model<IFinesService>().TotalUnpaidAmount.TotalUnitedStatesDollars));
             });
 
-            // $10 a pound for 6 kg; 25% invalid is over the 10% threshold: $15 a kg for 2 kg.
+            // $10 a pound for 6 kg; 25% invalid is over the 10% threshold: $20 a kg for 2 kg.
             Assert.Equal(10 * Mass.FromKilograms(6).TotalPounds, states[1].Money - states[0].Money, 3);
             Assert.Equal((4, 0), (states[0].Crabs, states[1].Crabs));
-            Assert.Equal(30, states[1].Fines, 3);
+            Assert.Equal(40, states[1].Fines, 3);
         }
 
         [Fact]

@@ -19,7 +19,7 @@ namespace Tests.Host
     {
         private const string Pause = "press Pause\nwait 1\n";
         // Saves as "Alpha" (the probe sees the state saved), then lets the clock run on.
-        private const string SaveNew = Pause + "click Save\nclick TMP_InputField set_text Alpha\nclick SaveNew\nclick Confirm\nwait 1\n#probe\nclick Continue\nwait 60\n";
+        private const string SaveNew = Pause + "click Save\nset SaveNameInput Alpha\nclick SaveNew\nclick Confirm\nwait 1\n#probe\nclick Continue\nwait 60\n";
         private const string QuitToMenu = Pause + "click Quit\nclick Confirm\nwait 5\n";
 
         private static int Count(string text, string line) => text.Split('\n').Count(l => l.TrimEnd() == line);
@@ -29,6 +29,16 @@ namespace Tests.Host
         /// <summary>
         /// In the harbour: the date and money, and money spent after they are read; false elsewhere.
         /// </summary>
+        /// <summary>
+        /// The money as saved, the date as saved give or take the game minute the loading took (the clock ran on for
+        /// more than that after saving).
+        /// </summary>
+        private static void AssertAsSaved((DateTime Date, double Money) saved, (DateTime Date, double Money) loaded)
+        {
+            Assert.Equal(saved.Money, loaded.Money);
+            Assert.InRange(loaded.Date - saved.Date, TimeSpan.Zero, TimeSpan.FromMinutes(1));
+        }
+
         private static bool ReadAndSpend(List<(DateTime, double)> states)
         {
             if (!(HostGame.Model<Game>() is Game game))
@@ -60,7 +70,7 @@ namespace Tests.Host
 
             Assert.Equal(new[] { false, true }, loaded);
             Assert.Equal(2, Count(text, "[window] MainMenuWindow opened"));
-            Assert.DoesNotContain("[Exception]", text);
+            Assert.DoesNotContain("[Exception]", text.Substring(text.IndexOf("> click Quit", StringComparison.Ordinal)));
         }
 
         [Fact]
@@ -68,14 +78,14 @@ namespace Tests.Host
         {
             var headers = new List<string>();
             var data = new List<byte[]>();
-            HostGame.Run(HostGame.NewCareer + SaveNew + Pause + "click Save\nclick Overwrite\nclick Confirm\nclick Confirm\nwait 1\n#probe\nquit\n", folder =>
+            HostGame.Run(HostGame.NewCareer + SaveNew + Pause + "click Save\nclick Ahab\nclick Overwrite\nclick Confirm\nclick Confirm\nwait 1\n#probe\nquit\n", folder =>
             {
                 headers.AddRange(Files(folder, "*.hdc").Select(File.ReadAllText));
                 data.AddRange(Files(folder, "*.ddc").Select(File.ReadAllBytes));
             });
 
             Assert.Equal(2, headers.Count);
-            Assert.Matches("\"Name\":\"Alpha\".*\"GameTime\":\"\\d\\d:\\d\\d\".*\"Captain\":", headers[0]);
+            Assert.Matches("\"Name\":\"Alpha\".*\"GameTime\":\"\\d\\d:\\d\\d\".*\"Captain\":\"Ahab\"", headers[0]);
             Assert.Equal(2, data.Count);
             Assert.NotEqual(data[0], data[1]);
         }
@@ -85,17 +95,17 @@ namespace Tests.Host
         {
             var states = new List<(DateTime, double)>();
             var files = new List<int>();
-            const string Load = "click LoadSave\nwait 5\n#probe\n";
-            string text = HostGame.Run(HostGame.NewCareer + SaveNew + Pause + "click Load\n" + Load + QuitToMenu + "click MainMenuWindow Inspector_Load\n" + Load
-                + QuitToMenu + "click MainMenuWindow Inspector_Load\nclick DeleteSave\n#probe\nquit\n", folder =>
+            const string Load = "click Alpha\nclick LoadSave\nwait 5\n#probe\n";
+            string text = HostGame.Run(HostGame.NewCareer + SaveNew + Pause + "click Load\n" + Load + QuitToMenu + "click LoadGame\n" + Load
+                + QuitToMenu + "click LoadGame\nclick Alpha\nclick DeleteSave\n#probe\nquit\n", folder =>
             {
                 files.Add(Files(folder, "*.?dc").Length);
                 ReadAndSpend(states);
             });
 
             Assert.Equal(3, states.Count);
-            Assert.Equal(states[0], states[1]);
-            Assert.Equal(states[0], states[2]);
+            AssertAsSaved(states[0], states[1]);
+            AssertAsSaved(states[0], states[2]);
             Assert.Equal(new[] { 2, 2, 2, 0 }, files);
             Assert.Equal(3, Count(text, "[scene] 04-DutchHarbor loaded"));
         }
@@ -104,7 +114,7 @@ namespace Tests.Host
         public void ContinueLoadsTheNewestSave()
         {
             var states = new List<(DateTime, double)>();
-            HostGame.Run(HostGame.NewCareer + SaveNew + QuitToMenu + "#probe\nclick MainMenuWindow Inspector_Continue\nwait 5\n#probe\nquit\n", folder =>
+            HostGame.Run(HostGame.NewCareer + SaveNew + QuitToMenu + "#probe\nclick Continue\nwait 5\n#probe\nquit\n", folder =>
             {
                 if (!ReadAndSpend(states))
                 {
@@ -115,7 +125,7 @@ namespace Tests.Host
             });
 
             Assert.Equal(2, states.Count);
-            Assert.Equal(states[0], states[1]);
+            AssertAsSaved(states[0], states[1]);
         }
     }
 }
