@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MEC;
+using Sellaro.DeadliestCatch.GameData;
 using Sellaro.DeadliestCatch.GameData.Calendar;
 using Sellaro.DeadliestCatch.GameData.Database;
 using Sellaro.DeadliestCatch.GameData.Game;
@@ -92,6 +93,41 @@ namespace Tests.Gameplay
             tank.MaxVolumeModifier.Add(1.5f);
             tank.Refuel(Volume.FromLiters(2000));
             Assert.Equal(1500, tank.CurrentVolume.TotalLiters, 6);
+        }
+
+        [Fact]
+        public void TheFuelChosenStopsWhereItsWeightWouldOverloadTheVessel()
+        {
+            var density = new Density(Mass.FromKilograms(0.85), Volume.FromLiters(1));
+            var database = ScriptableObject.CreateInstance<GameDatabase>().Set("_ConstantsDatabase", ScriptableObject.CreateInstance<ConstantsDatabase>().Set("_FuelDensity", density));
+            Stubs.Engine.Resources.Register(nameof(GameDatabase), database);
+            _Container.Bind<GasStation>().FromInstance(new GasStation(null));
+            var window = _Container.InstantiateComponent<GasStationWindow>(new GameObject("GasStationWindow"));
+            // The window's texts, sliders and button, as its prefab holds them.
+            var widgets = typeof(GasStationWindow).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Where(f => typeof(Component).IsAssignableFrom(f.FieldType)).ToDictionary(f => f.Name, f =>
+                {
+                    Component widget = new GameObject(f.Name).AddComponent(f.FieldType);
+                    f.SetValue(window, widget);
+                    return widget;
+                });
+            Volume bought = default;
+
+            try
+            {
+                // 100 of 1000 litres in the tank, 85 kg under the vessel's limit: 100 litres more at most.
+                window.Show(new GasStationProperties(null, new GasStationProperties.EventData(null, (sender, args) => bought = args.Volume),
+                    new GasStationProperties.NumericData(Currency.FromUnitedStatesDollars(1000), Volume.FromLiters(100), Volume.FromLiters(1000),
+                        Mass.FromKilograms(9915), Mass.FromKilograms(10000), density, Currency.FromUnitedStatesDollars(0.89))));
+                ((Slider)widgets["_FuelSlider"]).value = 1f;
+                ((Button)widgets["_ConfirmButton"]).onClick.Invoke();
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(database);
+            }
+
+            Assert.Equal(100, bought.TotalLiters, 1);
         }
 
         [Fact]
