@@ -37,6 +37,8 @@ namespace Tests.Gameplay
     {
         private readonly DiContainer _Container = new DiContainer();
 
+        private CalendarFacade _Calendar;
+
         public HarbourRulesTests()
         {
             Scenes.CreateLoaded("Harbour");
@@ -51,6 +53,8 @@ namespace Tests.Gameplay
 
         public void Dispose()
         {
+            // The calendar leaves the save system's register, as at the end of its scene.
+            (_Calendar as IDisposable)?.Dispose();
             Timing.KillCoroutines();
             PlayerLoop.Shutdown();
         }
@@ -246,7 +250,8 @@ namespace Tests.Gameplay
             _Container.Bind<Season>().AsSingle();
             _Container.Bind<DeadliestCatchSceneManager>().FromInstance(new DeadliestCatchSceneManager(null, null));
             _Container.Bind(typeof(CalendarFacade), typeof(ISeasonInfo), typeof(IGameDateTimeInfo), typeof(IGameDateTimeManagement)).To<CalendarFacade>().AsSingle();
-            ((IInitializable)_Container.Resolve<CalendarFacade>()).Initialize();
+            _Calendar = _Container.Resolve<CalendarFacade>();
+            ((IInitializable)_Calendar).Initialize();
         }
     }
 }
