@@ -57,6 +57,7 @@ namespace Host
                 Console.Out.WriteLine("[host] the game quit");
             }
             PlayerLoop.Shutdown();
+            Time.timeScale = 1f;
             HostInput.Reset();
             Scenes.Populate = null;
             Scenes.BuildList = new string[0];
@@ -66,6 +67,8 @@ namespace Host
         private static void Start()
         {
             _Screens.Clear();
+            // A new player process: the save system registers its MessagePack resolvers again (the same ones).
+            typeof(MessagePack.Resolvers.CompositeResolver).GetField("isFreezed", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             AppSettings.StreamingAssetsPath = Path.Combine(DataFolder, "StreamingAssets");
             InputDefinitions.Define();
             Scenes.BuildList = Composition.BuildList;
@@ -116,6 +119,9 @@ namespace Host
                 case "axis" when words.Length == 3 && hasNumber:
                     Report(HostInput.SetAxis(argument, number), "action", argument);
                     break;
+                case "drag" when words.Length == 3:
+                    Report(Pointer.Drag(argument, words[2]), "object", argument + " or " + words[2]);
+                    break;
                 case "key" when words.Length == 2:
                     Key(argument);
                     break;
@@ -130,7 +136,7 @@ namespace Host
                     break;
                 case "click" when words.Length >= 2:
                     string label = line.Substring(line.IndexOf(argument, StringComparison.Ordinal));
-                    DuringFrame(() => Report(ClickButton(label), "button", label));
+                    DuringFrame(() => Report(ClickButton(label) || Pointer.Click(label), "button", label));
                     break;
                 case "use" when words.Length == 2 || words.Length == 3:
                     Use(argument, words.Length == 3 ? words[2] : nameof(InputConstants.Action.Click));
@@ -299,7 +305,7 @@ namespace Host
             Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(o => (o.name == name || o.name == name + "(Clone)") && o.activeInHierarchy);
 
         /// <summary>
-        /// Looks at the object (every ray cast hits its collider) and presses the action.
+        /// Looks at the object (every ray cast hits its collider) and presses the action (Click with the mouse button).
         /// </summary>
         private static void Use(string objectName, string actionName)
         {
@@ -314,7 +320,10 @@ namespace Host
             PhysicsQueries.Raycast = (ray, distance, mask) => new[] { new RaycastHit(collider, collider.transform.position, -ray.direction, 1f) };
             Step();
             HostInput.Press(actionName);
+            // The Click action is the left mouse button: it goes down and up with the pointer on the object.
+            InputState.SetKey(KeyCode.Mouse0, actionName == nameof(InputConstants.Action.Click));
             Step();
+            InputState.SetKey(KeyCode.Mouse0, false);
             Step();
             PhysicsQueries.Raycast = previous;
         }
