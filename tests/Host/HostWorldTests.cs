@@ -2,6 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Sellaro.DeadliestCatch.GameData.Calendar;
+using Sellaro.DeadliestCatch.GameData.CareerMode;
+using Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
+using Sellaro.DeadliestCatch.GameData.Violations;
+using Sellaro.DeadliestCatch.Gameplay.Crab;
+using Sellaro.DeadliestCatch.Gameplay.CrewManagement;
+using Sellaro.DeadliestCatch.Gameplay.Services;
+using Sellaro.DeadliestCatch.Gameplay.Ship;
 using Sellaro.DeadliestCatch.Gameplay.Story;
 using Sellaro.DeadliestCatch.Systems.Steam;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
@@ -103,6 +110,30 @@ namespace Tests.Host
             });
 
             Assert.Equal(crewSizes[0], crewSizes[1]);
+        }
+
+        [Fact]
+        public void TheFinesOfficeFinishesTheSeasonWithItsSummaryAndTheNextSeasonStartsAYearOn()
+        {
+            var states = new List<(int Year, int Crabs, double Unpaid, int Crew, int Seasons)>();
+            string text = HostGame.Run(HostGame.NewCareer + "use RecruitmentOffice\nwait 1\nclick Hire\nwait 1\nclick Confirm\nclick CloseRecruitment\nwait 1\n#probe\n"
+                + "use FinesOffice\nwait 1\nclick FinishSeason\nwait 1\nclick Confirm\nwait 1\n#probe\ntext SeasonSummaryWindow\nclick NextSeason\nwait 10\n#probe\nquit\n", _ =>
+            {
+                if (states.Count == 0)
+                {
+                    HostGame.Model<CargoHold>().Add(new Crab { IsAlive = true, IsGenderCorrect = true, IsMaturityCorrect = true, Mass = Mass.FromKilograms(2) });
+                    HostGame.Model<IFinesService>().IssueTicket(ViolationType.TowingServices, Currency.FromUnitedStatesDollars(100));
+                }
+                states.Add((HostGame.Model<IGameDateTimeInfo>().Current.Year, ((ICrabCargoHold)HostGame.Model<CargoHold>()).Crabs.Count,
+                    HostGame.Model<IFinesService>().TotalUnpaidAmount.TotalUnitedStatesDollars, HostGame.Model<Crew>().CurrentCrewSize, HostGame.Model<Career>().SeasonsPlayed));
+            });
+
+            Assert.Equal((1, 100d, 1, 0), (states[0].Crabs, states[0].Unpaid, states[0].Crew, states[0].Seasons));
+            Assert.Equal((states[0].Year, 0, 0d, 0, 1), states[1]);
+            Assert.Equal((states[0].Year + 1, 1), (states[2].Year, states[2].Seasons));
+            string summary = text.After("text SeasonSummaryWindow");
+            Assert.All(new[] { "  Ahab\n", "  Captain Bo Lindqvist\n", "  4\n" }, line => Assert.Contains(line, summary));
+            Assert.Contains("[window] NewSeasonWindow opened", text.Substring(text.IndexOf("> click NextSeason", StringComparison.Ordinal)));
         }
     }
 }
