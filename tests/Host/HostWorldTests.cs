@@ -135,5 +135,28 @@ namespace Tests.Host
             Assert.All(new[] { "  Ahab\n", "  Captain Bo Lindqvist\n", "  4\n" }, line => Assert.Contains(line, summary));
             Assert.Contains("[window] NewSeasonWindow opened", text.Substring(text.IndexOf("> click NextSeason", StringComparison.Ordinal)));
         }
+
+        [Fact]
+        public void SalesAndHiresInTheHarbourCountIntoTheStoredSteamStats()
+        {
+            var stored = new List<float>();
+            float earned = -1;
+            HostGame.Run(HostGame.NewCareer + "#probe\nuse ProcessingFactory\nwait 1\nclick SellCrabs\nwait 1\nclick CloseProcessingFactory\nwait 1\n"
+                + "use RecruitmentOffice\nwait 1\nclick Hire\nwait 1\nclick Confirm\nclick CloseRecruitment\nwait 6\n#probe\nquit\n", folder =>
+            {
+                if (earned < 0)
+                {
+                    earned = HostGame.Model<SteamStatsAndAchievements>().TotalEarnedMoney;
+                    HostGame.Model<CargoHold>().Add(new Crab { IsAlive = true, IsGenderCorrect = true, IsMaturityCorrect = true, Mass = Mass.FromKilograms(2) });
+                    return;
+                }
+                using var prefs = System.Text.Json.JsonDocument.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "playerprefs.json")));
+                var stats = prefs.RootElement.GetProperty("Ints").EnumerateObject().Concat(prefs.RootElement.GetProperty("Floats").EnumerateObject())
+                    .Where(p => p.Name.StartsWith("SteamStats/", StringComparison.Ordinal)).ToDictionary(p => p.Name.Split('/')[2], p => p.Value.GetSingle());
+                stored.AddRange(new[] { MathF.Round(stats["TotalEarnedMoney"] - earned, 2), stats["HasSoldOnlyCorrectCrabs"], stats["CurrentCrewSize"] });
+            });
+
+            Assert.Equal(new[] { MathF.Round(10 * (float)Mass.FromKilograms(2).TotalPounds, 2), 1, 1 }, stored);
+        }
     }
 }
