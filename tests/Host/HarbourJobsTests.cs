@@ -71,7 +71,7 @@ namespace Tests.Host
         public void TheFactoryPaysForTheValidCrabsEmptiesTheHoldAndFinesTheInvalidOnes()
         {
             var states = new List<(double Money, int Crabs, double Fines)>();
-            HostGame.Run(HostGame.NewCareer + "#probe\nuse ProcessingFactory\nwait 1\nclick SellCrabs\nwait 1\n#probe\nquit\n", _ =>
+            string text = HostGame.Run(HostGame.NewCareer + "#probe\nuse ProcessingFactory\nwait 1\nclick SellCrabs\nclick SellCrabs\nwait 1\n#probe\nquit\n", _ =>
             {
                 var hold = HostGame.Model<CargoHold>();
                 if (states.Count == 0)
@@ -89,6 +89,7 @@ namespace Tests.Host
             Assert.Equal(10 * Mass.FromKilograms(6).TotalPounds, states[1].Money - states[0].Money, 3);
             Assert.Equal((4, 0), (states[0].Crabs, states[1].Crabs));
             Assert.Equal(40, states[1].Fines, 3);
+            Assert.Contains("[window] ProcessingFactoryWindow closed", text.After("click SellCrabs"));
         }
 
         [Fact]
