@@ -158,5 +158,24 @@ namespace Tests.Host
 
             Assert.Equal(new[] { MathF.Round(10 * (float)Mass.FromKilograms(2).TotalPounds, 2), 1, 1 }, stored);
         }
+
+        [Fact]
+        public void OnTheVesselTheManageCrewKeyOpensTheTabletAndAWorkflowCanBeSwitched()
+        {
+            var workflows = new List<Workflows>();
+            string text = HostGame.Run(HostGame.NewCareer + "#probe\nwait 10\npress ManageCrew\nwait 1\nclick RestingWorkflow\nwait 1\n#probe\npress UICancel\nwait 1\nquit\n", _ =>
+            {
+                workflows.Add(HostGame.Model<WorkflowManagement>().CurrentWorkflow);
+                if (workflows.Count == 1)
+                {
+                    Zenject.ProjectContext.Instance.Container.Resolve<Sellaro.DeadliestCatch.Systems.SceneLoading.DeadliestCatchSceneManager>().LoadCrabVessel();
+                }
+            });
+
+            Assert.Equal(Workflows.Resting, workflows[1]);
+            string vessel = text.Substring(text.IndexOf("[scene] 03-CrabVessel loaded", StringComparison.Ordinal));
+            Assert.Contains("[GameState] Change state from CharacterMovement to TabletState.", vessel);
+            Assert.Contains("[window] TabletWindow closed", vessel);
+        }
     }
 }
