@@ -100,7 +100,6 @@ namespace Host
                 ("FishingConditionsInstaller", "FishingConditionsInstaller", null),
                 ("CrabPopulationSystemInstaller", "CrabPopulationSystemInstaller", null),
                 ("CrabGeneratorInstaller", "CrabGeneratorInstaller", null),
-                ("EnemiesInstaller", "EnemiesInstaller", null),
                 ("TowingEventListenerInstaller", "TowingEventListenerInstaller", null),
                 ("KickstarterRewardsInstaller", "KickstarterRewardsInstaller", null),
                 ("SteamworksGameplayInstaller", "SteamworksGameplayInstaller", null),
@@ -145,6 +144,7 @@ namespace Host
                 ("UserInterface", "UserInterfaceControllerDutchHarbour", "{'_UISettings': 'DutchHarborUI', '_HideUiComponent': 'HideUI',"
                     + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState']}"),
                 ("PausePresenter", "PauseWindowPresenter", "{'_UIController': 'UserInterface'}"),
+                ("StorySceneValidator", "StorySceneValidator", null),
             },
             ["03-CrabVessel"] = new[]
             {
