@@ -36,6 +36,7 @@ namespace Tests.Gameplay
         public void ClickPicksUpTheLookedAtItemWhichFollowsTheHandUntilDropLetsItGo()
         {
             Scenes.CreateLoaded("Vessel");
+            HostInput.Reset();
             HostInput.DefineCategory(InputConstants.Category.Always, "Always");
             HostInput.DefineAction(InputConstants.Action.Click, "Click", InputConstants.Category.Always);
             HostInput.DefineAction(InputConstants.Action.Drop, "Drop", InputConstants.Category.Always);
