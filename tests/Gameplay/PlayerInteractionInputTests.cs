@@ -30,6 +30,9 @@ namespace Tests.Gameplay
             PhysicsQueries.Raycast = null;
             Timing.KillCoroutines();
             PlayerLoop.Shutdown();
+            // The game's database singleton is the program's for one run only.
+            UnityEngine.Object.DestroyImmediate(GameDatabase.Instance);
+            Stubs.Engine.Resources.Clear();
         }
 
         [Fact]
@@ -37,6 +40,9 @@ namespace Tests.Gameplay
         {
             Scenes.CreateLoaded("Vessel");
             HostInput.Reset();
+            Time.timeScale = 1f;
+            UnityEngine.Object.DestroyImmediate(GameDatabase.Instance);
+            Stubs.Engine.Resources.Clear();
             HostInput.DefineCategory(InputConstants.Category.Always, "Always");
             HostInput.DefineAction(InputConstants.Action.Click, "Click", InputConstants.Category.Always);
             HostInput.DefineAction(InputConstants.Action.Drop, "Drop", InputConstants.Category.Always);

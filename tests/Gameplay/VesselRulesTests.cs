@@ -8,6 +8,7 @@ using Sellaro.DeadliestCatch.Gameplay;
 using Sellaro.DeadliestCatch.Gameplay.Services;
 using Sellaro.DeadliestCatch.Gameplay.Vessel;
 using Sellaro.DeadliestCatch.Structure;
+using Sellaro.DeadliestCatch.Systems.SceneLoading;
 using Stubs.Engine;
 using UnityEngine;
 using Xunit;
@@ -15,7 +16,7 @@ using Zenject;
 
 namespace Tests.Gameplay
 {
-    public class VesselRulesTests
+    public class VesselRulesTests : IDisposable
     {
         private readonly CalendarFacade _Calendar;
         private readonly FuelTank _Tank = new FuelTank(Volume.FromLiters(1000), Volume.FromLiters(1000));
@@ -27,6 +28,8 @@ namespace Tests.Gameplay
         /// </summary>
         public VesselRulesTests()
         {
+            // At sea: no fuel burns in the harbour.
+            typeof(DeadliestCatchSceneManager).GetProperty(nameof(DeadliestCatchSceneManager.CurrentScene)).SetValue(null, DeadliestCatchSceneManager.Scenes.CrabVessel);
             var dateTime = new GameDateTime(new GameDateTime.Settings());
             var runner = new GameTaskRunner(dateTime);
             _Calendar = new CalendarFacade(new GameTaskManager(runner), dateTime, null).Set("_GameTaskRunner", runner);
@@ -40,6 +43,8 @@ namespace Tests.Gameplay
             _Vessel = new Vessel(settings, _Calendar, _Calendar).Set("_FuelTank", _Tank).Set("_Gearbox", new VesselGearbox(settings.GearboxSettings));
             ((IInitializable)_Vessel).Initialize();
         }
+
+        public void Dispose() => ((IDisposable)_Vessel).Dispose();
 
         [Fact]
         public void GearsStopAtTheGearboxLimitsAndEachGameMinuteBurnsTheRateTimesGearPlusOne()
