@@ -139,15 +139,20 @@ namespace Host
                 ("EventSystem", "EventSystem", null),
                 ("Camera", "Camera", null),
                 ("SceneStateInstaller", "SceneStateInstaller", "{'_SceneStates': 'SceneStates'}"),
-                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['DutchHarborState', 'PauseState']}"),
+                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['DutchHarborState', 'PauseState', 'MapState']}"),
                 ("EnterDutchHarborState", "GameStateComponent", "{'GameState': 'DutchHarborState'}"),
                 ("EnterPauseState", "GameStateComponent", "{'GameState': 'PauseState'}"),
                 ("SceneEvents", "SceneLoaderEventsHandler", "{'_OnSceneLoaded': ['EnterDutchHarborState.ChangeState']}"),
+                // Enabled before the UI controller, whose frame does not exist yet when the presenter hides the map.
+                ("WorldMapPresenter", "WorldMapPresenter", null),
                 ("HideUI", "HideUIComponent", null),
                 ("UserInterface", "UserInterfaceControllerDutchHarbour", "{'_UISettings': 'DutchHarborUI', '_HideUiComponent': 'HideUI',"
-                    + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState']}"),
+                    + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState'],"
+                    + " '_OnMapVisible': ['EnterMapState.ChangeState']}"),
                 ("PausePresenter", "PauseWindowPresenter", "{'_UIController': 'UserInterface'}"),
                 ("StorySceneValidator", "StorySceneValidator", null),
+                ("EnterMapState", "GameStateComponent", "{'GameState': 'MapState'}"),
+                ("FastTravelSystem", "FastTravelSystem", null),
             },
             ["03-CrabVessel"] = new[]
             {
@@ -157,14 +162,37 @@ namespace Host
                 ("EventSystem", "EventSystem", null),
                 ("Camera", "Camera", null),
                 ("SceneStateInstaller", "SceneStateInstaller", "{'_SceneStates': 'SceneStates'}"),
-                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['CharacterMovementState', 'PauseState']}"),
+                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['CharacterMovementState', 'PauseState', 'VesselSteeringState', 'MapState']}"),
                 ("EnterCharacterMovementState", "GameStateComponent", "{'GameState': 'CharacterMovementState'}"),
                 ("EnterPauseState", "GameStateComponent", "{'GameState': 'PauseState'}"),
                 ("SceneEvents", "SceneLoaderEventsHandler", "{'_OnSceneLoaded': ['EnterCharacterMovementState.ChangeState']}"),
+                ("WorldMapPresenter", "WorldMapPresenter", null),
                 ("HideUI", "HideUIComponent", null),
                 ("UserInterface", "UserInterfaceControllerCrabVessel", "{'_UISettings': 'CrabVesselUI', '_HideUiComponent': 'HideUI',"
-                    + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState']}"),
+                    + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState'],"
+                    + " '_OnMapVisible': ['EnterMapState.ChangeState']}"),
                 ("PausePresenter", "PauseWindowPresenter", "{'_UIController': 'UserInterface'}"),
+                // The vessel: the player stands on the ship (the camera tilts under the character, the eye under the camera).
+                ("CameraManagerInstaller", "CameraManagerInstaller", "{'_CameraManagerEventHandler': 'CameraManagerEventHandler'}"),
+                ("Ship", "AdvancedShipController", "{'speedPerGear': 2.67, 'maxSpeed': 8, '$components': [{'$type': 'VesselComponent', '_Controller': 'Ship'}],"
+                    + " '$children': [{'$name': 'Player', '$type': 'UltimateCharacterLocomotion', '$position': [0, 2, 0], '$components': [{'$type': 'UltimateCharacterLocomotionHandler'},"
+                    + " {'$type': 'AnimatorMonitor'}, {'$type': 'CharacterFootEffects'}], '$children': [{'$name': 'PlayerCamera', '$type': 'CameraController', '$position': [0, 1.6, 0],"
+                    + " '$children': [{'$name': 'PlayerEye'}]}]}]}"),
+                ("InfiniteWorldInstaller", "InfiniteWorldInstaller", "{'_InfiniteWorldSettings': {'POITransform': 'Ship', 'WorldTransform': 'Ship', 'Size': 1024}}"),
+                ("CharacterControllerInstaller", "CharacterControllerInstaller", "{'_CharacterControllerSettings': {'CharacterTransform': 'Player', 'CharacterLocomotion': 'Player',"
+                    + " 'CharacterLocomotionHandler': 'Player', 'AnimatorMonitor': 'Player', 'CharacterFootEffects': 'Player', 'CameraController': 'PlayerCamera'}}"),
+                ("InteractionRayInstaller", "InteractionRayInstaller", null),
+                ("PlayerInteractionRayInstaller", "PlayerInteractionRayInstaller", "{'_PlayerInteractionRaySettings': {'RayDistance': 3, 'RayTransform': 'PlayerEye'}}"),
+                ("GameObjectFactoryInstaller", "GameObjectFactoryInstaller", "{'_Settings': 'VesselGameObjectFactorySettings'}"),
+                ("ItemsRuntimeGeneratorInstaller", "ItemsRuntimeGeneratorInstaller", null),
+                ("EnterSteeringState", "GameStateComponent", "{'GameState': 'VesselSteeringState'}"),
+                ("EnterMapState", "GameStateComponent", "{'GameState': 'MapState'}"),
+                ("BridgeEntrance", "BridgeEntrance", "{'OnEnterBridge': ['EnterSteeringState.ChangeState'], '$components': [{'$type': 'BridgeEntrancePresenter'}, {'$type': 'BoxCollider'}]}"),
+                ("VesselInputHandler", "VesselInputHandler", "{'OnExit': ['EnterCharacterMovementState.ChangeState']}"),
+                ("ThrusterLever", "ThrusterLever", "{'_MaxAngle': 60, '_LeverTransform': 'ThrusterLeverHandle', '_LeverAnimationSpeed': 0.3,"
+                    + " '$components': [{'$type': 'ThrusterLeverPresenter'}], '$children': [{'$name': 'ThrusterLeverHandle'}]}"),
+                ("RudderLever", "RudderLeverComponent", "{'_MaxAngle': 40, '_LeverTransform': 'RudderLeverHandle', '$children': [{'$name': 'RudderLeverHandle'}]}"),
+                ("FastTravelSystem", "FastTravelSystem", null),
             },
         };
 

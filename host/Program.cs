@@ -132,6 +132,9 @@ namespace Host
                     string label = line.Substring(line.IndexOf(argument, StringComparison.Ordinal));
                     DuringFrame(() => Report(ClickButton(label), "button", label));
                     break;
+                case "point" when words.Length == 4 || words.Length == 5:
+                    DuringFrame(() => Point(argument, words.Skip(2).ToArray()));
+                    break;
                 case "use" when words.Length == 2 || words.Length == 3:
                     Use(argument, words.Length == 3 ? words[2] : nameof(InputConstants.Action.Click));
                     return true;
@@ -297,6 +300,25 @@ namespace Host
 
         private static IEnumerable<GameObject> Live(string name) =>
             Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(o => (o.name == name || o.name == name + "(Clone)") && o.activeInHierarchy);
+
+        /// <summary>
+        /// Clicks the pointer (Left by default) at the screen position on the live object's pointer click handlers.
+        /// </summary>
+        private static void Point(string objectName, string[] arguments)
+        {
+            var target = GameObject.Find(objectName);
+            var handlers = target != null ? target.GetComponents<UnityEngine.EventSystems.IPointerClickHandler>() : new UnityEngine.EventSystems.IPointerClickHandler[0];
+            Report(handlers.Length > 0, "pointer target", objectName);
+            var eventData = new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current)
+            {
+                position = new Vector2(float.Parse(arguments[0], CultureInfo.InvariantCulture), float.Parse(arguments[1], CultureInfo.InvariantCulture)),
+                button = arguments.Length > 2 ? Enum.Parse<UnityEngine.EventSystems.PointerEventData.InputButton>(arguments[2], true) : default,
+            };
+            foreach (var handler in handlers)
+            {
+                handler.OnPointerClick(eventData);
+            }
+        }
 
         /// <summary>
         /// Looks at the object (every ray cast hits its collider) and presses the action.

@@ -147,6 +147,9 @@ namespace UnityEngine
 
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
 
+        /// <summary>A texture asset made from data, with no pixels yet.</summary>
+        private Texture2D() : this(0, 0) { }
+
         public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain)
         {
             base.width = width;
@@ -199,6 +202,9 @@ namespace UnityEngine
 
     public class RenderTexture : Texture
     {
+        /// <summary>A render texture asset made from data, of no size yet.</summary>
+        private RenderTexture() : this(0, 0, 0) { }
+
         public RenderTexture(int width, int height, int depth)
         {
             base.width = width;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Sellaro.DeadliestCatch.Systems.Input;
 using Sirenix.OdinInspector;
 using Zenject;
@@ -46,8 +47,8 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
 			Properties?.OnFadeOutCompleted?.Invoke();
 
 			// Restores only when the lock was on at fade-in time; otherwise the list is stale or
-			// empty.
-			if(!_LockInput) { return; }
+			// empty. Categories that a state entered during the load has set stay.
+			if(!_LockInput || !_GameInput.CurrentCategories.SequenceEqual(_EnterGameInputCategories.Select(c => c.CategoryID))) { return; }
 
 			_GameInput.SetMaps(_CategoriesToRestore);
 		}
