@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using Sellaro.DeadliestCatch.GameData.Calendar;
+using Sellaro.DeadliestCatch.Gameplay.Services;
+using Sellaro.DeadliestCatch.Gameplay.Ship;
+using Sellaro.DeadliestCatch.Gameplay.Vessel;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Host
+{
+    /// <summary>
+    /// At sea, typed into the program from a new career: the map's fast travel from the harbour reaches the vessel.
+    /// </summary>
+    public class VesselJobsTests
+    {
+        // A click on the open world map at this many pixels right of and above its centre: 10 km a pixel (data/Gameplay).
+        private static string TravelTo(int pixels) => "press Map\nwait 1\npoint WorldMapInteraction " + (960 + pixels) + " " + (540 + pixels) + "\nwait 1\nclick FastTravelConfirm\nwait 5\n";
+
+        private static readonly string ToSea = HostGame.NewCareer + TravelTo(8);
+
+        private static Vessel Vessel => HostGame.Model<Vessel>();
+
+        private static Vector3 Find(string name) => GameObject.Find(name).transform.position;
+
+        [Fact]
+        public void TheMoveAxisWalksThePlayer()
+        {
+            var positions = new List<Vector3>();
+            HostGame.Run(ToSea + "#probe\naxis MoveVertical 1\nwait 2\naxis MoveVertical 0\n#probe\nquit\n", _ => positions.Add(Find("Player")));
+
+            Assert.InRange(Vector3.Distance(positions[0], positions[1]), 5f, 7f);
+        }
+
+        [Fact]
+        public void AtTheHelmTheGearMovesTheLeverAndTheVesselWhichBurnsFuelAndTheRudderTurnsIt()
+        {
+            var gears = new List<int>();
+            var positions = new List<Vector3>();
+            var headings = new List<float>();
+            var fuel = new List<double>();
+            Quaternion lever = Quaternion.identity;
+            string text = HostGame.Run(ToSea + "use BridgeEntrance\npress ShipSpeedUp\nwait 0.1\npress ShipSpeedUp\n#probe\nwait 30\naxis ShipHorizontal 1\nwait 3\naxis ShipHorizontal 0\n#probe\n"
+                + "press ShipExit\nwait 1\nquit\n", _ =>
+            {
+                gears.Add(Vessel.CurrentGear);
+                positions.Add(Vessel.Position);
+                headings.Add(Vessel.Rotation.eulerAngles.y);
+                fuel.Add(Vessel.FuelTank.CurrentVolume.TotalLiters);
+                lever = GameObject.Find("ThrusterLeverHandle").transform.localRotation;
+            });
+
+            Assert.Contains("Change state from CharacterMovement to ShipSteering", text);
+            Assert.Equal(new[] { 2, 2 }, gears);
+            Assert.NotEqual(Quaternion.identity, lever);
+            Assert.InRange(Vector3.Distance(positions[0], positions[1]), 150f, 200f);
+            Assert.NotEqual(headings[0], headings[1]);
+            // A game minute passes in 25 s: each burns 1 L times the gear plus one.
+            Assert.Contains(Math.Round(fuel[0] - fuel[1], 3), new[] { 3.0, 6.0 });
+            Assert.Contains("Change state from ShipSteering to CharacterMovement", text);
+        }
+
+        [Fact]
+        public void TheMapShowsTheVesselAndThePortTogglesItsFiltersAndClosesBackToWalking()
+        {
+            var shown = new List<bool>();
+            string text = HostGame.Run(ToSea + "press Map\nwait 1\nclick SeabedButton\nclick TemperatureButton\n#probe\npress CloseMap\nwait 1\nquit\n", _ =>
+            {
+                shown.Add(HostGame.Model<VesselTracker>().Marker.gameObject.activeInHierarchy);
+                shown.Add(GameObject.Find("PortMarker") != null);
+                shown.Add(GameObject.Find("SeabedFilter") != null);
+                shown.Add(GameObject.Find("TemperatureFilter") != null);
+            });
+
+            Assert.Equal(new[] { true, true, true, true }, shown);
+            int opened = text.LastIndexOf("[window] WorldMapWindow opened", StringComparison.Ordinal);
+            Assert.True(text.IndexOf("[window] WorldMapWindow closed", opened, StringComparison.Ordinal) > opened, text);
+            Assert.EndsWith("Change state from MapState to CharacterMovement.", text.Substring(0, text.LastIndexOf("> quit", StringComparison.Ordinal)).TrimEnd());
+        }
+
+        [Fact]
+        public void FastTravelMovesClockFuelAndVesselAndLoadsTheVesselOrTheHarbour()
+        {
+            var states = new List<(DateTime Time, double Fuel, Vector3 Position)>();
+            string text = HostGame.Run(HostGame.NewCareer + "#probe\n" + TravelTo(8) + "#probe\nquit\n",
+                _ => states.Add((HostGame.Model<IGameDateTimeInfo>().Current, Vessel.FuelTank.CurrentVolume.TotalLiters, Vessel.Position)));
+
+            // 80 km east and north at the top speed of 8 m/s, burning 1 L a minute times the top gear (3) plus one.
+            double minutes = Math.Sqrt(2) * 80000 / 8 / 60;
+            Assert.InRange((states[1].Time - states[0].Time).TotalMinutes, minutes - 1, minutes + 1);
+            Assert.InRange(states[0].Fuel - states[1].Fuel, minutes * 4 - 5, minutes * 4 + 5);
+            Assert.InRange(states[1].Position.x, 80000 - 40, 80000 + 40);
+            Assert.Contains("[scene] 03-CrabVessel loaded", text);
+
+            text = HostGame.Run(ToSea + "press Map\nwait 1\nclick WorldMapPresenter OnPortClicked\nwait 1\nclick FastTravelConfirm\nwait 5\nquit\n");
+            Assert.True(text.IndexOf("[scene] 04-DutchHarbor loaded", text.IndexOf("[scene] 03-CrabVessel loaded", StringComparison.Ordinal), StringComparison.Ordinal) > 0, text);
+        }
+
+        [Fact]
+        public void AnEmptyTankOnTheWayHomeIsTowedWithAFineOfTheBasePlusEachKilometre()
+        {
+            double distance = 0, fuel = 0, fines = 0;
+            string text = HostGame.Run(HostGame.NewCareer + TravelTo(48) + "press Map\nwait 1\n#probe\nclick WorldMapPresenter OnPortClicked\nwait 1\nclick FastTravelConfirm\nwait 5\n#probe\nquit\n", _ =>
+            {
+                if (fuel == 0)
+                {
+                    distance = new Vector3(Vessel.Position.x, 0f, Vessel.Position.z).magnitude;
+                    fuel = Vessel.FuelTank.CurrentVolume.TotalLiters;
+                }
+                else
+                {
+                    fines = HostGame.Model<IFinesService>().TotalUnpaidAmount.TotalUnitedStatesDollars;
+                }
+            });
+
+            // The tank takes the vessel 8 m/s × 60 s for each quarter litre home; the rest is towed at 20 $/km over 500 $.
+            Assert.Equal(500 + 20 * (distance - 120 * fuel) / 1000, fines, 0);
+            Assert.Contains("[window] MessageBoxWindow opened", text);
+            Assert.True(text.LastIndexOf("[scene] 04-DutchHarbor loaded", StringComparison.Ordinal) > text.IndexOf("[scene] 03-CrabVessel loaded", StringComparison.Ordinal), text);
+        }
+    }
+}
