@@ -177,7 +177,7 @@ namespace Host
                 ("Ship", "AdvancedShipController", "{'speedPerGear': 2.67, 'maxSpeed': 8, '$components': [{'$type': 'VesselComponent', '_Controller': 'Ship'}],"
                     + " '$children': [{'$name': 'Player', '$type': 'UltimateCharacterLocomotion', '$position': [0, 2, 0], '$components': [{'$type': 'UltimateCharacterLocomotionHandler'},"
                     + " {'$type': 'AnimatorMonitor'}, {'$type': 'CharacterFootEffects'}], '$children': [{'$name': 'PlayerCamera', '$type': 'CameraController', '$position': [0, 1.6, 0],"
-                    + " '$children': [{'$name': 'PlayerEye'}]}]}]}"),
+                    + " '$children': [{'$name': 'PlayerEye'}]}]}, {'$name': 'Deck', '$type': 'BoxCollider', 'm_Size': {'x': 10, 'y': 1, 'z': 40}, '$position': [0, 0.5, 0]}]}"),
                 ("InfiniteWorldInstaller", "InfiniteWorldInstaller", "{'_InfiniteWorldSettings': {'POITransform': 'Ship', 'WorldTransform': 'Ship', 'Size': 1024}}"),
                 ("CharacterControllerInstaller", "CharacterControllerInstaller", "{'_CharacterControllerSettings': {'CharacterTransform': 'Player', 'CharacterLocomotion': 'Player',"
                     + " 'CharacterLocomotionHandler': 'Player', 'AnimatorMonitor': 'Player', 'CharacterFootEffects': 'Player', 'CameraController': 'PlayerCamera'}}"),
@@ -187,6 +187,8 @@ namespace Host
                 ("ItemsRuntimeGeneratorInstaller", "ItemsRuntimeGeneratorInstaller", null),
                 ("EnterSteeringState", "GameStateComponent", "{'GameState': 'VesselSteeringState'}"),
                 ("EnterMapState", "GameStateComponent", "{'GameState': 'MapState'}"),
+                ("Fridge", "FridgePresenter", "{'_AcceptableEquipmentTypes': 'FridgeItems', '_GetItemsActionText': 'FridgeGetItemsText',"
+                    + " '_PutItemsActionText': 'FridgePutItemsText', '$components': [{'$type': 'BoxCollider'}]}"),
                 ("BridgeEntrance", "BridgeEntrance", "{'OnEnterBridge': ['EnterSteeringState.ChangeState'], '$components': [{'$type': 'BridgeEntrancePresenter'}, {'$type': 'BoxCollider'}]}"),
                 ("VesselInputHandler", "VesselInputHandler", "{'OnExit': ['EnterCharacterMovementState.ChangeState']}"),
                 ("ThrusterLever", "ThrusterLever", "{'_MaxAngle': 60, '_LeverTransform': 'ThrusterLeverHandle', '_LeverAnimationSpeed': 0.3,"

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Sellaro.DeadliestCatch.GameData.Calendar;
+using Sellaro.DeadliestCatch.Gameplay.Interaction;
 using Sellaro.DeadliestCatch.Gameplay.Services;
 using Sellaro.DeadliestCatch.Gameplay.Ship;
 using Sellaro.DeadliestCatch.Gameplay.Vessel;
@@ -24,12 +25,24 @@ namespace Tests.Host
         private static Vector3 Find(string name) => GameObject.Find(name).transform.position;
 
         [Fact]
-        public void TheMoveAxisWalksThePlayer()
+        public void ABaitBlockTakenFromTheFridgeIsCarriedWhileThePlayerWalksDroppedAndPickedUpFromTheDeck()
         {
-            var positions = new List<Vector3>();
-            HostGame.Run(ToSea + "#probe\naxis MoveVertical 1\nwait 2\naxis MoveVertical 0\n#probe\nquit\n", _ => positions.Add(Find("Player")));
+            var held = new List<bool>();
+            var player = new List<Vector3>();
+            var item = new List<Vector3>();
+            HostGame.Run(ToSea + "use Fridge\nwait 1\npoint StorageContainerEntry(Clone) 0 0\nwait 1\n#probe\naxis MoveVertical 1\nwait 2\naxis MoveVertical 0\n#probe\n"
+                + "press Drop\nwait 2\n#probe\nuse BaitBlockItem(Clone)\nwait 1\n#probe\nquit\n", _ =>
+            {
+                held.Add(HostGame.Model<PlayerInteractionHand>().CurrentItem != null);
+                player.Add(Find("Player"));
+                item.Add(Find("BaitBlockItem(Clone)"));
+            });
 
-            Assert.InRange(Vector3.Distance(positions[0], positions[1]), 5f, 7f);
+            Assert.Equal(new[] { true, true, false, true }, held);
+            Assert.InRange(Vector3.Distance(player[0], player[1]), 5f, 7f);
+            // The hand carries the item with the player (a frame behind).
+            Assert.InRange(Vector3.Distance(player[1] - player[0], item[1] - item[0]), 0f, 0.3f);
+            Assert.InRange(item[2].y, 0.9f, 1.6f);
         }
 
         [Fact]
