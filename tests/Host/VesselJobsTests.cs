@@ -126,8 +126,8 @@ namespace Tests.Host
                 }
             });
 
-            // The tank takes the vessel 8 m/s × 60 s for each quarter litre home; the rest is towed at 20 $/km over 500 $.
-            Assert.Equal(500 + 20 * (distance - 120 * fuel) / 1000, fines, 0);
+            // The tank takes the vessel 8 m/s × 60 s for each quarter litre home; the rest is towed at 100 $/km over 1000 $.
+            Assert.Equal(1000 + 100 * (distance - 120 * fuel) / 1000, fines, 0);
             Assert.Contains("[window] MessageBoxWindow opened", text);
             Assert.True(text.LastIndexOf("[scene] 04-DutchHarbor loaded", StringComparison.Ordinal) > text.IndexOf("[scene] 03-CrabVessel loaded", StringComparison.Ordinal), text);
         }
