@@ -52,8 +52,10 @@ namespace Tests.Host
             var positions = new List<Vector3>();
             var headings = new List<float>();
             var fuel = new List<double>();
+            var walked = new List<Vector3>();
             Quaternion lever = Quaternion.identity;
-            string text = HostGame.Run(ToSea + "use BridgeEntrance\npress ShipSpeedUp\nwait 0.1\npress ShipSpeedUp\n#probe\nwait 30\naxis ShipHorizontal 1\nwait 3\naxis ShipHorizontal 0\n#probe\n"
+            string text = HostGame.Run(ToSea + "press ShipSpeedUp\nuse BridgeEntrance\npress ShipSpeedUp\nwait 0.1\npress ShipSpeedUp\n#probe\naxis MoveVertical 1\nwait 30\naxis ShipHorizontal 1\nwait 3\n"
+                + "axis ShipHorizontal 0\naxis MoveVertical 0\n#probe\n"
                 + "press ShipExit\nwait 1\nquit\n", _ =>
             {
                 gears.Add(Vessel.CurrentGear);
@@ -61,10 +63,13 @@ namespace Tests.Host
                 headings.Add(Vessel.Rotation.eulerAngles.y);
                 fuel.Add(Vessel.FuelTank.CurrentVolume.TotalLiters);
                 lever = GameObject.Find("ThrusterLeverHandle").transform.localRotation;
+                walked.Add(GameObject.Find("Player").transform.localPosition);
             });
 
             Assert.Contains("Change state from CharacterMovement to ShipSteering", text);
+            // The ship's keys work only at the helm, and walking stops there.
             Assert.Equal(new[] { 2, 2 }, gears);
+            Assert.Equal(walked[0], walked[1]);
             Assert.NotEqual(Quaternion.identity, lever);
             Assert.InRange(Vector3.Distance(positions[0], positions[1]), 150f, 200f);
             Assert.NotEqual(headings[0], headings[1]);
