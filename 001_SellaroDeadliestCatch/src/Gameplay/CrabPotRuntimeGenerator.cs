@@ -25,6 +25,8 @@ namespace Sellaro.DeadliestCatch.Gameplay
         [Inject] private Coiler _Coiler;
         [Inject] private WinchHook _WinchHook;
         [Inject] private Launcher _Launcher;
+        [Inject] private CrabGenerator _CrabGenerator;
+        [Inject] private GameData.Calendar.IGameDateTimeInfo _GameDateTime;
 
         /// <summary>
         /// Runs once on level start. The organizer is emptied first so that every pot placed below
@@ -169,6 +171,7 @@ namespace Sellaro.DeadliestCatch.Gameplay
             position.y = -10f;
             container.position = position;
             RecreateBuoys(crabPotComponent, true);
+            _CrabGenerator.GenerateCrab(crabPot, _GameDateTime.Current);
         }
 
         private void RecreateBuoys(CrabPotComponent crabPotComponent, bool active)

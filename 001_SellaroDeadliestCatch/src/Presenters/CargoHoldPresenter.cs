@@ -68,8 +68,8 @@ namespace Sellaro.DeadliestCatch.Presenters
             else if (_PlayerHand.CurrentItem?.Type == EntityType.CrabItem)
             {
                 var crabItem = (Gameplay.Equipment.CrabItem) _PlayerHand.CurrentItem;
-                // Added without a capacity check, unlike the container path.
-                _CargoHold.Add(crabItem.Crab);
+                if (!_CargoHold.TryAdd(crabItem.Crab))
+                    return;
                 _PlayerHand.Drop();
                 crabItem.ThrowToCargoHold();
                 _OnCrabThrowIntoCargoHold?.Invoke();
