@@ -155,6 +155,25 @@ namespace Tests.Gameplay
         }
 
         [Fact]
+        public void ACrabHeldBellyToTheCameraShowsWhetherItsSexIsRight()
+        {
+            _Component.AddCrab(false, true, true, true);
+            StartSorting();
+            _Component.TakeCrabOutOfMainPile();
+            var crab = _Component.CrabInMoving;
+            bool? shown = null;
+            _Table.GenderDetermined += (sender, args) => shown = args.GenderCorrect;
+
+            _Component.TakeCrabToExamination();
+            PlayerLoop.Step(0.02f);
+            Assert.Null(shown);
+            crab.transform.rotation = Quaternion.Euler(90f, 0f, 0f);
+            PlayerLoop.Step(0.02f);
+
+            Assert.False(shown);
+        }
+
+        [Fact]
         public void MovingAPileIntoAContainerStopsAtItsCapacity()
         {
             AddCrabs(3);
