@@ -9,8 +9,6 @@ namespace Sellaro.DeadliestCatch.Gameplay
     public sealed class ItemsSystemInstaller : PreviewInstaller<ItemsSystem>
     {
         [SerializeField, BoxGroup("Settings"), HideLabel] private PickableComponent.Settings _Settings;
-        [SerializeField, BoxGroup("Settings")] private GameData.Equipment.RepairToolSettings _PenetratingOilSettings;
-        [SerializeField, BoxGroup("Settings")] private GameData.Equipment.RepairToolSettings _PotRepairKitSettings;
         
         public override void Install()
         {
@@ -21,8 +19,6 @@ namespace Sellaro.DeadliestCatch.Gameplay
             Container.BindInterfacesAndSelfTo<ItemsInHandSave>().AsSingle().NonLazy();
             Container.Bind<Interaction.PlayerInteractionHand>().AsSingle();
             Container.BindInstance(_Settings).AsSingle().NonLazy();
-            Container.BindInstance(_PenetratingOilSettings).WhenInjectedInto<PenetratingOil>();
-            Container.BindInstance(_PotRepairKitSettings).WhenInjectedInto<PotRepairKit>();
         }
     }
 }
