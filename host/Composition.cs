@@ -128,6 +128,8 @@ namespace Host
                 ("ZenjectExecutionOrderInstaller", "ZenjectExecutionOrderInstaller", null),
                 ("PlayerProfileManager", "PlayerProfileManager", "{'_Data': 'PlayerProfileData'}"),
                 ("PlayerProfileManagerInstaller", "PlayerProfileManagerInstaller", "{'_PlayerProfileManager': 'PlayerProfileManager'}"),
+                ("InfiniteWorldInstaller", "InfiniteWorldInstaller", null),
+                ("CrabSpawnerInstaller", "CrabSpawnerInstaller", null),
             },
             ["04-DutchHarbor"] = new[]
             {
@@ -162,6 +164,7 @@ namespace Host
                 ("UserInterface", "UserInterfaceControllerCrabVessel", "{'_UISettings': 'CrabVesselUI', '_HideUiComponent': 'HideUI',"
                     + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState']}"),
                 ("PausePresenter", "PauseWindowPresenter", "{'_UIController': 'UserInterface'}"),
+                ("ObjectOrganizer", "ObjectOrganizerComponent", null),
             },
         };
 

@@ -12,7 +12,8 @@ namespace Tests.Host
     /// </summary>
     internal static class HostGame
     {
-        public const string Career = "click MainMenuWindow Inspector_NewGame\nclick GameModeWindow Inspector_Tutorial\nclick TutorialStartPopupWindow Inspector_Confirm\nwait 5\n";
+        public const string Career = "click MainMenuWindow Inspector_NewGame\nclick GameModeWindow Inspector_Career\nset _CaptainName Ahab\nset _VesselName Pequod\n"
+            + "click CareerModeWindow Inspector_Play\nwait 5\n";
 
         public const string NewCareer = "wait 10\n" + Career;
 
@@ -35,6 +36,7 @@ namespace Tests.Host
                 Console.SetIn(consoleIn);
                 Console.SetOut(consoleOut);
                 Stubs.Engine.AppSettings.PersistentDataPath = null;
+                Time.timeScale = 1f;
                 Directory.Delete(folder, true);
             }
             return printed.ToString();

@@ -19,7 +19,7 @@ namespace Tests.Host
     {
         private const string Pause = "press Pause\nwait 1\n";
         // Saves as "Alpha" (the probe sees the state saved), then lets the clock run on.
-        private const string SaveNew = Pause + "click Save\nclick TMP_InputField set_text Alpha\nclick SaveNew\nclick Confirm\nwait 1\n#probe\nclick Continue\nwait 60\n";
+        private const string SaveNew = Pause + "click Save\nset SaveNameInput Alpha\nclick SaveNew\nclick Confirm\nwait 1\n#probe\nclick Continue\nwait 60\n";
         private const string QuitToMenu = Pause + "click Quit\nclick Confirm\nwait 5\n";
 
         private static int Count(string text, string line) => text.Split('\n').Count(l => l.TrimEnd() == line);
