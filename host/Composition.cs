@@ -165,6 +165,8 @@ namespace Host
                     + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState']}"),
                 ("PausePresenter", "PauseWindowPresenter", "{'_UIController': 'UserInterface'}"),
                 ("ObjectOrganizer", "ObjectOrganizerComponent", null),
+                ("Grinder", "GrinderComponent", "{'$components': [{'$type': 'GrinderPresenter', '_ActionText': 'UseActionText', '_TakeBaitActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
+                ("CargoHold", "CargoHoldPresenter", "{'_ActionText': 'UseActionText', '_InteractableEquipmentTypes': [4, 1], '$components': [{'$type': 'BoxCollider'}]}"),
             },
         };
 

@@ -44,9 +44,7 @@ namespace Tests.Gameplay
             var offset = Assets.CreateScriptableObject<HandOffsetPreset>(o => o.Set("_Position", new Vector3(0.3f, -0.2f, 0.5f)));
             var preset = Assets.CreateScriptableObject<ItemPreset>(p => p.Set("_EntityType", EntityType.HerringBaitBlock)
                 .Extensions = new ItemExtensionsList { Extensions = new List<ItemPresetExtension> { offset } });
-            // A host run before this test leaves its database loaded.
-            Stubs.Engine.Resources.Clear();
-            typeof(Sellaro.Core.ScriptableObjectSingleton<GameDatabase>).GetField("_Instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            Data.ForgetGameDatabase();
             Stubs.Engine.Resources.Register("GameDatabase", Assets.CreateScriptableObject<GameDatabase>(d => d.Set("_ItemsDatabase",
                 Assets.CreateScriptableObject<ItemsDatabase>(i => i.Set("_EquipmentPresets", new List<ItemPreset> { preset })))));
 

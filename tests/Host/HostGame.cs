@@ -22,6 +22,7 @@ namespace Tests.Host
             string folder = Path.Combine(Path.GetTempPath(), "host-game-" + Guid.NewGuid().ToString("N"));
             Stubs.Engine.AppSettings.PersistentDataPath = folder;
             Time.timeScale = 1f;
+            Data.ForgetGameDatabase();
             TextReader consoleIn = Console.In;
             TextWriter consoleOut = Console.Out;
             var printed = new StringWriter();

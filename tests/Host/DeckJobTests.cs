@@ -1,0 +1,82 @@
+using System.Linq;
+using Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
+using Sellaro.DeadliestCatch.Gameplay;
+using Sellaro.DeadliestCatch.Gameplay.Crab;
+using Sellaro.DeadliestCatch.Gameplay.Equipment;
+using Sellaro.DeadliestCatch.Gameplay.Interaction;
+using Sellaro.DeadliestCatch.Gameplay.Ship;
+using Sellaro.DeadliestCatch.Presenters;
+using Sellaro.DeadliestCatch.Systems;
+using Sellaro.DeadliestCatch.Systems.Entities;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Host
+{
+    /// <summary>
+    /// The deck jobs on the vessel the program composes; a probe puts the item in the player's hand and uses the
+    /// looked-at object as the input-to-use class does.
+    /// </summary>
+    public class DeckJobTests
+    {
+        private const string ToVessel = "wait 10\nclick MainMenuWindowPresenter OnTutorialClicked\nwait 5\n";
+
+        private static T Scene<T>() where T : Object => Object.FindObjectsOfType<T>().Single();
+
+        [Fact]
+        public void ABaitBlockIsGroundAndAPortionTaken()
+        {
+            IEntity taken = null;
+            int step = 0;
+            HostGame.Run(ToVessel + "#probe\nwait 4\n#probe\nquit\n", _ =>
+            {
+                var hand = HostGame.Model<PlayerInteractionHand>();
+                if (step++ == 0)
+                {
+                    hand.Grab((IPickableItem)HostGame.Model<ObjectFactory>().Create(new BaitBlock.State { Type = EntityType.HerringBaitBlock }));
+                    Scene<GrinderPresenter>().OnUse(null);
+                    Assert.Null(hand.CurrentItem);
+                    return;
+                }
+                Scene<GrinderPresenter>().OnUse(null);
+                taken = (IEntity)hand.CurrentItem;
+            });
+
+            Assert.Equal(EntityType.HerringBait, taken?.Type);
+        }
+
+        [Fact]
+        public void AHeldCrabGoesIntoTheHoldUntilItIsFull()
+        {
+            double before = -1, after = -1;
+            IPickableItem left = null;
+            HostGame.Run(ToVessel + "#probe\nquit\n", _ =>
+            {
+                var hand = HostGame.Model<PlayerInteractionHand>();
+                var hold = HostGame.Model<CargoHold>();
+                var objects = HostGame.Model<ObjectFactory>();
+                CrabItem Held(double kilograms)
+                {
+                    var item = objects.Create<CrabItem>(typeof(CrabItem));
+                    item.Crab = new Crab { Mass = Mass.FromKilograms(kilograms), IsAlive = true };
+                    hand.Grab(item);
+                    return item;
+                }
+
+                before = hold.CurrentWeight.TotalKilograms;
+                Held(2);
+                Scene<CargoHoldPresenter>().OnUse(null);
+                after = hold.CurrentWeight.TotalKilograms;
+                Assert.Null(hand.CurrentItem);
+
+                var tooHeavy = Held(hold.MaximumWeight.TotalKilograms);
+                Scene<CargoHoldPresenter>().OnUse(null);
+                left = hand.CurrentItem;
+                Assert.Same(tooHeavy, left);
+            });
+
+            Assert.True(after > before, $"the hold's mass went from {before} to {after}");
+            Assert.NotNull(left);
+        }
+    }
+}
