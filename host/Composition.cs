@@ -165,6 +165,8 @@ namespace Host
                     + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState']}"),
                 ("PausePresenter", "PauseWindowPresenter", "{'_UIController': 'UserInterface'}"),
                 ("ObjectOrganizer", "ObjectOrganizerComponent", null),
+                ("Coiler", "CoilerComponent", "{'_StartPullingLocation': 'CoilerStart', '_TargetPlace': 'CoilerTarget', '$children': [{'$name': 'CoilerStart', '$position': [6, 0.5, 2]}, {'$name': 'CoilerTarget', '$position': [6, 2, 0]}],"
+                    + " '$components': [{'$type': 'CoilerPresenter', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
                 ("Grinder", "GrinderComponent", "{'$components': [{'$type': 'GrinderPresenter', '_ActionText': 'UseActionText', '_TakeBaitActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
                 ("CargoHold", "CargoHoldPresenter", "{'_ActionText': 'UseActionText', '_InteractableEquipmentTypes': [4, 1], '$components': [{'$type': 'BoxCollider'}]}"),
             },

@@ -46,6 +46,32 @@ namespace Tests.Host
         }
 
         [Fact]
+        public void AMachineWearsWithGameTimeAndOilRepairsItWhileWearingItself()
+        {
+            float worn = 0, repaired = 0, oilLeft = 0;
+            int step = 0;
+            HostGame.Run(ToVessel + "wait 10\n" + string.Concat(Enumerable.Repeat("#probe\nwait 0.1\n", 11)) + "quit\n", _ =>
+            {
+                var coiler = HostGame.Model<Coiler>();
+                var hand = HostGame.Model<PlayerInteractionHand>();
+                if (step++ == 0)
+                {
+                    worn = ((IDurableEquipment)coiler).Durability;
+                    ((IDeteriorable)coiler).Deteriorate(0.5f);
+                    hand.Grab((IPickableItem)HostGame.Model<ObjectFactory>().Create(EntityType.PenetratingOil));
+                    return;
+                }
+                Scene<CoilerPresenter>().OnLongUse(null);
+                repaired = ((IDurableEquipment)coiler).Durability;
+                oilLeft = ((IDurableEquipment)hand.CurrentItem).Durability;
+            });
+
+            Assert.InRange(worn, 0f, 0.9999f);
+            Assert.InRange(repaired, worn - 0.5f + 0.01f, worn - 0.5f + 0.1f);
+            Assert.InRange(oilLeft, 0.9f, 0.999f);
+        }
+
+        [Fact]
         public void AHeldCrabGoesIntoTheHoldUntilItIsFull()
         {
             double before = -1, after = -1;
