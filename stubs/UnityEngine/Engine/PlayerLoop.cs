@@ -85,13 +85,17 @@ namespace Stubs.Engine
             }
         }
 
-        /// <summary>OnApplicationQuit on every live behaviour, Application.quitting, then destroys every object and closes every scene.</summary>
+        /// <summary>OnApplicationQuit on every live behaviour, Application.quitting, then destroys every object and closes every scene;
+        /// a later start begins anew, its time at normal speed and its resources loaded again.</summary>
         public static void Shutdown()
         {
             EngineCore.Broadcast(m => m.OnApplicationQuit);
             UnityEngine.Application.RaiseQuitting();
             EngineCore.DestroyEverything();
             SceneData.CloseAll();
+            QuitRequested = false;
+            UnityEngine.Time.timeScale = 1f;
+            Resources.Clear();
         }
 
         public static void SetFocus(bool focused)
