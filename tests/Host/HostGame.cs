@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using UnityEngine;
 using Zenject;
 
 namespace Tests.Host
@@ -20,7 +19,6 @@ namespace Tests.Host
         {
             string folder = Path.Combine(Path.GetTempPath(), "host-game-" + Guid.NewGuid().ToString("N"));
             Stubs.Engine.AppSettings.PersistentDataPath = folder;
-            Time.timeScale = 1f;
             TextReader consoleIn = Console.In;
             TextWriter consoleOut = Console.Out;
             var printed = new StringWriter();
