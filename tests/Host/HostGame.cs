@@ -33,7 +33,6 @@ namespace Tests.Host
                 Console.SetIn(consoleIn);
                 Console.SetOut(consoleOut);
                 Stubs.Engine.AppSettings.PersistentDataPath = null;
-                Time.timeScale = 1f;
                 Directory.Delete(folder, true);
             }
             return printed.ToString();
