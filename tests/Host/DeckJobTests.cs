@@ -1,4 +1,5 @@
 using System.Linq;
+using Sellaro.DeadliestCatch.GameData.Equipment;
 using Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
 using Sellaro.DeadliestCatch.Gameplay;
 using Sellaro.DeadliestCatch.Gameplay.Crab;
@@ -8,6 +9,7 @@ using Sellaro.DeadliestCatch.Gameplay.Ship;
 using Sellaro.DeadliestCatch.Presenters;
 using Sellaro.DeadliestCatch.Systems;
 using Sellaro.DeadliestCatch.Systems.Entities;
+using Sellaro.DeadliestCatch.UserInterface.Windows;
 using UnityEngine;
 using Xunit;
 
@@ -22,6 +24,32 @@ namespace Tests.Host
         private const string ToVessel = "wait 10\nclick MainMenuWindowPresenter OnTutorialClicked\nwait 5\n";
 
         private static T Scene<T>() where T : Object => Object.FindObjectsOfType<T>().Single();
+
+        private static ItemsStorage Warehouse() => Object.FindObjectsOfType<Zenject.SceneContext>()
+            .Single(c => c.ContractNames.Contains("Gameplay")).Container.ResolveId<ItemsStorage>(StorageTypes.Warehouse);
+
+        [Fact]
+        public void TheWarehouseListsItsItemsGivesOneIntoTheHandAndTakesItBack()
+        {
+            var counts = new System.Collections.Generic.List<int>();
+            string text = HostGame.Run(ToVessel + "#probe\nwait 1\n#probe\nwait 1\n#probe\nquit\n", _ =>
+            {
+                var hand = HostGame.Model<PlayerInteractionHand>();
+                var entries = Object.FindObjectsOfType<StorageContainerEntry>().Where(e => e.isActiveAndEnabled).ToList();
+                counts.Add(Warehouse().Content.Sum(c => c.Value.Count));
+                if (counts.Count == 2)
+                {
+                    Assert.Equal(2, entries.Count);
+                    ((UnityEngine.EventSystems.IPointerClickHandler)entries[0]).OnPointerClick(null);
+                    Assert.NotNull(hand.CurrentItem);
+                    counts.Add(Warehouse().Content.Sum(c => c.Value.Count));
+                }
+                Scene<WarehouseDoorPresenter>().OnUse(null);
+            });
+
+            Assert.Contains("[window] StorageContainerWindow opened", text);
+            Assert.Equal(new[] { 3, 3, 2, 3 }, counts);
+        }
 
         [Fact]
         public void ABaitBlockIsGroundAndAPortionTaken()
