@@ -3,6 +3,7 @@ using Sellaro.DeadliestCatch.GameData.Equipment;
 using Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
 using Sellaro.DeadliestCatch.Gameplay;
 using Sellaro.DeadliestCatch.Gameplay.Crab;
+using Sellaro.DeadliestCatch.Gameplay.CrabsSorting;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
 using Sellaro.DeadliestCatch.Gameplay.Interaction;
 using Sellaro.DeadliestCatch.Gameplay.Ship;
@@ -71,6 +72,31 @@ namespace Tests.Host
             });
 
             Assert.Equal(EntityType.HerringBait, taken?.Type);
+        }
+
+        [Fact]
+        public void SortedCrabsGoToThePileTheirSexAndSizeCallFor()
+        {
+            int good = -1, bad = -1;
+            HostGame.Run(ToVessel + "#probe\nquit\n", _ =>
+            {
+                var table = Scene<SortingTableComponent>();
+                var model = HostGame.Model<SortingTable>();
+                table.AddCrab(true, true, true, true);
+                table.AddCrab(false, true, true, true);
+                model.InvokeTriggerSortingStart();
+                for (var i = 0; i < 2; i++)
+                {
+                    table.TakeCrabOutOfMainPile();
+                    var crab = table.CrabInMoving.Crab;
+                    table.ChooseCrabPile(crab.IsGenderCorrect && crab.IsMaturityCorrect ? SortingTable.Pile.Good : SortingTable.Pile.Bad);
+                }
+                table.ExitSorting();
+                Assert.False(table.SortingActive);
+                (good, bad) = (model.GoodPileCrabAmount, model.BadPileCrabAmount);
+            });
+
+            Assert.Equal((1, 1), (good, bad));
         }
 
         [Fact]
