@@ -140,6 +140,8 @@ namespace Host
                 // The captain's profile, shared with the menu's career window; registers participant 0 at the season start
                 ("PlayerProfileManager", "PlayerProfileManager", "{'_Data': 'PlayerProfileData'}"),
                 ("PlayerProfileManagerInstaller", "PlayerProfileManagerInstaller", "{'_PlayerProfileManager': 'PlayerProfileManager'}"),
+                ("InfiniteWorldInstaller", "InfiniteWorldInstaller", null),
+                ("CrabSpawnerInstaller", "CrabSpawnerInstaller", null),
             },
             ["04-DutchHarbor"] = new[]
             {
@@ -193,7 +195,6 @@ namespace Host
                     + " 'CharacterLocomotionHandler': 'Player', 'AnimatorMonitor': 'Player', 'CharacterFootEffects': 'Player', 'CameraController': 'PlayerCamera'}}"),
                 ("InteractionRayInstaller", "InteractionRayInstaller", null),
                 ("PlayerInteractionRayInstaller", "PlayerInteractionRayInstaller", "{'_PlayerInteractionRaySettings': {'RayDistance': 3, 'RayTransform': 'PlayerEye'}}"),
-                ("GameObjectFactoryInstaller", "GameObjectFactoryInstaller", "{'_Settings': 'VesselGameObjectFactorySettings'}"),
                 ("ItemsRuntimeGeneratorInstaller", "ItemsRuntimeGeneratorInstaller", null),
                 ("EnterSteeringState", "GameStateComponent", "{'GameState': 'VesselSteeringState'}"),
                 ("EnterMapState", "GameStateComponent", "{'GameState': 'MapState'}"),
@@ -205,6 +206,13 @@ namespace Host
                     + " '$components': [{'$type': 'ThrusterLeverPresenter'}], '$children': [{'$name': 'ThrusterLeverHandle'}]}"),
                 ("RudderLever", "RudderLeverComponent", "{'_MaxAngle': 40, '_LeverTransform': 'RudderLeverHandle', '$children': [{'$name': 'RudderLeverHandle'}]}"),
                 ("FastTravelSystem", "FastTravelSystem", null),
+                ("ObjectOrganizer", "ObjectOrganizerComponent", null),
+                ("Coiler", "CoilerComponent", "{'_StartPullingLocation': 'CoilerStart', '_TargetPlace': 'CoilerTarget', '$children': [{'$name': 'CoilerStart', '$position': [6, 0.5, 2]}, {'$name': 'CoilerTarget', '$position': [6, 2, 0]}],"
+                    + " '$components': [{'$type': 'CoilerPresenter', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
+                ("Warehouse", "WarehouseDoorPresenter", "{'_AcceptableEquipmentTypes': 'WarehouseItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
+                ("SortingTable", "SortingTableComponent", null),
+                ("Grinder", "GrinderComponent", "{'$components': [{'$type': 'GrinderPresenter', '_ActionText': 'UseActionText', '_TakeBaitActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
+                ("CargoHold", "CargoHoldPresenter", "{'_ActionText': 'UseActionText', '_InteractableEquipmentTypes': [4, 1], '$components': [{'$type': 'BoxCollider'}]}"),
             },
         };
 
@@ -313,7 +321,8 @@ namespace Host
                 foreach (JsonElement other in more.EnumerateArray())
                 {
                     Type type = FindType(other.GetProperty("$type").GetString());
-                    Component added = gameObject.AddComponent(type);
+                    // One that [RequireComponent] has added already is filled, not added again.
+                    Component added = gameObject.GetComponents(type).FirstOrDefault(c => c.GetType() == type && pending.All(p => p.Item1 != c)) ?? gameObject.AddComponent(type);
                     Build(gameObject, added, DataFile(type.Name), scope, pending);
                     Build(gameObject, added, other.GetRawText(), scope, pending);
                 }

@@ -31,11 +31,11 @@ namespace Tests.Host
             var player = new List<Vector3>();
             var item = new List<Vector3>();
             HostGame.Run(ToSea + "use Fridge\nwait 1\npoint StorageContainerEntry(Clone) 0 0\nwait 1\n#probe\naxis MoveVertical 1\nwait 2\naxis MoveVertical 0\n#probe\n"
-                + "press Drop\nwait 2\n#probe\nuse BaitBlockItem(Clone)\nwait 1\n#probe\nquit\n", _ =>
+                + "press Drop\nwait 2\n#probe\nuse HerringBaitBlock(Clone)\nwait 1\n#probe\nquit\n", _ =>
             {
                 held.Add(HostGame.Model<PlayerInteractionHand>().CurrentItem != null);
                 player.Add(Find("Player"));
-                item.Add(Find("BaitBlockItem(Clone)"));
+                item.Add(Find("HerringBaitBlock(Clone)"));
             });
 
             Assert.Equal(new[] { true, true, false, true }, held);
