@@ -194,6 +194,8 @@ namespace Host
                 ("Coiler", "CoilerComponent", "{'_StartPullingLocation': 'CoilerStart', '_TargetPlace': 'CoilerTarget', '$children': [{'$name': 'CoilerStart', '$position': [6, 0.5, 2]}, {'$name': 'CoilerTarget', '$position': [6, 2, 0]}],"
                     + " '$components': [{'$type': 'CoilerPresenter', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
                 ("Warehouse", "WarehouseDoorPresenter", "{'_AcceptableEquipmentTypes': 'WarehouseItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
+                ("Fridge", "FridgePresenter", "{'_AcceptableEquipmentTypes': 'FridgeItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
+                ("BuoyBasket", "BuoyBasketPresenter", "{'_AcceptableEquipmentTypes': 'BuoyBasketItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
                 ("SortingTable", "SortingTableComponent", null),
                 ("Grinder", "GrinderComponent", "{'$components': [{'$type': 'GrinderPresenter', '_ActionText': 'UseActionText', '_TakeBaitActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
                 ("CargoHold", "CargoHoldPresenter", "{'_ActionText': 'UseActionText', '_InteractableEquipmentTypes': [4, 1], '$components': [{'$type': 'BoxCollider'}]}"),
