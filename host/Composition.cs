@@ -140,6 +140,8 @@ namespace Host
                 // The captain's profile, shared with the menu's career window; registers participant 0 at the season start
                 ("PlayerProfileManager", "PlayerProfileManager", "{'_Data': 'PlayerProfileData'}"),
                 ("PlayerProfileManagerInstaller", "PlayerProfileManagerInstaller", "{'_PlayerProfileManager': 'PlayerProfileManager'}"),
+                ("EnemiesInstaller", "EnemiesInstaller", null),
+                ("SeasonSummaryPresenter", "SeasonSummaryPresenter", null),
                 ("InfiniteWorldInstaller", "InfiniteWorldInstaller", null),
                 ("CrabSpawnerInstaller", "CrabSpawnerInstaller", null),
             },
@@ -151,20 +153,24 @@ namespace Host
                 ("EventSystem", "EventSystem", null),
                 ("Camera", "Camera", null),
                 ("SceneStateInstaller", "SceneStateInstaller", "{'_SceneStates': 'SceneStates'}"),
-                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['DutchHarborState', 'PauseState', 'MapState']}"),
+                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['DutchHarborState', 'PauseState', 'MapState', 'TabletState']}"),
                 ("EnterDutchHarborState", "GameStateComponent", "{'GameState': 'DutchHarborState'}"),
                 ("EnterPauseState", "GameStateComponent", "{'GameState': 'PauseState'}"),
+                ("EnterTabletState", "GameStateComponent", "{'GameState': 'TabletState'}"),
                 ("SceneEvents", "SceneLoaderEventsHandler", "{'_OnSceneLoaded': ['EnterDutchHarborState.ChangeState']}"),
                 // Enabled before the UI controller, whose frame does not exist yet when the presenter hides the map.
                 ("WorldMapPresenter", "WorldMapPresenter", null),
                 ("HideUI", "HideUIComponent", null),
                 ("UserInterface", "UserInterfaceControllerDutchHarbour", "{'_UISettings': 'DutchHarborUI', '_HideUiComponent': 'HideUI',"
                     + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState'],"
-                    + " '_OnMapVisible': ['EnterMapState.ChangeState']}"),
+                    + " '_OnMapVisible': ['EnterMapState.ChangeState'], '_OnTabletVisible': ['EnterTabletState.ChangeState']}"),
                 ("PausePresenter", "PauseWindowPresenter", "{'_UIController': 'UserInterface'}"),
-                ("StorySceneValidator", "StorySceneValidator", null),
                 ("EnterMapState", "GameStateComponent", "{'GameState': 'MapState'}"),
                 ("FastTravelSystem", "FastTravelSystem", null),
+                ("Sky", "EnviroSkyMgr", null),
+                ("SkyTime", "EnviroSetTimeEvenHandler", null),
+                ("Ocean", "WaterProfileBlend", "{'_Weights': [1, 0, 0]}"),
+                ("Weather", "WeatherInitializer", "{'_WaterProfileBlend': 'Ocean', '_Mode': 1}"),
             },
             ["03-CrabVessel"] = new[]
             {
@@ -174,15 +180,16 @@ namespace Host
                 ("EventSystem", "EventSystem", null),
                 ("Camera", "Camera", null),
                 ("SceneStateInstaller", "SceneStateInstaller", "{'_SceneStates': 'SceneStates'}"),
-                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['CharacterMovementState', 'PauseState', 'VesselSteeringState', 'MapState']}"),
+                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['CharacterMovementState', 'PauseState', 'VesselSteeringState', 'MapState', 'TabletState']}"),
                 ("EnterCharacterMovementState", "GameStateComponent", "{'GameState': 'CharacterMovementState'}"),
                 ("EnterPauseState", "GameStateComponent", "{'GameState': 'PauseState'}"),
+                ("EnterTabletState", "GameStateComponent", "{'GameState': 'TabletState'}"),
                 ("SceneEvents", "SceneLoaderEventsHandler", "{'_OnSceneLoaded': ['EnterCharacterMovementState.ChangeState']}"),
                 ("WorldMapPresenter", "WorldMapPresenter", null),
                 ("HideUI", "HideUIComponent", null),
                 ("UserInterface", "UserInterfaceControllerCrabVessel", "{'_UISettings': 'CrabVesselUI', '_HideUiComponent': 'HideUI',"
                     + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState'],"
-                    + " '_OnMapVisible': ['EnterMapState.ChangeState']}"),
+                    + " '_OnMapVisible': ['EnterMapState.ChangeState'], '_OnTabletVisible': ['EnterTabletState.ChangeState']}"),
                 ("PausePresenter", "PauseWindowPresenter", "{'_UIController': 'UserInterface'}"),
                 // The vessel: the player stands on the ship (the camera tilts under the character, the eye under the camera).
                 ("CameraManagerInstaller", "CameraManagerInstaller", "{'_CameraManagerEventHandler': 'CameraManagerEventHandler'}"),
@@ -198,18 +205,22 @@ namespace Host
                 ("ItemsRuntimeGeneratorInstaller", "ItemsRuntimeGeneratorInstaller", null),
                 ("EnterSteeringState", "GameStateComponent", "{'GameState': 'VesselSteeringState'}"),
                 ("EnterMapState", "GameStateComponent", "{'GameState': 'MapState'}"),
-                ("Fridge", "FridgePresenter", "{'_AcceptableEquipmentTypes': 'FridgeItems', '_GetItemsActionText': 'FridgeGetItemsText',"
-                    + " '_PutItemsActionText': 'FridgePutItemsText', '$components': [{'$type': 'BoxCollider'}]}"),
                 ("BridgeEntrance", "BridgeEntrance", "{'OnEnterBridge': ['EnterSteeringState.ChangeState'], '$components': [{'$type': 'BridgeEntrancePresenter'}, {'$type': 'BoxCollider'}]}"),
                 ("VesselInputHandler", "VesselInputHandler", "{'OnExit': ['EnterCharacterMovementState.ChangeState']}"),
                 ("ThrusterLever", "ThrusterLever", "{'_MaxAngle': 60, '_LeverTransform': 'ThrusterLeverHandle', '_LeverAnimationSpeed': 0.3,"
                     + " '$components': [{'$type': 'ThrusterLeverPresenter'}], '$children': [{'$name': 'ThrusterLeverHandle'}]}"),
                 ("RudderLever", "RudderLeverComponent", "{'_MaxAngle': 40, '_LeverTransform': 'RudderLeverHandle', '$children': [{'$name': 'RudderLeverHandle'}]}"),
                 ("FastTravelSystem", "FastTravelSystem", null),
+                ("Sky", "EnviroSkyMgr", null),
+                ("SkyTime", "EnviroSetTimeEvenHandler", null),
+                ("Ocean", "WaterProfileBlend", "{'_Weights': [1, 0, 0]}"),
+                ("Weather", "WeatherInitializer", "{'_WaterProfileBlend': 'Ocean', '_Mode': 0}"),
                 ("ObjectOrganizer", "ObjectOrganizerComponent", null),
                 ("Coiler", "CoilerComponent", "{'_StartPullingLocation': 'CoilerStart', '_TargetPlace': 'CoilerTarget', '$children': [{'$name': 'CoilerStart', '$position': [6, 0.5, 2]}, {'$name': 'CoilerTarget', '$position': [6, 2, 0]}],"
                     + " '$components': [{'$type': 'CoilerPresenter', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
                 ("Warehouse", "WarehouseDoorPresenter", "{'_AcceptableEquipmentTypes': 'WarehouseItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
+                ("Fridge", "FridgePresenter", "{'_AcceptableEquipmentTypes': 'FridgeItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
+                ("BuoyBasket", "BuoyBasketPresenter", "{'_AcceptableEquipmentTypes': 'BuoyBasketItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
                 ("SortingTable", "SortingTableComponent", null),
                 ("Grinder", "GrinderComponent", "{'$components': [{'$type': 'GrinderPresenter', '_ActionText': 'UseActionText', '_TakeBaitActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
                 ("CargoHold", "CargoHoldPresenter", "{'_ActionText': 'UseActionText', '_InteractableEquipmentTypes': [4, 1], '$components': [{'$type': 'BoxCollider'}]}"),

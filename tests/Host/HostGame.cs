@@ -11,7 +11,7 @@ namespace Tests.Host
     /// </summary>
     internal static class HostGame
     {
-        public const string Career = "click NewGame\nclick Career\nset CaptainName Ahab\nset VesselName Pequod\nclick Play\nwait 5\n";
+        public const string Career = "click NewGame\nclick Career\nset CaptainName Ahab\nset VesselName Pequod\nclick Play\nwait 5\nclick StartSeason\nwait 1\n";
 
         public const string NewCareer = "wait 10\n" + Career;
 
