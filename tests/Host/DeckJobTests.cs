@@ -69,6 +69,7 @@ namespace Tests.Host
                 }
                 Scene<GrinderPresenter>().OnUse(null);
                 taken = (IEntity)hand.CurrentItem;
+                Assert.Same(taken, ((IEntityComponent)Scene<BaitComponent>()).Entity);
             });
 
             Assert.Equal(EntityType.HerringBait, taken?.Type);
