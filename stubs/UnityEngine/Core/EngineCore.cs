@@ -587,6 +587,9 @@ namespace UnityEngine
             {
                 if (!go.m_Destroyed && go.m_Transform.m_Parent == null) DestroyGameObject(go);
             }
+            // The player's assets go with it, so a later player finds none of them alive.
+            foreach (ScriptableObject so in s_ScriptableObjects.ToArray()) DestroyNow(so);
+            s_ScriptableObjects.Clear();
         }
 
         #endregion

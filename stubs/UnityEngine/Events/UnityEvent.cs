@@ -73,8 +73,10 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
+            // The calls are taken before any runs, so a listener removed on the way still runs this time.
+            Delegate[] calls = Calls();
             InvokePersistent();
-            foreach (Delegate d in Calls()) ((UnityAction)d)();
+            foreach (Delegate d in calls) ((UnityAction)d)();
         }
     }
 
@@ -86,8 +88,10 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0)
         {
+            // The calls are taken before any runs, so a listener removed on the way still runs this time.
+            Delegate[] calls = Calls();
             InvokePersistent(arg0);
-            foreach (Delegate d in Calls()) ((UnityAction<T0>)d)(arg0);
+            foreach (Delegate d in calls) ((UnityAction<T0>)d)(arg0);
         }
     }
 
@@ -99,8 +103,10 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0, T1 arg1)
         {
+            // The calls are taken before any runs, so a listener removed on the way still runs this time.
+            Delegate[] calls = Calls();
             InvokePersistent(arg0, arg1);
-            foreach (Delegate d in Calls()) ((UnityAction<T0, T1>)d)(arg0, arg1);
+            foreach (Delegate d in calls) ((UnityAction<T0, T1>)d)(arg0, arg1);
         }
     }
 
@@ -112,8 +118,10 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0, T1 arg1, T2 arg2)
         {
+            // The calls are taken before any runs, so a listener removed on the way still runs this time.
+            Delegate[] calls = Calls();
             InvokePersistent(arg0, arg1, arg2);
-            foreach (Delegate d in Calls()) ((UnityAction<T0, T1, T2>)d)(arg0, arg1, arg2);
+            foreach (Delegate d in calls) ((UnityAction<T0, T1, T2>)d)(arg0, arg1, arg2);
         }
     }
 }
