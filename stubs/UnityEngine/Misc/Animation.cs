@@ -93,11 +93,10 @@ namespace UnityEngine
         }
 
         static readonly ConditionalWeakTable<Animator, Runtime> s_Runtimes = new ConditionalWeakTable<Animator, Runtime>();
-        static readonly List<Animator> s_All = new List<Animator>();
 
         [SerializeField] RuntimeAnimatorController m_Controller;
 
-        public Animator() => s_All.Add(this);
+        public Animator() => LiveComponents.s_All.Add(this);
 
         Runtime Data => s_Runtimes.GetValue(this, _ => new Runtime());
         Dictionary<int, float> m_Floats => Data.Floats;
@@ -184,8 +183,8 @@ namespace UnityEngine
         /// <summary>Each frame after Update (in the fixed step for AnimatePhysics), for every active and enabled animator.</summary>
         internal static void TickAll(bool fixedStep)
         {
-            s_All.RemoveAll(a => a.m_Destroyed);
-            foreach (Animator a in s_All.ToArray())
+            LiveComponents.s_All.RemoveAll(a => a == null || a.m_Destroyed);
+            foreach (Animator a in LiveComponents.s_All.ToArray())
             {
                 if (a.isActiveAndEnabled && (a.updateMode == AnimatorUpdateMode.AnimatePhysics) == fixedStep)
                 {
@@ -282,5 +281,14 @@ namespace UnityEngine
 
         public void Stop() => m_Playing = null;
         public bool IsPlaying(string name) => m_Playing == name;
+    }
+
+    // The live animators, colliders and bodies, kept outside their classes so that code reflecting over a component's
+    // fields (static ones too) doesn't reach them.
+    internal static class LiveComponents
+    {
+        internal static readonly List<Animator> s_All = new List<Animator>();
+        internal static readonly List<Collider> s_Colliders = new List<Collider>();
+        internal static readonly List<Rigidbody> s_Bodies = new List<Rigidbody>();
     }
 }

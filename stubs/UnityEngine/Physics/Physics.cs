@@ -100,12 +100,10 @@ namespace UnityEngine
 
     public class Collider : Component
     {
-        internal static readonly List<Collider> s_All = new List<Collider>();
-
         [SerializeField] bool m_Enabled = true;
         [SerializeField] bool m_IsTrigger;
 
-        public Collider() => s_All.Add(this);
+        public Collider() => LiveComponents.s_Colliders.Add(this);
 
         public bool enabled { get => m_Enabled; set => m_Enabled = value; }
         public bool isTrigger { get => m_IsTrigger; set => m_IsTrigger = value; }
@@ -214,8 +212,6 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        internal static readonly List<Rigidbody> s_All = new List<Rigidbody>();
-
         [SerializeField] float m_Mass = 1f;
         [SerializeField] float m_Drag;
         [SerializeField] float m_AngularDrag = 0.05f;
@@ -223,7 +219,7 @@ namespace UnityEngine
         [SerializeField] bool m_IsKinematic;
         Vector3 m_Acceleration, m_VelocityChange;
 
-        public Rigidbody() => s_All.Add(this);
+        public Rigidbody() => LiveComponents.s_Bodies.Add(this);
 
         public bool isKinematic
         {
@@ -354,9 +350,9 @@ namespace UnityEngine
         /// <summary>The colliders that take part now (enabled, active, on no body with collisions off), with their bounds.</summary>
         static Shape[] Shapes()
         {
-            Collider.s_All.RemoveAll(c => c.m_Destroyed);
+            LiveComponents.s_Colliders.RemoveAll(c => c.m_Destroyed);
             List<Shape> shapes = new List<Shape>();
-            foreach (Collider c in Collider.s_All)
+            foreach (Collider c in LiveComponents.s_Colliders)
             {
                 if (!c.Active) continue;
                 Rigidbody body = c.attachedRigidbody;
@@ -369,7 +365,7 @@ namespace UnityEngine
         /// <summary>The fixed step's physics: non-kinematic bodies move, then trigger enters and exits are sent.</summary>
         internal static void Step(float dt)
         {
-            Rigidbody.s_All.RemoveAll(b => b.m_Destroyed);
+            LiveComponents.s_Bodies.RemoveAll(b => b.m_Destroyed);
             Shape[] shapes = Shapes();
             Dictionary<Rigidbody, Shape> solids = new Dictionary<Rigidbody, Shape>();
             foreach (Shape shape in shapes)
@@ -378,7 +374,7 @@ namespace UnityEngine
                 Shape union = solids.TryGetValue(shape.Body, out Shape u) ? new Shape { Min = Vector3.Min(u.Min, shape.Min), Max = Vector3.Max(u.Max, shape.Max) } : shape;
                 solids[shape.Body] = union;
             }
-            foreach (Rigidbody body in Rigidbody.s_All.ToArray())
+            foreach (Rigidbody body in LiveComponents.s_Bodies.ToArray())
             {
                 if (body.m_Destroyed || body.isKinematic || !body.gameObject.activeInHierarchy) continue;
                 Shape own = solids.TryGetValue(body, out Shape found) ? found : new Shape { Min = Vector3.positiveInfinity, Max = Vector3.negativeInfinity };
@@ -434,8 +430,8 @@ namespace UnityEngine
         static IEnumerable<Collider> Queried(int layerMask, QueryTriggerInteraction q)
         {
             bool triggers = q == QueryTriggerInteraction.Collide || (q == QueryTriggerInteraction.UseGlobal && queriesHitTriggers);
-            Collider.s_All.RemoveAll(c => c.m_Destroyed);
-            return Collider.s_All.Where(c => c.Active && (layerMask & (1 << c.gameObject.layer)) != 0 && (triggers || !c.isTrigger)).ToArray();
+            LiveComponents.s_Colliders.RemoveAll(c => c.m_Destroyed);
+            return LiveComponents.s_Colliders.Where(c => c.Active && (layerMask & (1 << c.gameObject.layer)) != 0 && (triggers || !c.isTrigger)).ToArray();
         }
 
         static RaycastHit[] Cast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask, QueryTriggerInteraction q)
