@@ -145,6 +145,8 @@ namespace Host
                 ("PlayerProfileManagerInstaller", "PlayerProfileManagerInstaller", "{'_PlayerProfileManager': 'PlayerProfileManager'}"),
                 ("EnemiesInstaller", "EnemiesInstaller", null),
                 ("SeasonSummaryPresenter", "SeasonSummaryPresenter", null),
+                ("InfiniteWorldInstaller", "InfiniteWorldInstaller", null),
+                ("CrabSpawnerInstaller", "CrabSpawnerInstaller", null),
             },
             ["04-DutchHarbor"] = new[]
             {
@@ -154,16 +156,20 @@ namespace Host
                 ("EventSystem", "EventSystem", null),
                 ("Camera", "Camera", null),
                 ("SceneStateInstaller", "SceneStateInstaller", "{'_SceneStates': 'SceneStates'}"),
-                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['DutchHarborState', 'PauseState', 'TabletState']}"),
+                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['DutchHarborState', 'PauseState', 'MapState', 'TabletState']}"),
                 ("EnterDutchHarborState", "GameStateComponent", "{'GameState': 'DutchHarborState'}"),
                 ("EnterPauseState", "GameStateComponent", "{'GameState': 'PauseState'}"),
                 ("EnterTabletState", "GameStateComponent", "{'GameState': 'TabletState'}"),
                 ("SceneEvents", "SceneLoaderEventsHandler", "{'_OnSceneLoaded': ['EnterDutchHarborState.ChangeState']}"),
+                // Enabled before the UI controller, whose frame does not exist yet when the presenter hides the map.
+                ("WorldMapPresenter", "WorldMapPresenter", null),
                 ("HideUI", "HideUIComponent", null),
                 ("UserInterface", "UserInterfaceControllerDutchHarbour", "{'_UISettings': 'DutchHarborUI', '_HideUiComponent': 'HideUI',"
                     + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState'],"
-                    + " '_OnTabletVisible': ['EnterTabletState.ChangeState']}"),
+                    + " '_OnMapVisible': ['EnterMapState.ChangeState'], '_OnTabletVisible': ['EnterTabletState.ChangeState']}"),
                 ("PausePresenter", "PauseWindowPresenter", "{'_UIController': 'UserInterface'}"),
+                ("EnterMapState", "GameStateComponent", "{'GameState': 'MapState'}"),
+                ("FastTravelSystem", "FastTravelSystem", null),
                 ("Sky", "EnviroSkyMgr", null),
                 ("SkyTime", "EnviroSetTimeEvenHandler", null),
                 ("Ocean", "WaterProfileBlend", "{'_Weights': [1, 0, 0]}"),
@@ -203,20 +209,51 @@ namespace Host
                 ("EventSystem", "EventSystem", null),
                 ("Camera", "Camera", null),
                 ("SceneStateInstaller", "SceneStateInstaller", "{'_SceneStates': 'SceneStates'}"),
-                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['CharacterMovementState', 'PauseState', 'TabletState']}"),
+                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['CharacterMovementState', 'PauseState', 'VesselSteeringState', 'MapState', 'TabletState']}"),
                 ("EnterCharacterMovementState", "GameStateComponent", "{'GameState': 'CharacterMovementState'}"),
                 ("EnterPauseState", "GameStateComponent", "{'GameState': 'PauseState'}"),
                 ("EnterTabletState", "GameStateComponent", "{'GameState': 'TabletState'}"),
                 ("SceneEvents", "SceneLoaderEventsHandler", "{'_OnSceneLoaded': ['EnterCharacterMovementState.ChangeState']}"),
+                ("WorldMapPresenter", "WorldMapPresenter", null),
                 ("HideUI", "HideUIComponent", null),
                 ("UserInterface", "UserInterfaceControllerCrabVessel", "{'_UISettings': 'CrabVesselUI', '_HideUiComponent': 'HideUI',"
                     + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState'],"
-                    + " '_OnTabletVisible': ['EnterTabletState.ChangeState']}"),
+                    + " '_OnMapVisible': ['EnterMapState.ChangeState'], '_OnTabletVisible': ['EnterTabletState.ChangeState']}"),
                 ("PausePresenter", "PauseWindowPresenter", "{'_UIController': 'UserInterface'}"),
+                // The vessel: the player stands on the ship (the camera tilts under the character, the eye under the camera).
+                ("CameraManagerInstaller", "CameraManagerInstaller", "{'_CameraManagerEventHandler': 'CameraManagerEventHandler'}"),
+                ("Ship", "AdvancedShipController", "{'speedPerGear': 2.67, 'maxSpeed': 8, '$components': [{'$type': 'VesselComponent', '_Controller': 'Ship'}],"
+                    + " '$children': [{'$name': 'Player', '$type': 'UltimateCharacterLocomotion', '$position': [0, 2, 0], '$components': [{'$type': 'UltimateCharacterLocomotionHandler'},"
+                    + " {'$type': 'AnimatorMonitor'}, {'$type': 'CharacterFootEffects'}], '$children': [{'$name': 'PlayerCamera', '$type': 'CameraController', '$position': [0, 1.6, 0],"
+                    + " '$children': [{'$name': 'PlayerEye'}]}]}, {'$name': 'Deck', '$type': 'BoxCollider', 'm_Size': {'x': 10, 'y': 1, 'z': 40}, '$position': [0, 0.5, 0]}]}"),
+                ("InfiniteWorldInstaller", "InfiniteWorldInstaller", "{'_InfiniteWorldSettings': {'POITransform': 'Ship', 'WorldTransform': 'Ship', 'Size': 1024}}"),
+                ("CharacterControllerInstaller", "CharacterControllerInstaller", "{'_CharacterControllerSettings': {'CharacterTransform': 'Player', 'CharacterLocomotion': 'Player',"
+                    + " 'CharacterLocomotionHandler': 'Player', 'AnimatorMonitor': 'Player', 'CharacterFootEffects': 'Player', 'CameraController': 'PlayerCamera'}}"),
+                ("InteractionRayInstaller", "InteractionRayInstaller", null),
+                ("PlayerInteractionRayInstaller", "PlayerInteractionRayInstaller", "{'_PlayerInteractionRaySettings': {'RayDistance': 3, 'RayTransform': 'PlayerEye'}}"),
+                ("EnterSteeringState", "GameStateComponent", "{'GameState': 'VesselSteeringState'}"),
+                ("EnterMapState", "GameStateComponent", "{'GameState': 'MapState'}"),
+                ("BridgeEntrance", "BridgeEntrance", "{'OnEnterBridge': ['EnterSteeringState.ChangeState'], '$components': [{'$type': 'BridgeEntrancePresenter'}, {'$type': 'BoxCollider'}]}"),
+                ("VesselInputHandler", "VesselInputHandler", "{'OnExit': ['EnterCharacterMovementState.ChangeState']}"),
+                ("ThrusterLever", "ThrusterLever", "{'_MaxAngle': 60, '_LeverTransform': 'ThrusterLeverHandle', '_LeverAnimationSpeed': 0.3,"
+                    + " '$components': [{'$type': 'ThrusterLeverPresenter'}], '$children': [{'$name': 'ThrusterLeverHandle'}]}"),
+                ("RudderLever", "RudderLeverComponent", "{'_MaxAngle': 40, '_LeverTransform': 'RudderLeverHandle', '$children': [{'$name': 'RudderLeverHandle'}]}"),
+                ("FastTravelSystem", "FastTravelSystem", null),
                 ("Sky", "EnviroSkyMgr", null),
                 ("SkyTime", "EnviroSetTimeEvenHandler", null),
                 ("Ocean", "WaterProfileBlend", "{'_Weights': [1, 0, 0]}"),
                 ("Weather", "WeatherInitializer", "{'_WaterProfileBlend': 'Ocean', '_Mode': 0}"),
+                ("ObjectOrganizer", "ObjectOrganizerComponent", null),
+                ("CrabPotRuntimeGenerator", "CrabPotRuntimeGenerator", "{'_CrabPlacement': 'CrabPlacement'}"),
+                ("Coiler", "CoilerComponent", "{'_StartPullingLocation': 'CoilerStart', '_TargetPlace': 'CoilerTarget', '$children': [{'$name': 'CoilerStart', '$position': [6, 0.5, 2]}, {'$name': 'CoilerTarget', '$position': [6, 2, 0]}],"
+                    + " '$components': [{'$type': 'CoilerPresenter', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
+                ("Warehouse", "WarehouseDoorPresenter", "{'_AcceptableEquipmentTypes': 'WarehouseItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
+                ("Fridge", "FridgePresenter", "{'_AcceptableEquipmentTypes': 'FridgeItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
+                ("BuoyBasket", "BuoyBasketPresenter", "{'_AcceptableEquipmentTypes': 'BuoyBasketItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
+                ("SortingTable", "SortingTableComponent", null),
+                ("Grinder", "GrinderComponent", "{'$components': [{'$type': 'GrinderPresenter', '_ActionText': 'UseActionText', '_TakeBaitActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
+                ("ItemsRuntimeGeneratorInstaller", "ItemsRuntimeGeneratorInstaller", null),
+                ("CargoHold", "CargoHoldPresenter", "{'_ActionText': 'UseActionText', '_InteractableEquipmentTypes': [4, 1], '$components': [{'$type': 'BoxCollider'}]}"),
             },
         };
 

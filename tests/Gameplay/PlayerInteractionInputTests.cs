@@ -30,12 +30,19 @@ namespace Tests.Gameplay
             PhysicsQueries.Raycast = null;
             Timing.KillCoroutines();
             PlayerLoop.Shutdown();
+            // The game's database singleton is the program's for one run only.
+            UnityEngine.Object.DestroyImmediate(GameDatabase.Instance);
+            Stubs.Engine.Resources.Clear();
         }
 
         [Fact]
         public void ClickPicksUpTheLookedAtItemWhichFollowsTheHandUntilDropLetsItGo()
         {
             Scenes.CreateLoaded("Vessel");
+            HostInput.Reset();
+            Time.timeScale = 1f;
+            UnityEngine.Object.DestroyImmediate(GameDatabase.Instance);
+            Stubs.Engine.Resources.Clear();
             HostInput.DefineCategory(InputConstants.Category.Always, "Always");
             HostInput.DefineAction(InputConstants.Action.Click, "Click", InputConstants.Category.Always);
             HostInput.DefineAction(InputConstants.Action.Drop, "Drop", InputConstants.Category.Always);
