@@ -178,27 +178,13 @@ namespace Host
                 ("DebugInputInstaller", "DebugInputInstaller", null),
                 ("DutchHarborInteractionSystemInstaller", "DutchHarborInteractionSystemInstaller", "{'_InteractionSettings': {'RayCamera': 'Camera', 'RayDistance': 1000}}"),
                 ("CameraBrain", "CinemachineBrain", "{'m_DefaultBlend': {'m_Time': 0.5}}"),
-                ("Shop", "InteractableBuilding", "{'_BuildingName': 'Shop', '_DescriptionIcon': 'ShopIcon', '_CinemachineBrain': 'CameraBrain',"
-                    + " 'OnClickEvent': ['Shop.OpenShopWindow'], '$position': [0, 0, 100], '$children': [{'$name': 'ShopIcon', '$type': 'DescriptionIcon'}],"
-                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'ShopPresenter', 'OnShopClosedInteraction': ['Shop.ExitInteraction']}]}"),
-                ("GasStation", "InteractableBuilding", "{'_BuildingName': 'GasStation', '_DescriptionIcon': 'GasStationIcon', '_CinemachineBrain': 'CameraBrain',"
-                    + " 'OnClickEvent': ['GasStation.ShowGasStationWindow'], '$position': [20, 0, 100], '$children': [{'$name': 'GasStationIcon', '$type': 'DescriptionIcon'}],"
-                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'GasStationComponent', 'OnInteractionExit': ['GasStation.ExitInteraction']}]}"),
-                ("ProcessingFactory", "InteractableBuilding", "{'_BuildingName': 'ProcessingFactory', '_DescriptionIcon': 'ProcessingFactoryIcon', '_CinemachineBrain': 'CameraBrain',"
-                    + " 'OnClickEvent': ['ProcessingFactory.ShowProcessingFactoryWindow'], '$position': [40, 0, 100], '$children': [{'$name': 'ProcessingFactoryIcon', '$type': 'DescriptionIcon'}],"
-                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'ProcessingFactoryPresenter', 'OnInteractionExit': ['ProcessingFactory.ExitInteraction']}]}"),
-                ("FinesOffice", "InteractableBuilding", "{'_BuildingName': 'FinesOffice', '_DescriptionIcon': 'FinesOfficeIcon', '_CinemachineBrain': 'CameraBrain',"
-                    + " 'OnClickEvent': ['FinesOffice.ShowFinesOfficeWindow'], '$position': [60, 0, 100], '$children': [{'$name': 'FinesOfficeIcon', '$type': 'DescriptionIcon'}],"
-                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'FinesOfficePresenter', '_OnInteractionExit': ['FinesOffice.ExitInteraction']}]}"),
-                ("RecruitmentOffice", "InteractableBuilding", "{'_BuildingName': 'RecruitmentOffice', '_DescriptionIcon': 'RecruitmentOfficeIcon', '_CinemachineBrain': 'CameraBrain',"
-                    + " 'OnClickEvent': ['RecruitmentOffice.OpenWindow'], '$position': [80, 0, 100], '$children': [{'$name': 'RecruitmentOfficeIcon', '$type': 'DescriptionIcon'}],"
-                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'RecruitmentOfficePresenter', 'CrewmenClosedInteraction': ['RecruitmentOffice.ExitInteraction']}]}"),
-                ("Upgrades", "InteractableBuilding", "{'_BuildingName': 'Upgrades', '_DescriptionIcon': 'UpgradesIcon', '_CinemachineBrain': 'CameraBrain',"
-                    + " 'OnClickEvent': ['Upgrades.ShowUpgrades'], '$position': [100, 0, 100], '$children': [{'$name': 'UpgradesIcon', '$type': 'DescriptionIcon'}],"
-                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'UpgradesPresenter', 'OnInteractionExit': ['Upgrades.ExitInteraction']}]}"),
-                ("Skills", "InteractableBuilding", "{'_BuildingName': 'Skills', '_DescriptionIcon': 'SkillsIcon', '_CinemachineBrain': 'CameraBrain',"
-                    + " 'OnClickEvent': ['Skills.ShowSkills'], '$position': [120, 0, 100], '$children': [{'$name': 'SkillsIcon', '$type': 'DescriptionIcon'}],"
-                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'SkillsPresenter', 'OnInteractionExit': ['Skills.ExitInteraction']}]}"),
+                Building("Shop", "ShopPresenter", "OpenShopWindow", "OnShopClosedInteraction", 0),
+                Building("GasStation", "GasStationComponent", "ShowGasStationWindow", "OnInteractionExit", 20),
+                Building("ProcessingFactory", "ProcessingFactoryPresenter", "ShowProcessingFactoryWindow", "OnInteractionExit", 40),
+                Building("FinesOffice", "FinesOfficePresenter", "ShowFinesOfficeWindow", "_OnInteractionExit", 60),
+                Building("RecruitmentOffice", "RecruitmentOfficePresenter", "OpenWindow", "CrewmenClosedInteraction", 80),
+                Building("Upgrades", "UpgradesPresenter", "ShowUpgrades", "OnInteractionExit", 100),
+                Building("Skills", "SkillsPresenter", "ShowSkills", "OnInteractionExit", 120),
                 ("RestTime", "RestTimePresenter", null),
             },
             ["03-CrabVessel"] = new[]
@@ -256,6 +242,15 @@ namespace Host
                 ("CargoHold", "CargoHoldPresenter", "{'_ActionText': 'UseActionText', '_InteractableEquipmentTypes': [4, 1], '$components': [{'$type': 'BoxCollider'}]}"),
             },
         };
+
+        /// <summary>
+        /// A harbour building: its collider, the building that the pointer clicks, and its presenter, whose opener the
+        /// click calls and whose exit event unlocks the other buildings.
+        /// </summary>
+        private static (string, string, string) Building(string name, string presenter, string opener, string exitEvent, int x) =>
+            (name, "InteractableBuilding", $"{{'_BuildingName': '{name}', '_DescriptionIcon': '{name}Icon', '_CinemachineBrain': 'CameraBrain',"
+                + $" 'OnClickEvent': ['{name}.{opener}'], '$position': [{x}, 0, 100], '$children': [{{'$name': '{name}Icon', '$type': 'DescriptionIcon'}}],"
+                + $" '$components': [{{'$type': 'BoxCollider'}}, {{'$type': '{presenter}', '{exitEvent}': ['{name}.ExitInteraction']}}]}}");
 
         private static readonly Dictionary<string, Object> _Assets = new Dictionary<string, Object>();
         private static readonly List<Dictionary<string, GameObject>> _Prefabs = new List<Dictionary<string, GameObject>>();
