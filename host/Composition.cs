@@ -251,7 +251,7 @@ namespace Host
                 ("Fridge", "FridgePresenter", "{'_AcceptableEquipmentTypes': 'FridgeItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
                 ("BuoyBasket", "BuoyBasketPresenter", "{'_AcceptableEquipmentTypes': 'BuoyBasketItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
                 ("SortingTable", "SortingTableComponent", null),
-                ("Grinder", "GrinderComponent", "{'$components': [{'$type': 'GrinderPresenter', '_ActionText': 'UseActionText', '_TakeBaitActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
+                ("Grinder", "GrinderComponent", "{'$components': [{'$type': 'GrinderPresenter', '_ActionText': 'UseActionText', '_TakeBaitActionText': 'UseActionText', '_CantPutItHereNotification': 'CantPutThereNotification'}, {'$type': 'BoxCollider'}]}"),
                 ("ItemsRuntimeGeneratorInstaller", "ItemsRuntimeGeneratorInstaller", null),
                 ("CargoHold", "CargoHoldPresenter", "{'_ActionText': 'UseActionText', '_InteractableEquipmentTypes': [4, 1], '$components': [{'$type': 'BoxCollider'}]}"),
             },

@@ -76,6 +76,20 @@ namespace Tests.Host
         }
 
         [Fact]
+        public void AnItemTheGrinderDoesNotTakeShowsItsNotificationForItsDuration()
+        {
+            string text = HostGame.Run(ToVessel + "#probe\nwait 1\ntext NotificationPanel\nwait 4\nquit\n", _ =>
+            {
+                HostGame.Model<PlayerInteractionHand>().Grab((IPickableItem)HostGame.Model<ObjectFactory>().Create(new Sellaro.DeadliestCatch.Gameplay.Bait.Bait.State { Type = EntityType.HerringBait }));
+                Scene<GrinderPresenter>().OnUse(null);
+            });
+
+            Assert.Equal("  You can't put it there.\n", text.After("text NotificationPanel"));
+            string after = text.Substring(text.IndexOf("> wait 4", System.StringComparison.Ordinal));
+            Assert.Contains("[panel] NotificationPanel hidden", after);
+        }
+
+        [Fact]
         public void SortedCrabsGoToThePileTheirSexAndSizeCallFor()
         {
             int good = -1, bad = -1;
