@@ -37,7 +37,7 @@ namespace Tests.Host
                     : season.EndDateTime - TimeSpan.FromMinutes(vessel.Position.magnitude / vessel.MaximumSpeed.TotalMetersPerSecond / 60 + 30);
             });
 
-            Assert.Contains("  The season is ending\n  The season ends soon. Head back to Dutch Harbor to sell your catch before it closes.\n  One more moment\n  Back to port\n",
+            Assert.Contains("  The season is ending\n  The season ends soon. Head back to Dutch Harbor to sell your catch before it closes.\n  Back to port\n  One more moment\n",
                 text.After("text MessageBoxWindow"));
             string chosen = text.Substring(text.IndexOf("> click Back to port", StringComparison.Ordinal));
             Assert.Contains("[window] MessageBoxWindow closed", chosen);

@@ -158,9 +158,9 @@ namespace Sellaro.DeadliestCatch.GameData.Calendar
                 return;
             }
 
-            // Continue only dismisses and cancel sends the boat to port; the flag is also set at
+            // Continue sends the boat to port and cancel only dismisses; the flag is also set at
             // once so the popup cannot show twice.
-            DisplayWarning(SeasonEndWarningTerms.WarningType.OnShip, MarkAsRead, BackToPort);
+            DisplayWarning(SeasonEndWarningTerms.WarningType.OnShip, BackToPort, MarkAsRead);
             MarkAsRead();
         }
 
