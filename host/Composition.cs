@@ -230,6 +230,14 @@ namespace Host
                 ("Grinder", "GrinderComponent", "{'$components': [{'$type': 'GrinderPresenter', '_ActionText': 'UseActionText', '_TakeBaitActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
                 ("ItemsRuntimeGeneratorInstaller", "ItemsRuntimeGeneratorInstaller", null),
                 ("CargoHold", "CargoHoldPresenter", "{'_ActionText': 'UseActionText', '_InteractableEquipmentTypes': [4, 1], '$components': [{'$type': 'BoxCollider'}]}"),
+                ("Launcher", "LauncherComponent", "{'_Animator': 'Launcher', '_LaunchableHolder': 'LaunchableHolder', '_SafeCollider': 'LauncherSafeCollider', '$position': [0, 1, -8],"
+                    + " '$children': [{'$name': 'LaunchableHolder'}, {'$name': 'LauncherSafeCollider', '$type': 'BoxCollider', '$position': [0, 0, 3]}],"
+                    + " '$components': [{'$type': 'Animator', 'm_Controller': 'LauncherAnimator'}, {'$type': 'BoxCollider', 'm_IsTrigger': true}, {'$type': 'LauncherPresenter', '_ActionText': 'UseActionText', '_PutItemOnLauncherWithCrane': 'UseActionText'}]}"),
+                ("LauncherLever", "LauncherLeverPresenter", "{'_LeverTransform': 'LauncherLever', '_MaxAngle': 60, '_ActionText': 'UseActionText', '_LowerText': 'UseActionText', '_LauncherCraneObstacleDetector': 'LauncherLever',"
+                    + " '$position': [2, 1, -6], '$components': [{'$type': 'LauncherCraneObstacleDetector', '_Bounds': {'x': 2, 'y': 2, 'z': 2}}, {'$type': 'BoxCollider'}]}"),
+                ("LauncherThrowCrabsButton", "LauncherThrowCrabsButtonPresenter", "{'_ActionText': 'UseActionText', '$position': [-2, 1, -6], '$components': [{'$type': 'BoxCollider'}]}"),
+                ("LauncherCageHolder", "LauncherCageHolderPresenter", "{'_PossibleEquipmentTypes': {'$type': 'EntityTypeList'}, '_ActionText': 'UseActionText', '$position': [0, 1, -6], '$components': [{'$type': 'BoxCollider'}]}"),
+                ("SpillOutCrabsProcessInstaller", "SpillOutCrabsProcessInstaller", "{'_LauncherComponent': 'Launcher', '_SortingTableComponent': 'SortingTable'}"),
             },
         };
 

@@ -1,0 +1,99 @@
+using System.Linq;
+using Sellaro.DeadliestCatch.Gameplay;
+using Sellaro.DeadliestCatch.Gameplay.CrabPot;
+using Sellaro.DeadliestCatch.Gameplay.Equipment;
+using Sellaro.DeadliestCatch.Gameplay.Interaction;
+using Sellaro.DeadliestCatch.Gameplay.Services;
+using Sellaro.DeadliestCatch.Presenters;
+using Sellaro.DeadliestCatch.Structure;
+using Sellaro.DeadliestCatch.Systems;
+using Sellaro.DeadliestCatch.Systems.Entities;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Host
+{
+    /// <summary>
+    /// The pot jobs on the vessel: a probe moves a pot onto the launcher's ramp as the crane drops it, puts items in
+    /// the player's hand and uses the presenters as the input-to-use class does.
+    /// </summary>
+    public class PotJobTests
+    {
+        private const string ToVessel = "wait 10\nclick MainMenuWindowPresenter OnTutorialClicked\nwait 5\n";
+
+        private static T Scene<T>() where T : Object => Object.FindObjectsOfType<T>().Single();
+
+        private static T On<T>(CrabPot pot) where T : Component => ((Component)pot.Component).GetComponentInChildren<T>(true);
+
+        private static void OntoRamp(CrabPot pot)
+        {
+            var component = (Component)pot.Component;
+            component.transform.SetParent(null);
+            component.transform.position = Scene<LauncherComponent>().transform.position;
+        }
+
+        private static void Hold(EntityType type) =>
+            HostGame.Model<PlayerInteractionHand>().Grab((IPickableItem)HostGame.Model<ObjectFactory>().Create(type));
+
+        /// <summary>
+        /// The pot's ramp, door, bait and buoy steps, then the lever twice (to Up, which throws the pot), and twice down.
+        /// </summary>
+        internal const string Deploy = "#probe\nwait 1\n#probe\nwait 2\n#probe\nwait 2\n#probe\nwait 3\n#probe\nwait 10\n#probe\nwait 3\n#probe\nwait 3\n";
+
+        [Fact]
+        public void ABuoyedPotGoesIntoTheWaterAndOnTheMapAndOneWithoutIsFined()
+        {
+            CrabPot buoyed = null, bare = null;
+            int step = 0, fines = -1;
+            bool tracked = false, bareKept = true;
+            HostGame.Run(ToVessel + Deploy + Deploy + "#probe\nquit\n", _ =>
+            {
+                var pots = HostGame.Model<CrabPotSystem>();
+                if (step == 14)
+                {
+                    fines = HostGame.Model<IFinesService>().Violations.Sum(v => v.Value.Count);
+                    tracked = CrabPotTracker.Find(buoyed)?.Marker != null;
+                    bareKept = pots.All.Contains(bare);
+                    return;
+                }
+                CrabPot pot = step < 7 ? buoyed ??= pots.OnVessel[0] : bare ??= pots.OnVessel.First(p => p != buoyed);
+                switch (step++ % 7)
+                {
+                    case 0:
+                        OntoRamp(pot);
+                        break;
+                    case 1:
+                        Assert.Equal(CrabPot.WorldStateEnum.OnRamp, pot.WorldState);
+                        On<CrabPotDoorPresenter>(pot).OnUse(null);
+                        break;
+                    case 2:
+                        Assert.True(pot.DoorState == CrabPot.DoorStateEnum.Open, "step " + step);
+                        Hold(EntityType.HerringBait);
+                        On<CrabPotBaitHolderPresenter>(pot).OnUse(null);
+                        if (step < 7)
+                        {
+                            Hold(EntityType.Buoy);
+                            On<CrabPotBuoyHolderPresenter>(pot).OnUse(null);
+                        }
+                        On<CrabPotDoorPresenter>(pot).OnUse(null);
+                        break;
+                    case 3:
+                        Assert.Equal(CrabPot.DoorStateEnum.Closed, pot.DoorState);
+                        Scene<LauncherLeverPresenter>().OnUse(null);
+                        break;
+                    case 4:
+                        Scene<LauncherLeverPresenter>().OnUse(null);
+                        break;
+                    default:
+                        Scene<LauncherLeverPresenter>().OnAlternativeUse(null);
+                        break;
+                }
+            });
+
+            Assert.Equal(CrabPot.WorldStateEnum.InWater, buoyed.WorldState);
+            Assert.True(tracked);
+            Assert.False(bareKept);
+            Assert.Equal(1, fines);
+        }
+    }
+}
