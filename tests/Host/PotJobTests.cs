@@ -1,5 +1,7 @@
 using System.Linq;
+using Sellaro.DeadliestCatch.GameData.Settings;
 using Sellaro.DeadliestCatch.Gameplay;
+using Sellaro.DeadliestCatch.Gameplay.Crab;
 using Sellaro.DeadliestCatch.Gameplay.CrabPot;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
 using Sellaro.DeadliestCatch.Gameplay.Interaction;
@@ -40,6 +42,44 @@ namespace Tests.Host
         /// </summary>
         internal const string Deploy = "#probe\nwait 1\n#probe\nwait 2\n#probe\nwait 2\n#probe\nwait 3\n#probe\nwait 10\n#probe\nwait 3\n#probe\nwait 3\n";
 
+        /// <summary>
+        /// Step (0 to 6) of deploying the pot: with a buoy, or without one.
+        /// </summary>
+        private static void DeployStep(CrabPot pot, int step, bool buoy)
+        {
+            switch (step)
+            {
+                case 0:
+                    OntoRamp(pot);
+                    break;
+                case 1:
+                    Assert.Equal(CrabPot.WorldStateEnum.OnRamp, pot.WorldState);
+                    On<CrabPotDoorPresenter>(pot).OnUse(null);
+                    break;
+                case 2:
+                    Assert.Equal(CrabPot.DoorStateEnum.Open, pot.DoorState);
+                    Hold(EntityType.HerringBait);
+                    On<CrabPotBaitHolderPresenter>(pot).OnUse(null);
+                    if (buoy)
+                    {
+                        Hold(EntityType.Buoy);
+                        On<CrabPotBuoyHolderPresenter>(pot).OnUse(null);
+                    }
+                    On<CrabPotDoorPresenter>(pot).OnUse(null);
+                    break;
+                case 3:
+                    Assert.Equal(CrabPot.DoorStateEnum.Closed, pot.DoorState);
+                    Scene<LauncherLeverPresenter>().OnUse(null);
+                    break;
+                case 4:
+                    Scene<LauncherLeverPresenter>().OnUse(null);
+                    break;
+                default:
+                    Scene<LauncherLeverPresenter>().OnAlternativeUse(null);
+                    break;
+            }
+        }
+
         [Fact]
         public void ABuoyedPotGoesIntoTheWaterAndOnTheMapAndOneWithoutIsFined()
         {
@@ -57,43 +97,37 @@ namespace Tests.Host
                     return;
                 }
                 CrabPot pot = step < 7 ? buoyed ??= pots.OnVessel[0] : bare ??= pots.OnVessel.First(p => p != buoyed);
-                switch (step++ % 7)
-                {
-                    case 0:
-                        OntoRamp(pot);
-                        break;
-                    case 1:
-                        Assert.Equal(CrabPot.WorldStateEnum.OnRamp, pot.WorldState);
-                        On<CrabPotDoorPresenter>(pot).OnUse(null);
-                        break;
-                    case 2:
-                        Assert.True(pot.DoorState == CrabPot.DoorStateEnum.Open, "step " + step);
-                        Hold(EntityType.HerringBait);
-                        On<CrabPotBaitHolderPresenter>(pot).OnUse(null);
-                        if (step < 7)
-                        {
-                            Hold(EntityType.Buoy);
-                            On<CrabPotBuoyHolderPresenter>(pot).OnUse(null);
-                        }
-                        On<CrabPotDoorPresenter>(pot).OnUse(null);
-                        break;
-                    case 3:
-                        Assert.Equal(CrabPot.DoorStateEnum.Closed, pot.DoorState);
-                        Scene<LauncherLeverPresenter>().OnUse(null);
-                        break;
-                    case 4:
-                        Scene<LauncherLeverPresenter>().OnUse(null);
-                        break;
-                    default:
-                        Scene<LauncherLeverPresenter>().OnAlternativeUse(null);
-                        break;
-                }
+                DeployStep(pot, step % 7, step++ < 7);
             });
 
             Assert.Equal(CrabPot.WorldStateEnum.InWater, buoyed.WorldState);
             Assert.True(tracked);
             Assert.False(bareKept);
             Assert.Equal(1, fines);
+        }
+
+        [Fact]
+        public void ASoakingPotCatchesCrabsWithGameTimeUpToItsMaximum()
+        {
+            CrabPot pot = null;
+            int step = 0;
+            var counts = new System.Collections.Generic.List<int>();
+            HostGame.Run(ToVessel + Deploy + "#probe\nwait 240\n#probe\nquit\n", _ =>
+            {
+                pot ??= HostGame.Model<CrabPotSystem>().OnVessel[0];
+                // The player's gameplay setting: a game hour in one real minute.
+                HostGame.Model<GameSettings>().GameplaySettings.GameHourInRealMinutes.Value = 1;
+                if (step < 7)
+                {
+                    DeployStep(pot, step++, true);
+                    return;
+                }
+                Assert.Equal(CrabPot.WorldStateEnum.InWater, pot.WorldState);
+                counts.Add(pot.Crabs.Count);
+            });
+
+            Assert.Equal(2, counts.Count);
+            Assert.InRange(counts[1], counts[0] + 1, ((ICrabPot)pot).MaxCrabAmount);
         }
     }
 }
