@@ -3,6 +3,7 @@ using Sellaro.DeadliestCatch.GameData.Settings;
 using Sellaro.DeadliestCatch.Gameplay;
 using Sellaro.DeadliestCatch.Gameplay.Crab;
 using Sellaro.DeadliestCatch.Gameplay.CrabPot;
+using Sellaro.DeadliestCatch.Gameplay.CrabsSorting;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
 using Sellaro.DeadliestCatch.Gameplay.Interaction;
 using Sellaro.DeadliestCatch.Gameplay.Services;
@@ -128,6 +129,50 @@ namespace Tests.Host
 
             Assert.Equal(2, counts.Count);
             Assert.InRange(counts[1], counts[0] + 1, ((ICrabPot)pot).MaxCrabAmount);
+        }
+    
+
+        [Fact]
+        public void ASpilledPotsCrabsAreOnTheOpenTableAndThePotIsEmpty()
+        {
+            CrabPot pot = null;
+            int step = 0, onTable = -1, inPot = -1;
+            HostGame.Run(ToVessel + Deploy.Substring(0, Deploy.Length - 14) + "#probe\nwait 1\n#probe\nwait 3\n#probe\nwait 3\n#probe\nquit\n", _ =>
+            {
+                pot ??= HostGame.Model<CrabPotSystem>().OnVessel[0];
+                if (step < 6)
+                {
+                    DeployStep(pot, step++, true);
+                    return;
+                }
+                switch (step++)
+                {
+                    case 6:
+                        // The launched pot comes back as the coiler brings it: its catch in the cage, then set on the
+                        // ramp, which is at its middle.
+                        for (var i = 0; i < 3; i++)
+                        {
+                            ((ICrabPot)pot).AddCrab(HostGame.Model<CrabGenerator>().CreateCrab(true, true));
+                        }
+                        ((ICoilerAttachable)pot).Attach();
+                        ((ICoilerAttachable)pot).Detach();
+                        OntoRamp(pot);
+                        break;
+                    case 7:
+                        On<CrabPotDoorPresenter>(pot).OnUse(null);
+                        Scene<SortingTableComponent>().Open();
+                        break;
+                    case 8:
+                        Scene<LauncherThrowCrabsButtonPresenter>().OnUse(null);
+                        break;
+                    default:
+                        onTable = HostGame.Model<SortingTable>().MainPlusTablePileCrabAmount;
+                        inPot = pot.Crabs.Count;
+                        break;
+                }
+            });
+
+            Assert.Equal((3, 0), (onTable, inPot));
         }
     }
 }
