@@ -221,7 +221,7 @@ namespace Host
                 ("Weather", "WeatherInitializer", "{'_WaterProfileBlend': 'Ocean', '_Mode': 0}"),
                 ("ObjectOrganizer", "ObjectOrganizerComponent", null),
                 ("CrabPotRuntimeGenerator", "CrabPotRuntimeGenerator", "{'_CrabPlacement': 'CrabPlacement'}"),
-                ("Coiler", "CoilerComponent", "{'_StartPullingLocation': 'CoilerStart', '_TargetPlace': 'CoilerTarget', '$children': [{'$name': 'CoilerStart', '$position': [6, 0.5, 2]}, {'$name': 'CoilerTarget', '$position': [6, 2, 0]}],"
+                ("Coiler", "CoilerComponent", "{'_StartPullingLocation': 'CoilerStart', '_TargetPlace': 'CoilerTarget', '$children': [{'$name': 'CoilerStart', '$position': [6, 0.5, 2]}, {'$name': 'CoilerTarget', '$position': [6, 2, 0]}, {'$name': 'CoilerRope', '$type': 'SkinnedMeshRenderer', 'm_Materials': ['CoilerRopeMaterial']}], '_RopeMeshRenderer': 'CoilerRope',"
                     + " '$components': [{'$type': 'CoilerPresenter', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
                 ("Warehouse", "WarehouseDoorPresenter", "{'_AcceptableEquipmentTypes': 'WarehouseItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
                 ("Fridge", "FridgePresenter", "{'_AcceptableEquipmentTypes': 'FridgeItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),

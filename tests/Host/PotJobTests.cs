@@ -167,6 +167,8 @@ namespace Tests.Host
                         break;
                     default:
                         onTable = HostGame.Model<SortingTable>().MainPlusTablePileCrabAmount;
+                        // Opening the soaked pot on the launcher rolled the bottle message's chance.
+                        Assert.False(pot.WasInWater);
                         inPot = pot.Crabs.Count;
                         break;
                 }

@@ -7,7 +7,7 @@ namespace UnityEngine
 {
     public class Renderer : Component
     {
-        Material[] m_Materials = new Material[0];
+        [SerializeField] Material[] m_Materials = new Material[0];
 
         public bool enabled { get; set; } = true;
         public bool isVisible => false;
