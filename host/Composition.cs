@@ -156,16 +156,20 @@ namespace Host
                 ("EventSystem", "EventSystem", null),
                 ("Camera", "Camera", null),
                 ("SceneStateInstaller", "SceneStateInstaller", "{'_SceneStates': 'SceneStates'}"),
-                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['DutchHarborState', 'PauseState', 'TabletState']}"),
+                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['DutchHarborState', 'PauseState', 'MapState', 'TabletState']}"),
                 ("EnterDutchHarborState", "GameStateComponent", "{'GameState': 'DutchHarborState'}"),
                 ("EnterPauseState", "GameStateComponent", "{'GameState': 'PauseState'}"),
                 ("EnterTabletState", "GameStateComponent", "{'GameState': 'TabletState'}"),
                 ("SceneEvents", "SceneLoaderEventsHandler", "{'_OnSceneLoaded': ['EnterDutchHarborState.ChangeState']}"),
+                // Enabled before the UI controller, whose frame does not exist yet when the presenter hides the map.
+                ("WorldMapPresenter", "WorldMapPresenter", null),
                 ("HideUI", "HideUIComponent", null),
                 ("UserInterface", "UserInterfaceControllerDutchHarbour", "{'_UISettings': 'DutchHarborUI', '_HideUiComponent': 'HideUI',"
                     + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState'],"
-                    + " '_OnTabletVisible': ['EnterTabletState.ChangeState']}"),
+                    + " '_OnMapVisible': ['EnterMapState.ChangeState'], '_OnTabletVisible': ['EnterTabletState.ChangeState']}"),
                 ("PausePresenter", "PauseWindowPresenter", "{'_UIController': 'UserInterface'}"),
+                ("EnterMapState", "GameStateComponent", "{'GameState': 'MapState'}"),
+                ("FastTravelSystem", "FastTravelSystem", null),
                 ("Sky", "EnviroSkyMgr", null),
                 ("SkyTime", "EnviroSetTimeEvenHandler", null),
                 ("Ocean", "WaterProfileBlend", "{'_Weights': [1, 0, 0]}"),
@@ -174,27 +178,13 @@ namespace Host
                 ("DebugInputInstaller", "DebugInputInstaller", null),
                 ("DutchHarborInteractionSystemInstaller", "DutchHarborInteractionSystemInstaller", "{'_InteractionSettings': {'RayCamera': 'Camera', 'RayDistance': 1000}}"),
                 ("CameraBrain", "CinemachineBrain", "{'m_DefaultBlend': {'m_Time': 0.5}}"),
-                ("Shop", "InteractableBuilding", "{'_BuildingName': 'Shop', '_DescriptionIcon': 'ShopIcon', '_CinemachineBrain': 'CameraBrain',"
-                    + " 'OnClickEvent': ['Shop.OpenShopWindow'], '$position': [0, 0, 100], '$children': [{'$name': 'ShopIcon', '$type': 'DescriptionIcon'}],"
-                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'ShopPresenter', 'OnShopClosedInteraction': ['Shop.ExitInteraction']}]}"),
-                ("GasStation", "InteractableBuilding", "{'_BuildingName': 'GasStation', '_DescriptionIcon': 'GasStationIcon', '_CinemachineBrain': 'CameraBrain',"
-                    + " 'OnClickEvent': ['GasStation.ShowGasStationWindow'], '$position': [20, 0, 100], '$children': [{'$name': 'GasStationIcon', '$type': 'DescriptionIcon'}],"
-                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'GasStationComponent', 'OnInteractionExit': ['GasStation.ExitInteraction']}]}"),
-                ("ProcessingFactory", "InteractableBuilding", "{'_BuildingName': 'ProcessingFactory', '_DescriptionIcon': 'ProcessingFactoryIcon', '_CinemachineBrain': 'CameraBrain',"
-                    + " 'OnClickEvent': ['ProcessingFactory.ShowProcessingFactoryWindow'], '$position': [40, 0, 100], '$children': [{'$name': 'ProcessingFactoryIcon', '$type': 'DescriptionIcon'}],"
-                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'ProcessingFactoryPresenter', 'OnInteractionExit': ['ProcessingFactory.ExitInteraction']}]}"),
-                ("FinesOffice", "InteractableBuilding", "{'_BuildingName': 'FinesOffice', '_DescriptionIcon': 'FinesOfficeIcon', '_CinemachineBrain': 'CameraBrain',"
-                    + " 'OnClickEvent': ['FinesOffice.ShowFinesOfficeWindow'], '$position': [60, 0, 100], '$children': [{'$name': 'FinesOfficeIcon', '$type': 'DescriptionIcon'}],"
-                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'FinesOfficePresenter', '_OnInteractionExit': ['FinesOffice.ExitInteraction']}]}"),
-                ("RecruitmentOffice", "InteractableBuilding", "{'_BuildingName': 'RecruitmentOffice', '_DescriptionIcon': 'RecruitmentOfficeIcon', '_CinemachineBrain': 'CameraBrain',"
-                    + " 'OnClickEvent': ['RecruitmentOffice.OpenWindow'], '$position': [80, 0, 100], '$children': [{'$name': 'RecruitmentOfficeIcon', '$type': 'DescriptionIcon'}],"
-                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'RecruitmentOfficePresenter', 'CrewmenClosedInteraction': ['RecruitmentOffice.ExitInteraction']}]}"),
-                ("Upgrades", "InteractableBuilding", "{'_BuildingName': 'Upgrades', '_DescriptionIcon': 'UpgradesIcon', '_CinemachineBrain': 'CameraBrain',"
-                    + " 'OnClickEvent': ['Upgrades.ShowUpgrades'], '$position': [100, 0, 100], '$children': [{'$name': 'UpgradesIcon', '$type': 'DescriptionIcon'}],"
-                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'UpgradesPresenter', 'OnInteractionExit': ['Upgrades.ExitInteraction']}]}"),
-                ("Skills", "InteractableBuilding", "{'_BuildingName': 'Skills', '_DescriptionIcon': 'SkillsIcon', '_CinemachineBrain': 'CameraBrain',"
-                    + " 'OnClickEvent': ['Skills.ShowSkills'], '$position': [120, 0, 100], '$children': [{'$name': 'SkillsIcon', '$type': 'DescriptionIcon'}],"
-                    + " '$components': [{'$type': 'BoxCollider'}, {'$type': 'SkillsPresenter', 'OnInteractionExit': ['Skills.ExitInteraction']}]}"),
+                Building("Shop", "ShopPresenter", "OpenShopWindow", "OnShopClosedInteraction", 0),
+                Building("GasStation", "GasStationComponent", "ShowGasStationWindow", "OnInteractionExit", 20),
+                Building("ProcessingFactory", "ProcessingFactoryPresenter", "ShowProcessingFactoryWindow", "OnInteractionExit", 40),
+                Building("FinesOffice", "FinesOfficePresenter", "ShowFinesOfficeWindow", "_OnInteractionExit", 60),
+                Building("RecruitmentOffice", "RecruitmentOfficePresenter", "OpenWindow", "CrewmenClosedInteraction", 80),
+                Building("Upgrades", "UpgradesPresenter", "ShowUpgrades", "OnInteractionExit", 100),
+                Building("Skills", "SkillsPresenter", "ShowSkills", "OnInteractionExit", 120),
                 ("RestTime", "RestTimePresenter", null),
             },
             ["03-CrabVessel"] = new[]
@@ -205,16 +195,36 @@ namespace Host
                 ("EventSystem", "EventSystem", null),
                 ("Camera", "Camera", null),
                 ("SceneStateInstaller", "SceneStateInstaller", "{'_SceneStates': 'SceneStates'}"),
-                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['CharacterMovementState', 'PauseState', 'TabletState']}"),
+                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['CharacterMovementState', 'PauseState', 'VesselSteeringState', 'MapState', 'TabletState']}"),
                 ("EnterCharacterMovementState", "GameStateComponent", "{'GameState': 'CharacterMovementState'}"),
                 ("EnterPauseState", "GameStateComponent", "{'GameState': 'PauseState'}"),
                 ("EnterTabletState", "GameStateComponent", "{'GameState': 'TabletState'}"),
                 ("SceneEvents", "SceneLoaderEventsHandler", "{'_OnSceneLoaded': ['EnterCharacterMovementState.ChangeState']}"),
+                ("WorldMapPresenter", "WorldMapPresenter", null),
                 ("HideUI", "HideUIComponent", null),
                 ("UserInterface", "UserInterfaceControllerCrabVessel", "{'_UISettings': 'CrabVesselUI', '_HideUiComponent': 'HideUI',"
                     + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState'],"
-                    + " '_OnTabletVisible': ['EnterTabletState.ChangeState']}"),
+                    + " '_OnMapVisible': ['EnterMapState.ChangeState'], '_OnTabletVisible': ['EnterTabletState.ChangeState']}"),
                 ("PausePresenter", "PauseWindowPresenter", "{'_UIController': 'UserInterface'}"),
+                // The vessel: the player stands on the ship (the camera tilts under the character, the eye under the camera).
+                ("CameraManagerInstaller", "CameraManagerInstaller", "{'_CameraManagerEventHandler': 'CameraManagerEventHandler'}"),
+                ("Ship", "AdvancedShipController", "{'speedPerGear': 2.67, 'maxSpeed': 8, '$components': [{'$type': 'VesselComponent', '_Controller': 'Ship'}],"
+                    + " '$children': [{'$name': 'Player', '$type': 'UltimateCharacterLocomotion', '$position': [0, 2, 0], '$components': [{'$type': 'UltimateCharacterLocomotionHandler'},"
+                    + " {'$type': 'AnimatorMonitor'}, {'$type': 'CharacterFootEffects'}], '$children': [{'$name': 'PlayerCamera', '$type': 'CameraController', '$position': [0, 1.6, 0],"
+                    + " '$children': [{'$name': 'PlayerEye'}]}]}, {'$name': 'Deck', '$type': 'BoxCollider', 'm_Size': {'x': 10, 'y': 1, 'z': 40}, '$position': [0, 0.5, 0]}]}"),
+                ("InfiniteWorldInstaller", "InfiniteWorldInstaller", "{'_InfiniteWorldSettings': {'POITransform': 'Ship', 'WorldTransform': 'Ship', 'Size': 1024}}"),
+                ("CharacterControllerInstaller", "CharacterControllerInstaller", "{'_CharacterControllerSettings': {'CharacterTransform': 'Player', 'CharacterLocomotion': 'Player',"
+                    + " 'CharacterLocomotionHandler': 'Player', 'AnimatorMonitor': 'Player', 'CharacterFootEffects': 'Player', 'CameraController': 'PlayerCamera'}}"),
+                ("InteractionRayInstaller", "InteractionRayInstaller", null),
+                ("PlayerInteractionRayInstaller", "PlayerInteractionRayInstaller", "{'_PlayerInteractionRaySettings': {'RayDistance': 3, 'RayTransform': 'PlayerEye'}}"),
+                ("EnterSteeringState", "GameStateComponent", "{'GameState': 'VesselSteeringState'}"),
+                ("EnterMapState", "GameStateComponent", "{'GameState': 'MapState'}"),
+                ("BridgeEntrance", "BridgeEntrance", "{'OnEnterBridge': ['EnterSteeringState.ChangeState'], '$components': [{'$type': 'BridgeEntrancePresenter'}, {'$type': 'BoxCollider'}]}"),
+                ("VesselInputHandler", "VesselInputHandler", "{'OnExit': ['EnterCharacterMovementState.ChangeState']}"),
+                ("ThrusterLever", "ThrusterLever", "{'_MaxAngle': 60, '_LeverTransform': 'ThrusterLeverHandle', '_LeverAnimationSpeed': 0.3,"
+                    + " '$components': [{'$type': 'ThrusterLeverPresenter'}], '$children': [{'$name': 'ThrusterLeverHandle'}]}"),
+                ("RudderLever", "RudderLeverComponent", "{'_MaxAngle': 40, '_LeverTransform': 'RudderLeverHandle', '$children': [{'$name': 'RudderLeverHandle'}]}"),
+                ("FastTravelSystem", "FastTravelSystem", null),
                 ("Sky", "EnviroSkyMgr", null),
                 ("SkyTime", "EnviroSetTimeEvenHandler", null),
                 ("Ocean", "WaterProfileBlend", "{'_Weights': [1, 0, 0]}"),
@@ -240,6 +250,15 @@ namespace Host
                 ("SpillOutCrabsProcessInstaller", "SpillOutCrabsProcessInstaller", "{'_LauncherComponent': 'Launcher', '_SortingTableComponent': 'SortingTable'}"),
             },
         };
+
+        /// <summary>
+        /// A harbour building: its collider, the building that the pointer clicks, and its presenter, whose opener the
+        /// click calls and whose exit event unlocks the other buildings.
+        /// </summary>
+        private static (string, string, string) Building(string name, string presenter, string opener, string exitEvent, int x) =>
+            (name, "InteractableBuilding", $"{{'_BuildingName': '{name}', '_DescriptionIcon': '{name}Icon', '_CinemachineBrain': 'CameraBrain',"
+                + $" 'OnClickEvent': ['{name}.{opener}'], '$position': [{x}, 0, 100], '$children': [{{'$name': '{name}Icon', '$type': 'DescriptionIcon'}}],"
+                + $" '$components': [{{'$type': 'BoxCollider'}}, {{'$type': '{presenter}', '{exitEvent}': ['{name}.ExitInteraction']}}]}}");
 
         private static readonly Dictionary<string, Object> _Assets = new Dictionary<string, Object>();
         private static readonly List<Dictionary<string, GameObject>> _Prefabs = new List<Dictionary<string, GameObject>>();
