@@ -240,7 +240,7 @@ namespace Host
                 ("Grinder", "GrinderComponent", "{'$components': [{'$type': 'GrinderPresenter', '_ActionText': 'UseActionText', '_TakeBaitActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
                 ("ItemsRuntimeGeneratorInstaller", "ItemsRuntimeGeneratorInstaller", null),
                 ("CargoHold", "CargoHoldPresenter", "{'_ActionText': 'UseActionText', '_InteractableEquipmentTypes': [4, 1], '$components': [{'$type': 'BoxCollider'}]}"),
-                ("Launcher", "LauncherComponent", "{'_Animator': 'Launcher', '_LaunchableHolder': 'LaunchableHolder', '_SafeCollider': 'LauncherSafeCollider', '$position': [0, 1, -8],"
+                ("Launcher", "LauncherComponent", "{'_Animator': 'Launcher', '_LaunchableHolder': 'LaunchableHolder', '_SafeCollider': 'LauncherSafeCollider', '$position': [6, 1, -8],"
                     + " '$children': [{'$name': 'LaunchableHolder'}, {'$name': 'LauncherSafeCollider', '$type': 'BoxCollider', '$position': [0, 0, 3]}],"
                     + " '$components': [{'$type': 'Animator', 'm_Controller': 'LauncherAnimator'}, {'$type': 'BoxCollider', 'm_IsTrigger': true}, {'$type': 'LauncherPresenter', '_ActionText': 'UseActionText', '_PutItemOnLauncherWithCrane': 'UseActionText'}]}"),
                 ("LauncherLever", "LauncherLeverPresenter", "{'_LeverTransform': 'LauncherLever', '_MaxAngle': 60, '_ActionText': 'UseActionText', '_LowerText': 'UseActionText', '_LauncherCraneObstacleDetector': 'LauncherLever',"

@@ -30,9 +30,7 @@ namespace Tests.Host
 
         private static void OntoRamp(CrabPot pot)
         {
-            var component = (Component)pot.Component;
-            component.transform.SetParent(null);
-            component.transform.position = Scene<LauncherComponent>().transform.position;
+            ((Component)pot.Component).transform.position = Scene<LauncherComponent>().transform.position;
         }
 
         private static void Hold(EntityType type) =>
