@@ -1,0 +1,178 @@
+using System.Linq;
+using Sellaro.DeadliestCatch.GameData.Settings;
+using Sellaro.DeadliestCatch.Gameplay;
+using Sellaro.DeadliestCatch.Gameplay.Crab;
+using Sellaro.DeadliestCatch.Gameplay.CrabPot;
+using Sellaro.DeadliestCatch.Gameplay.CrabsSorting;
+using Sellaro.DeadliestCatch.Gameplay.Equipment;
+using Sellaro.DeadliestCatch.Gameplay.Interaction;
+using Sellaro.DeadliestCatch.Gameplay.Services;
+using Sellaro.DeadliestCatch.Presenters;
+using Sellaro.DeadliestCatch.Structure;
+using Sellaro.DeadliestCatch.Systems;
+using Sellaro.DeadliestCatch.Systems.Entities;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Host
+{
+    /// <summary>
+    /// The pot jobs on the vessel: a probe moves a pot onto the launcher's ramp as the crane drops it, puts items in
+    /// the player's hand and uses the presenters as the input-to-use class does.
+    /// </summary>
+    public class PotJobTests
+    {
+        private const string ToVessel = "wait 10\nclick MainMenuWindowPresenter OnTutorialClicked\nwait 5\n";
+
+        private static T Scene<T>() where T : Object => Object.FindObjectsOfType<T>().Single();
+
+        private static T On<T>(CrabPot pot) where T : Component => ((Component)pot.Component).GetComponentInChildren<T>(true);
+
+        private static void OntoRamp(CrabPot pot)
+        {
+            ((Component)pot.Component).transform.position = Scene<LauncherComponent>().transform.position;
+        }
+
+        private static void Hold(EntityType type) =>
+            HostGame.Model<PlayerInteractionHand>().Grab((IPickableItem)HostGame.Model<ObjectFactory>().Create(type));
+
+        /// <summary>
+        /// The pot's ramp, door, bait and buoy steps, then the lever twice (to Up, which throws the pot), and twice down.
+        /// </summary>
+        internal const string Deploy = "#probe\nwait 1\n#probe\nwait 2\n#probe\nwait 2\n#probe\nwait 3\n#probe\nwait 10\n#probe\nwait 3\n#probe\nwait 3\n";
+
+        /// <summary>
+        /// Step (0 to 6) of deploying the pot: with a buoy, or without one.
+        /// </summary>
+        private static void DeployStep(CrabPot pot, int step, bool buoy)
+        {
+            switch (step)
+            {
+                case 0:
+                    OntoRamp(pot);
+                    break;
+                case 1:
+                    Assert.Equal(CrabPot.WorldStateEnum.OnRamp, pot.WorldState);
+                    On<CrabPotDoorPresenter>(pot).OnUse(null);
+                    break;
+                case 2:
+                    Assert.Equal(CrabPot.DoorStateEnum.Open, pot.DoorState);
+                    Hold(EntityType.HerringBait);
+                    On<CrabPotBaitHolderPresenter>(pot).OnUse(null);
+                    if (buoy)
+                    {
+                        Hold(EntityType.Buoy);
+                        On<CrabPotBuoyHolderPresenter>(pot).OnUse(null);
+                    }
+                    On<CrabPotDoorPresenter>(pot).OnUse(null);
+                    break;
+                case 3:
+                    Assert.Equal(CrabPot.DoorStateEnum.Closed, pot.DoorState);
+                    Scene<LauncherLeverPresenter>().OnUse(null);
+                    break;
+                case 4:
+                    Scene<LauncherLeverPresenter>().OnUse(null);
+                    break;
+                default:
+                    Scene<LauncherLeverPresenter>().OnAlternativeUse(null);
+                    break;
+            }
+        }
+
+        [Fact]
+        public void ABuoyedPotGoesIntoTheWaterAndOnTheMapAndOneWithoutIsFined()
+        {
+            CrabPot buoyed = null, bare = null;
+            int step = 0, fines = -1;
+            bool tracked = false, bareKept = true;
+            HostGame.Run(ToVessel + Deploy + Deploy + "#probe\nquit\n", _ =>
+            {
+                var pots = HostGame.Model<CrabPotSystem>();
+                if (step == 14)
+                {
+                    fines = HostGame.Model<IFinesService>().Violations.Sum(v => v.Value.Count);
+                    tracked = CrabPotTracker.Find(buoyed)?.Marker != null;
+                    bareKept = pots.All.Contains(bare);
+                    return;
+                }
+                CrabPot pot = step < 7 ? buoyed ??= pots.OnVessel[0] : bare ??= pots.OnVessel.First(p => p != buoyed);
+                DeployStep(pot, step % 7, step++ < 7);
+            });
+
+            Assert.Equal(CrabPot.WorldStateEnum.InWater, buoyed.WorldState);
+            Assert.True(tracked);
+            Assert.False(bareKept);
+            Assert.Equal(1, fines);
+        }
+
+        [Fact]
+        public void ASoakingPotCatchesCrabsWithGameTimeUpToItsMaximum()
+        {
+            CrabPot pot = null;
+            int step = 0;
+            var counts = new System.Collections.Generic.List<int>();
+            HostGame.Run(ToVessel + Deploy + "#probe\nwait 240\n#probe\nquit\n", _ =>
+            {
+                pot ??= HostGame.Model<CrabPotSystem>().OnVessel[0];
+                // The player's gameplay setting: a game hour in one real minute.
+                HostGame.Model<GameSettings>().GameplaySettings.GameHourInRealMinutes.Value = 1;
+                if (step < 7)
+                {
+                    DeployStep(pot, step++, true);
+                    return;
+                }
+                Assert.Equal(CrabPot.WorldStateEnum.InWater, pot.WorldState);
+                counts.Add(pot.Crabs.Count);
+            });
+
+            Assert.Equal(2, counts.Count);
+            Assert.InRange(counts[1], counts[0] + 1, ((ICrabPot)pot).MaxCrabAmount);
+        }
+    
+
+        [Fact]
+        public void ASpilledPotsCrabsAreOnTheOpenTableAndThePotIsEmpty()
+        {
+            CrabPot pot = null;
+            int step = 0, onTable = -1, inPot = -1;
+            HostGame.Run(ToVessel + Deploy.Substring(0, Deploy.Length - 14) + "#probe\nwait 1\n#probe\nwait 3\n#probe\nwait 3\n#probe\nquit\n", _ =>
+            {
+                pot ??= HostGame.Model<CrabPotSystem>().OnVessel[0];
+                if (step < 6)
+                {
+                    DeployStep(pot, step++, true);
+                    return;
+                }
+                switch (step++)
+                {
+                    case 6:
+                        // The launched pot comes back as the coiler brings it: its catch in the cage, then set on the
+                        // ramp, which is at its middle.
+                        for (var i = 0; i < 3; i++)
+                        {
+                            ((ICrabPot)pot).AddCrab(HostGame.Model<CrabGenerator>().CreateCrab(true, true));
+                        }
+                        ((ICoilerAttachable)pot).Attach();
+                        ((ICoilerAttachable)pot).Detach();
+                        OntoRamp(pot);
+                        break;
+                    case 7:
+                        On<CrabPotDoorPresenter>(pot).OnUse(null);
+                        Scene<SortingTableComponent>().Open();
+                        break;
+                    case 8:
+                        Scene<LauncherThrowCrabsButtonPresenter>().OnUse(null);
+                        break;
+                    default:
+                        onTable = HostGame.Model<SortingTable>().MainPlusTablePileCrabAmount;
+                        // Opening the soaked pot on the launcher rolled the bottle message's chance.
+                        Assert.False(pot.WasInWater);
+                        inPot = pot.Crabs.Count;
+                        break;
+                }
+            });
+
+            Assert.Equal((3, 0), (onTable, inPot));
+        }
+    }
+}
