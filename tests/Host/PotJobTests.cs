@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using Sellaro.DeadliestCatch.GameData.Settings;
 using Sellaro.DeadliestCatch.Gameplay;
 using Sellaro.DeadliestCatch.Gameplay.Crab;
@@ -6,6 +8,7 @@ using Sellaro.DeadliestCatch.Gameplay.CrabPot;
 using Sellaro.DeadliestCatch.Gameplay.CrabsSorting;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
 using Sellaro.DeadliestCatch.Gameplay.Interaction;
+using Sellaro.DeadliestCatch.Gameplay.Kickstarter;
 using Sellaro.DeadliestCatch.Gameplay.Services;
 using Sellaro.DeadliestCatch.Presenters;
 using Sellaro.DeadliestCatch.Structure;
@@ -173,6 +176,53 @@ namespace Tests.Host
             });
 
             Assert.Equal((3, 0), (onTable, inPot));
+        }
+
+        /// <summary>
+        /// The pot soaks twice; each time it is hauled onto the ramp and opened, the window shows a message, the second
+        /// another one, and closes.
+        /// </summary>
+        [Fact]
+        public void OpeningASoakedPotOnTheLauncherShowsABottleMessageNotShownBefore()
+        {
+            CrabPot pot = null;
+            int step = 0;
+            const string Message = "#probe\nwait 1\ntext BottleMessageWindow\nclick BottleMessageWindow Inspector_Close\nwait 1\n";
+            const string Again = "#probe\nwait 2\n#probe\nwait 10\n#probe\nwait 3\n#probe\nwait 1\n";
+            string text = HostGame.Run(ToVessel + Deploy.Substring(0, Deploy.Length - 14) + "#probe\nwait 1\n" + Message + Again + Message + "quit\n", _ =>
+            {
+                pot ??= HostGame.Model<CrabPotSystem>().OnVessel[0];
+                // The data's chance is 0.25; a chance of 1 makes each roll succeed.
+                if (step == 0)
+                {
+                    typeof(MessagesTrigger).GetField("_SpawnChance", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(HostGame.Model<MessagesTrigger>(), 1f);
+                }
+                switch (step++)
+                {
+                    case < 6:
+                        DeployStep(pot, step - 1, true);
+                        break;
+                    case 6:
+                    case 11:
+                        // The pot comes back as the coiler brings it, onto the ramp.
+                        ((ICoilerAttachable)pot).Attach();
+                        ((ICoilerAttachable)pot).Detach();
+                        OntoRamp(pot);
+                        break;
+                    case 7:
+                    case 12:
+                        On<CrabPotDoorPresenter>(pot).OnUse(null);
+                        break;
+                    default:
+                        DeployStep(pot, step == 9 ? 2 : step - 6, true);
+                        break;
+                }
+            });
+            string[] shown = Regex.Matches(text, "> text BottleMessageWindow\n  (.+)\n").Select(m => m.Groups[1].Value).ToArray();
+            Assert.Equal(2, shown.Length);
+            Assert.NotEqual(shown[0], shown[1]);
+            Assert.DoesNotContain("KICKSTARTER/", string.Concat(shown));
+            Assert.Equal(2, Regex.Matches(text, @"\[window\] BottleMessageWindow closed").Count);
         }
     }
 }
