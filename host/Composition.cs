@@ -244,6 +244,8 @@ namespace Host
                     + " '$children': [{'$name': 'LaunchableHolder'}, {'$name': 'LauncherSafeCollider', '$type': 'BoxCollider', '$position': [0, 0, 3]}],"
                     + " '$components': [{'$type': 'Animator', 'm_Controller': 'LauncherAnimator'}, {'$type': 'BoxCollider', 'm_IsTrigger': true}, {'$type': 'LauncherPresenter', '_ActionText': 'UseActionText', '_PutItemOnLauncherWithCrane': 'UseActionText'}]}"),
                 ("LauncherLever", "LauncherLeverPresenter", "{'_LeverTransform': 'LauncherLever', '_MaxAngle': 60, '_ActionText': 'UseActionText', '_LowerText': 'UseActionText', '_LauncherCraneObstacleDetector': 'LauncherLever',"
+                    + " '_CannotRiseNotification': 'CantRiseLauncherNotification', '_CannotLowerNotification': 'CantLowerLauncherNotification', '_LauncherBlockedNotification': 'LauncherIsBlockedNotification',"
+                    + " '_CloseSortingTableNotification': 'CloseTableBeforeLowerLauncherNotification', '_TableIsBeingOpenedNotification': 'TableIsBeingOpenedNotification', '_RemoveCraneNotification': 'MoveCraneAwayFromLauncherNotification',"
                     + " '$position': [2, 1, -6], '$components': [{'$type': 'LauncherCraneObstacleDetector', '_Bounds': {'x': 2, 'y': 2, 'z': 2}}, {'$type': 'BoxCollider'}]}"),
                 ("LauncherThrowCrabsButton", "LauncherThrowCrabsButtonPresenter", "{'_ActionText': 'UseActionText', '$position': [-2, 1, -6], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("LauncherCageHolder", "LauncherCageHolderPresenter", "{'_PossibleEquipmentTypes': {'$type': 'EntityTypeList'}, '_ActionText': 'UseActionText', '$position': [0, 1, -6], '$components': [{'$type': 'BoxCollider'}]}"),

@@ -90,6 +90,23 @@ namespace Tests.Host
         }
 
         [Fact]
+        public void NotificationsSentTogetherShowOneAfterAnotherEachForItsDuration()
+        {
+            string text = HostGame.Run(ToVessel + "#probe\nwait 1\ntext NotificationPanel\nwait 3\ntext NotificationPanel\nwait 3\nquit\n", _ =>
+            {
+                HostGame.Model<PlayerInteractionHand>().Grab((IPickableItem)HostGame.Model<ObjectFactory>().Create(new Sellaro.DeadliestCatch.Gameplay.Bait.Bait.State { Type = EntityType.HerringBait }));
+                Scene<GrinderPresenter>().OnUse(null);
+                // The launcher is down: lowering it is refused.
+                Scene<LauncherLeverPresenter>().OnAlternativeUse(null);
+            });
+
+            Assert.Equal("  You can't put it there.\n", text.After("text NotificationPanel"));
+            string later = text.Substring(text.IndexOf("> wait 3", System.StringComparison.Ordinal));
+            Assert.Equal("  The launcher can't be lowered now.\n", later.After("text NotificationPanel"));
+            Assert.Contains("[panel] NotificationPanel hidden", later.Substring(later.LastIndexOf("> wait 3", System.StringComparison.Ordinal)));
+        }
+
+        [Fact]
         public void SortedCrabsGoToThePileTheirSexAndSizeCallFor()
         {
             int good = -1, bad = -1;

@@ -36,6 +36,12 @@ namespace Tests.Host
             ((Component)pot.Component).transform.position = Scene<LauncherComponent>().transform.position;
         }
 
+        /// <summary>
+        /// Sets the bottle message's chance, 0.25 in the data, drawn from an unseeded random.
+        /// </summary>
+        private static void SpawnChance(float chance) =>
+            typeof(MessagesTrigger).GetField("_SpawnChance", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(HostGame.Model<MessagesTrigger>(), chance);
+
         private static void Hold(EntityType type) =>
             HostGame.Model<PlayerInteractionHand>().Grab((IPickableItem)HostGame.Model<ObjectFactory>().Create(type));
 
@@ -141,6 +147,8 @@ namespace Tests.Host
             HostGame.Run(ToVessel + Deploy.Substring(0, Deploy.Length - 14) + "#probe\nwait 1\n#probe\nwait 3\n#probe\nwait 3\n#probe\nquit\n", _ =>
             {
                 pot ??= HostGame.Model<CrabPotSystem>().OnVessel[0];
+                // A bottle message's window would pause the deck.
+                SpawnChance(0f);
                 if (step < 6)
                 {
                     DeployStep(pot, step++, true);
@@ -192,10 +200,9 @@ namespace Tests.Host
             string text = HostGame.Run(ToVessel + Deploy.Substring(0, Deploy.Length - 14) + "#probe\nwait 1\n" + Message + Again + Message + "quit\n", _ =>
             {
                 pot ??= HostGame.Model<CrabPotSystem>().OnVessel[0];
-                // The data's chance is 0.25; a chance of 1 makes each roll succeed.
                 if (step == 0)
                 {
-                    typeof(MessagesTrigger).GetField("_SpawnChance", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(HostGame.Model<MessagesTrigger>(), 1f);
+                    SpawnChance(1f);
                 }
                 switch (step++)
                 {
