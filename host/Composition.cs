@@ -195,7 +195,7 @@ namespace Host
                 ("EventSystem", "EventSystem", null),
                 ("Camera", "Camera", "{'$tag': 'MainCamera'}"),
                 ("SceneStateInstaller", "SceneStateInstaller", "{'_SceneStates': 'SceneStates'}"),
-                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['CharacterMovementState', 'PauseState', 'VesselSteeringState', 'MapState', 'TabletState']}"),
+                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['CharacterMovementState', 'PauseState', 'VesselSteeringState', 'MapState', 'TabletState', 'GrapplingHookMinigameState']}"),
                 ("EnterCharacterMovementState", "GameStateComponent", "{'GameState': 'CharacterMovementState'}"),
                 ("EnterPauseState", "GameStateComponent", "{'GameState': 'PauseState'}"),
                 ("EnterTabletState", "GameStateComponent", "{'GameState': 'TabletState'}"),
@@ -248,6 +248,19 @@ namespace Host
                 ("LauncherThrowCrabsButton", "LauncherThrowCrabsButtonPresenter", "{'_ActionText': 'UseActionText', '$position': [-2, 1, -6], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("LauncherCageHolder", "LauncherCageHolderPresenter", "{'_PossibleEquipmentTypes': {'$type': 'EntityTypeList'}, '_ActionText': 'UseActionText', '$position': [0, 1, -6], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("SpillOutCrabsProcessInstaller", "SpillOutCrabsProcessInstaller", "{'_LauncherComponent': 'Launcher', '_SortingTableComponent': 'SortingTable'}"),
+                ("GrapplingHookSlot", "GrapplingHookSlotComponent", "{'_Presenter': 'GrapplingHookSlot', '$position': [4, 1, 4], '$components': [{'$type': 'GrapplingHookSlotPresenter', '_TakeHookActionText': 'UseActionText',"
+                    + " '_PutAwayHookActionText': 'UseActionText', '_NoHookActionText': 'UseActionText', '_StartMinigameActionText': 'UseActionText'}, {'$type': 'CrabPotPullingPresenter', '_Collider': 'GrapplingHookSlot', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
+                ("CrabPotPullingTools", "CrabPotPullingToolsSpawner", "{'_ToolsCamera': 'PlayerCamera', '_StaticParent': 'Ship', '_Hook': 'ThrowableHook', '_Rope': 'HookRope', '_Trajectory': 'HookTrajectory',"
+                    + " '$children': [{'$name': 'ThrowableHook', '$type': 'ThrowableHookComponent', '_Trigger': 'ThrowableHook', '_CrabPotCollisionDetector': 'ThrowableHook', '_WaterSampler': 'ThrowableHook',"
+                    + " '$components': [{'$type': 'Rigidbody', 'm_IsKinematic': true}, {'$type': 'SphereCollider', 'm_IsTrigger': true}, {'$type': 'ThrowableHookCrabPotCollisionDetector'}, {'$type': 'WaterSampler'}]},"
+                    + " {'$name': 'HookRope', '$type': 'RopeComponent', '_Renderer': 'HookRope', '$components': [{'$type': 'LineRenderer'}]},"
+                    + " {'$name': 'HookTrajectory', '$type': 'ThrowableHookTrajectoryComponent', '_LineRenderer': 'HookTrajectory', '$components': [{'$type': 'LineRenderer'}]}]}"),
+                ("EnterGrapplingHookState", "GameStateComponent", "{'GameState': 'GrapplingHookMinigameState'}"),
+                ("CrabPotPullingGameStateChanger", "CrabPotPullingGameStateChanger", "{'_CharacterMovementState': 'EnterCharacterMovementState', '_MiniGameState': 'EnterGrapplingHookState'}"),
+                ("Winch", "WinchComponent", "{'_HookItem': 'WinchHook', '_StartingTransform': 'WinchTop', '_PickableTransform': 'WinchBottom', '_HookEndRopeTransform': 'WinchHook', '_LineRenderer': 'Winch', '$position': [6, 1, -4],"
+                    + " '$children': [{'$name': 'WinchTop', '$position': [0, 4, 0]}, {'$name': 'WinchBottom', '$position': [0, 1, 0]}], '$components': [{'$type': 'LineRenderer'}, {'$type': 'WinchPresenter'}]}"),
+                ("WinchHook", "WinchHookComponent", "{'_CageHolder': 'WinchCageHolder', '$position': [6, 5, -4], '$children': [{'$name': 'WinchCageHolder'}],"
+                    + " '$components': [{'$type': 'Rigidbody', 'm_IsKinematic': true}, {'$type': 'PickableComponent'}, {'$type': 'WinchHookPresenter', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
             },
         };
 
