@@ -257,10 +257,12 @@ namespace Host
                     + " {'$name': 'HookTrajectory', '$type': 'ThrowableHookTrajectoryComponent', '_LineRenderer': 'HookTrajectory', '$components': [{'$type': 'LineRenderer'}]}]}"),
                 ("EnterGrapplingHookState", "GameStateComponent", "{'GameState': 'GrapplingHookMinigameState'}"),
                 ("CrabPotPullingGameStateChanger", "CrabPotPullingGameStateChanger", "{'_CharacterMovementState': 'EnterCharacterMovementState', '_MiniGameState': 'EnterGrapplingHookState'}"),
-                ("Winch", "WinchComponent", "{'_HookItem': 'WinchHook', '_StartingTransform': 'WinchTop', '_PickableTransform': 'WinchBottom', '_HookEndRopeTransform': 'WinchHook', '_LineRenderer': 'Winch', '$position': [6, 1, -4],"
+                ("Winch", "WinchComponent", "{'_HookItem': 'WinchHook', '_StartingTransform': 'WinchTop', '_PickableTransform': 'WinchBottom', '_HookEndRopeTransform': 'WinchHook', '_LineRenderer': 'Winch', '$position': [6, 1, -8],"
                     + " '$children': [{'$name': 'WinchTop', '$position': [0, 4, 0]}, {'$name': 'WinchBottom', '$position': [0, 1, 0]}], '$components': [{'$type': 'LineRenderer'}, {'$type': 'WinchPresenter'}]}"),
-                ("WinchHook", "WinchHookComponent", "{'_CageHolder': 'WinchCageHolder', '$position': [6, 5, -4], '$children': [{'$name': 'WinchCageHolder'}],"
+                ("WinchHook", "WinchHookComponent", "{'_CageHolder': 'WinchCageHolder', '$position': [6, 5, -8], '$children': [{'$name': 'WinchCageHolder'}],"
                     + " '$components': [{'$type': 'Rigidbody', 'm_IsKinematic': true}, {'$type': 'PickableComponent'}, {'$type': 'WinchHookPresenter', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
+                ("CoilerButton", "CoilerButtonPresenter", "{'_ActionText': 'UseActionText', '$position': [4, 1, 0], '$components': [{'$type': 'BoxCollider'}]}"),
+                ("WinchUpButton", "WinchButtonPresenter", "{'_Up': true, '_ActionText': 'UseActionText', '$position': [4, 1, -4], '$components': [{'$type': 'BoxCollider'}]}"),
             },
         };
 

@@ -5,7 +5,9 @@ using Sellaro.DeadliestCatch.Gameplay.Crab;
 using Sellaro.DeadliestCatch.Gameplay.CrabPot;
 using Sellaro.DeadliestCatch.Gameplay.CrabsSorting;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
+using Sellaro.DeadliestCatch.Gameplay.FloatingPot;
 using Sellaro.DeadliestCatch.Gameplay.Interaction;
+using Sellaro.DeadliestCatch.Gameplay.MiniGames.CrabPotPulling;
 using Sellaro.DeadliestCatch.Gameplay.Services;
 using Sellaro.DeadliestCatch.Presenters;
 using Sellaro.DeadliestCatch.Structure;
@@ -173,6 +175,50 @@ namespace Tests.Host
             });
 
             Assert.Equal((3, 0), (onTable, inPot));
+        }
+
+        [Fact]
+        public void ASoakedPotIsPulledBackThroughTheMiniGameCoilerAndWinch()
+        {
+            CrabPot pot = null;
+            int step = 0;
+            var states = new System.Collections.Generic.List<string>();
+            HostGame.Run(ToVessel + Deploy + "#probe\nwait 1\nhold TrackingThrow\nwait 0.5\nrelease TrackingThrow\n#probe\nwait 1\nhold TrackingRecover\nwait 10\n"
+                + "release TrackingRecover\n#probe\nwait 10\n#probe\nwait 1\n#probe\nwait 1\npress Drop\n#probe\nwait 8\n#probe\nquit\n", _ =>
+            {
+                pot ??= HostGame.Model<CrabPotSystem>().OnVessel[0];
+                if (step < 7)
+                {
+                    DeployStep(pot, step++, true);
+                    return;
+                }
+                states.Add($"{pot.WorldState} {HostGame.Model<Coiler>().WorldState} {HostGame.Model<Winch>().WorldState}");
+                switch (step++)
+                {
+                    case 7:
+                        Hold(EntityType.GrapplingHook);
+                        Scene<CrabPotPullingPresenter>().OnUse(null);
+                        break;
+                    case 8:
+                        // The throw aimed at the buoy: the flying hook reaches the floating pot's trigger.
+                        Scene<ThrowableHookComponent>().transform.position = Scene<FloatingPot>().BuoyancyPoint.position;
+                        break;
+                    case 9:
+                        Scene<CoilerButtonPresenter>().OnUse(null);
+                        break;
+                    case 10:
+                        Scene<WinchHookPresenter>().OnUse(null);
+                        break;
+                    case 11:
+                        On<CrabPotPresenter>(pot).OnUse(null);
+                        break;
+                    case 12:
+                        Scene<WinchButtonPresenter>().OnUse(null);
+                        break;
+                }
+            });
+
+            Assert.Equal(new[] { "InWater Idle Up", "InWater Idle Up", "OnCoiler Attached Up", "OnCoiler Pulled Up", "OnCoiler Pulled HookPicked", "OnWinch Idle HookDropped", "OnWinch Idle Up" }, states);
         }
     }
 }
