@@ -263,6 +263,7 @@ namespace Host
                     + " '$components': [{'$type': 'Rigidbody', 'm_IsKinematic': true}, {'$type': 'PickableComponent'}, {'$type': 'WinchHookPresenter', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
                 ("CoilerButton", "CoilerButtonPresenter", "{'_ActionText': 'UseActionText', '$position': [4, 1, 0], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("WinchUpButton", "WinchButtonPresenter", "{'_Up': true, '_ActionText': 'UseActionText', '$position': [4, 1, -4], '$components': [{'$type': 'BoxCollider'}]}"),
+                ("ProcessesInstaller", "ProcessesInstaller", "{'_WinchHookMaxDistanceCheckSettings': {'MaxDistance': 20, 'WinchHook': 'WinchHook', 'WinchComponent': 'Winch'}}"),
             },
         };
 
