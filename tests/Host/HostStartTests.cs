@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Xunit;
 
 namespace Tests.Host
@@ -12,26 +11,7 @@ namespace Tests.Host
         [Fact]
         public void TheStartReachesTheMainMenuAndASettingsClickOpensItsWindow()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "host-start-" + Guid.NewGuid().ToString("N"));
-            Stubs.Engine.AppSettings.PersistentDataPath = folder;
-            TextReader input = Console.In;
-            TextWriter output = Console.Out;
-            var printed = new StringWriter();
-            try
-            {
-                Console.SetIn(new StringReader("wait 10\nclick MainMenuWindowPresenter OnSettingsClicked\nquit\n"));
-                Console.SetOut(printed);
-                global::Host.Program.Main();
-            }
-            finally
-            {
-                Console.SetIn(input);
-                Console.SetOut(output);
-                Stubs.Engine.AppSettings.PersistentDataPath = null;
-                Directory.Delete(folder, true);
-            }
-
-            string text = printed.ToString();
+            string text = HostRun.Run("click MainMenuWindowPresenter OnSettingsClicked\nquit\n")[0];
             int splash = text.IndexOf("[panel] StudioSplashScreen shown", StringComparison.Ordinal);
             int menu = text.IndexOf("[window] MainMenuWindow opened", StringComparison.Ordinal);
             Assert.True(splash >= 0 && menu > splash, text);
