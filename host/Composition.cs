@@ -281,7 +281,7 @@ namespace Host
         private static readonly Dictionary<string, Object> _Assets = new Dictionary<string, Object>();
         private static readonly List<Dictionary<string, GameObject>> _Prefabs = new List<Dictionary<string, GameObject>>();
         private static Dictionary<string, GameObject> _Scope = new Dictionary<string, GameObject>();
-        private static string _DataFolder;
+        private static Dictionary<string, string> _DataFiles;
 
         /// <summary>
         /// The project context, with the project's objects under it; assets are made anew, and those that the code loads
@@ -291,13 +291,11 @@ namespace Host
         {
             _Assets.Clear();
             Stubs.Engine.Resources.Clear();
-            foreach (string file in Directory.EnumerateFiles(_DataFolder ??= FindDataFolder(), "*.json", SearchOption.AllDirectories))
+            foreach (string name in DataFiles().Keys)
             {
-                string json = File.ReadAllText(file);
-                using var document = JsonDocument.Parse(json);
+                using var document = JsonDocument.Parse(File.ReadAllText(DataFile(name)));
                 if (document.RootElement.TryGetProperty("$resource", out JsonElement resource) && resource.GetBoolean())
                 {
-                    string name = Path.GetFileNameWithoutExtension(file);
                     Stubs.Engine.Resources.Register(name, (Object)Named(name, typeof(Object)));
                 }
             }
@@ -545,11 +543,17 @@ namespace Host
         }
 
         /// <summary>
+        /// An object so named in the prefabs being made, innermost first, else in the scene being made.
+        /// </summary>
+        private static GameObject Scoped(string name) =>
+            _Prefabs.AsEnumerable().Reverse().Append(_Scope).Select(s => s.TryGetValue(name, out GameObject o) ? o : null).FirstOrDefault(o => o != null);
+
+        /// <summary>
         /// The target of a call: the component of a named object that has the method, else an asset.
         /// </summary>
         private static Object Receiver(string name, string method)
         {
-            GameObject found = _Prefabs.AsEnumerable().Reverse().Append(_Scope).Select(s => s.TryGetValue(name, out GameObject o) ? o : null).FirstOrDefault(o => o != null);
+            GameObject found = Scoped(name);
             const BindingFlags methods = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
             return found != null
                 ? found.GetComponents<Component>().First(c => c.GetType().GetMethods(methods).Any(m => m.Name == method))
@@ -562,7 +566,7 @@ namespace Host
         /// </summary>
         private static object Named(string name, Type type)
         {
-            GameObject found = _Prefabs.AsEnumerable().Reverse().Append(_Scope).Select(s => s.TryGetValue(name, out GameObject o) ? o : null).FirstOrDefault(o => o != null);
+            GameObject found = Scoped(name);
             if (found == null && _Assets.TryGetValue(name, out Object asset))
             {
                 if (!(asset is GameObject prefab))
@@ -682,8 +686,14 @@ namespace Host
             }
         }
 
-        private static string DataFile(string name) =>
-            Directory.EnumerateFiles(_DataFolder ??= FindDataFolder(), name + ".json", SearchOption.AllDirectories).FirstOrDefault();
+        private static string DataFile(string name) => DataFiles().TryGetValue(name, out string file) ? file : null;
+
+        /// <summary>
+        /// Each data file by its name, the first found where two share one; read once from the folder.
+        /// </summary>
+        private static Dictionary<string, string> DataFiles() => _DataFiles ??=
+            Directory.EnumerateFiles(FindDataFolder(), "*.json", SearchOption.AllDirectories)
+                .GroupBy(Path.GetFileNameWithoutExtension).ToDictionary(g => g.Key, g => g.First());
 
         private static string FindDataFolder()
         {
