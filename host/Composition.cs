@@ -81,8 +81,6 @@ namespace Host
                 ("SceneContext", "SceneContext", "{'_ContractNames': ['Gameplay']}"),
                 // Factories, money and fines, services (InitialValues is read while installing the game)
                 ("ObjectFactoryInstaller", "ObjectFactoryInstaller", null),
-                ("TransposeInstaller", "TransposeInstaller", null),
-                ("GameObjectFactoryInstaller", "GameObjectFactoryInstaller", null),
                 ("GameInstaller", "GameInstaller", null),
                 ("GameServicesInstaller", "GameServicesInstaller", null),
                 ("CareerModeInstaller", "CareerModeInstaller", null),
@@ -146,7 +144,6 @@ namespace Host
                 ("EnemiesInstaller", "EnemiesInstaller", null),
                 ("SeasonSummaryPresenter", "SeasonSummaryPresenter", null),
                 ("InfiniteWorldInstaller", "InfiniteWorldInstaller", null),
-                ("CrabSpawnerInstaller", "CrabSpawnerInstaller", null),
             },
             ["04-DutchHarbor"] = new[]
             {
@@ -206,11 +203,16 @@ namespace Host
                     + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState'],"
                     + " '_OnMapVisible': ['EnterMapState.ChangeState'], '_OnTabletVisible': ['EnterTabletState.ChangeState']}"),
                 ("PausePresenter", "PauseWindowPresenter", "{'_UIController': 'UserInterface'}"),
+                // The vessel's physics world: the ship and the deck stand under the transpose system's source, which mirrors them, and the
+                // objects that the factory makes, into its destination.
+                ("TransposeInstaller", "TransposeInstaller", null),
+                ("GameObjectFactoryInstaller", "GameObjectFactoryInstaller", null),
+                ("CrabSpawnerInstaller", "CrabSpawnerInstaller", null),
                 // The vessel: the player stands on the ship (the camera tilts under the character, the eye under the camera).
                 ("CameraManagerInstaller", "CameraManagerInstaller", "{'_CameraManagerEventHandler': 'CameraManagerEventHandler'}"),
-                ("Ship", "AdvancedShipController", "{'speedPerGear': 2.67, 'maxSpeed': 8, '$components': [{'$type': 'VesselComponent', '_Controller': 'Ship'}],"
+                ("Ship", "AdvancedShipController", "{'$parent': 'TransposeSource', 'speedPerGear': 2.67, 'maxSpeed': 8, '$components': [{'$type': 'VesselComponent', '_Controller': 'Ship'}],"
                     + " '$children': [{'$name': 'Player', '$type': 'UltimateCharacterLocomotion', '$position': [0, 2, 0], '$components': [{'$type': 'UltimateCharacterLocomotionHandler'},"
-                    + " {'$type': 'AnimatorMonitor'}, {'$type': 'CharacterFootEffects'}], '$children': [{'$name': 'PlayerCamera', '$type': 'CameraController', '$position': [0, 1.6, 0],"
+                    + " {'$type': 'AnimatorMonitor'}, {'$type': 'CharacterFootEffects'}], '$children': [{'$name': 'PlayerCamera', '$type': 'CameraController', '$position': [0, 1.6, 0], '$components': [{'$type': 'TransposeDescriptor', '_Settings': {'UpdatePosition': true}}],"
                     + " '$children': [{'$name': 'PlayerEye'}]}]}, {'$name': 'Deck', '$type': 'BoxCollider', 'm_Size': {'x': 10, 'y': 1, 'z': 40}, '$position': [0, 0.5, 0]}]}"),
                 ("InfiniteWorldInstaller", "InfiniteWorldInstaller", "{'_InfiniteWorldSettings': {'POITransform': 'Ship', 'WorldTransform': 'Ship', 'Size': 1024}}"),
                 ("CharacterControllerInstaller", "CharacterControllerInstaller", "{'_CharacterControllerSettings': {'CharacterTransform': 'Player', 'CharacterLocomotion': 'Player',"
@@ -229,18 +231,18 @@ namespace Host
                 ("SkyTime", "EnviroSetTimeEvenHandler", null),
                 ("Ocean", "WaterProfileBlend", "{'_Weights': [1, 0, 0]}"),
                 ("Weather", "WeatherInitializer", "{'_WaterProfileBlend': 'Ocean', '_Mode': 0}"),
-                ("ObjectOrganizer", "ObjectOrganizerComponent", null),
+                ("ObjectOrganizer", "ObjectOrganizerComponent", "{'$parent': 'TransposeSource'}"),
                 ("CrabPotRuntimeGenerator", "CrabPotRuntimeGenerator", "{'_CrabPlacement': 'CrabPlacement'}"),
-                ("Coiler", "CoilerComponent", "{'_StartPullingLocation': 'CoilerStart', '_TargetPlace': 'CoilerTarget', '$children': [{'$name': 'CoilerStart', '$position': [6, 0.5, 2]}, {'$name': 'CoilerTarget', '$position': [6, 2, 0]}, {'$name': 'CoilerRope', '$type': 'SkinnedMeshRenderer', 'm_Materials': ['CoilerRopeMaterial']}], '_RopeMeshRenderer': 'CoilerRope',"
+                ("Coiler", "CoilerComponent", "{'$parent': 'TransposeSource', '_StartPullingLocation': 'CoilerStart', '_TargetPlace': 'CoilerTarget', '$children': [{'$name': 'CoilerStart', '$position': [6, 0.5, 2]}, {'$name': 'CoilerTarget', '$position': [6, 2, 0]}, {'$name': 'CoilerRope', '$type': 'SkinnedMeshRenderer', 'm_Materials': ['CoilerRopeMaterial']}], '_RopeMeshRenderer': 'CoilerRope',"
                     + " '$components': [{'$type': 'CoilerPresenter', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
-                ("Warehouse", "WarehouseDoorPresenter", "{'_AcceptableEquipmentTypes': 'WarehouseItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
-                ("Fridge", "FridgePresenter", "{'_AcceptableEquipmentTypes': 'FridgeItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
-                ("BuoyBasket", "BuoyBasketPresenter", "{'_AcceptableEquipmentTypes': 'BuoyBasketItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
-                ("SortingTable", "SortingTableComponent", null),
-                ("Grinder", "GrinderComponent", "{'$components': [{'$type': 'GrinderPresenter', '_ActionText': 'UseActionText', '_TakeBaitActionText': 'UseActionText', '_CantPutItHereNotification': 'CantPutThereNotification'}, {'$type': 'BoxCollider'}]}"),
+                ("Warehouse", "WarehouseDoorPresenter", "{'$parent': 'TransposeSource', '_AcceptableEquipmentTypes': 'WarehouseItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
+                ("Fridge", "FridgePresenter", "{'$parent': 'TransposeSource', '_AcceptableEquipmentTypes': 'FridgeItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
+                ("BuoyBasket", "BuoyBasketPresenter", "{'$parent': 'TransposeSource', '_AcceptableEquipmentTypes': 'BuoyBasketItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
+                ("SortingTable", "SortingTableComponent", "{'$parent': 'TransposeSource'}"),
+                ("Grinder", "GrinderComponent", "{'$parent': 'TransposeSource', '$components': [{'$type': 'GrinderPresenter', '_ActionText': 'UseActionText', '_TakeBaitActionText': 'UseActionText', '_CantPutItHereNotification': 'CantPutThereNotification'}, {'$type': 'BoxCollider'}]}"),
                 ("ItemsRuntimeGeneratorInstaller", "ItemsRuntimeGeneratorInstaller", null),
-                ("CargoHold", "CargoHoldPresenter", "{'_ActionText': 'UseActionText', '_InteractableEquipmentTypes': [4, 1], '$components': [{'$type': 'BoxCollider'}]}"),
-                ("Launcher", "LauncherComponent", "{'_Animator': 'Launcher', '_LaunchableHolder': 'LaunchableHolder', '_SafeCollider': 'LauncherSafeCollider', '$position': [6, 1, -8],"
+                ("CargoHold", "CargoHoldPresenter", "{'$parent': 'TransposeSource', '_ActionText': 'UseActionText', '_InteractableEquipmentTypes': [4, 1], '$components': [{'$type': 'BoxCollider'}]}"),
+                ("Launcher", "LauncherComponent", "{'$parent': 'TransposeSource', '_Animator': 'Launcher', '_LaunchableHolder': 'LaunchableHolder', '_SafeCollider': 'LauncherSafeCollider', '$position': [6, 1, -8],"
                     + " '$children': [{'$name': 'LaunchableHolder'}, {'$name': 'LauncherSafeCollider', '$type': 'BoxCollider', '$position': [0, 0, 3]}],"
                     + " '$components': [{'$type': 'Animator', 'm_Controller': 'LauncherAnimator'}, {'$type': 'BoxCollider', 'm_IsTrigger': true}, {'$type': 'LauncherPresenter', '_ActionText': 'UseActionText', '_PutItemOnLauncherWithCrane': 'UseActionText'}]}"),
                 ("LauncherLever", "LauncherLeverPresenter", "{'_LeverTransform': 'LauncherLever', '_MaxAngle': 60, '_ActionText': 'UseActionText', '_LowerText': 'UseActionText', '_LauncherCraneObstacleDetector': 'LauncherLever',"
@@ -248,21 +250,21 @@ namespace Host
                     + " '_CloseSortingTableNotification': 'CloseTableBeforeLowerLauncherNotification', '_TableIsBeingOpenedNotification': 'TableIsBeingOpenedNotification', '_RemoveCraneNotification': 'MoveCraneAwayFromLauncherNotification',"
                     + " '$position': [2, 1, -6], '$components': [{'$type': 'LauncherCraneObstacleDetector', '_Bounds': {'x': 2, 'y': 2, 'z': 2}}, {'$type': 'BoxCollider'}]}"),
                 ("LauncherThrowCrabsButton", "LauncherThrowCrabsButtonPresenter", "{'_ActionText': 'UseActionText', '$position': [-2, 1, -6], '$components': [{'$type': 'BoxCollider'}]}"),
-                ("LauncherCageHolder", "LauncherCageHolderPresenter", "{'_PossibleEquipmentTypes': {'$type': 'EntityTypeList'}, '_ActionText': 'UseActionText', '$position': [0, 1, -6], '$components': [{'$type': 'BoxCollider'}]}"),
+                ("LauncherCageHolder", "LauncherCageHolderPresenter", "{'_PossibleEquipmentTypes': 'CageHolderItems', '_ActionText': 'UseActionText', '$position': [0, 1, -6], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("SpillOutCrabsProcessInstaller", "SpillOutCrabsProcessInstaller", "{'_LauncherComponent': 'Launcher', '_SortingTableComponent': 'SortingTable'}"),
                 ("GrapplingHookSlot", "GrapplingHookSlotComponent", "{'_Presenter': 'GrapplingHookSlot', '$position': [4, 1, 4], '$components': [{'$type': 'GrapplingHookSlotPresenter', '_TakeHookActionText': 'UseActionText',"
                     + " '_PutAwayHookActionText': 'UseActionText', '_NoHookActionText': 'UseActionText', '_StartMinigameActionText': 'UseActionText'}, {'$type': 'CrabPotPullingPresenter', '_Collider': 'GrapplingHookSlot', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
-                ("CrabPotPullingTools", "CrabPotPullingToolsSpawner", "{'_ToolsCamera': 'PlayerCamera', '_StaticParent': 'Ship', '_Hook': 'ThrowableHook', '_Rope': 'HookRope', '_Trajectory': 'HookTrajectory',"
+                ("CrabPotPullingTools", "CrabPotPullingToolsSpawner", "{'$parent': 'TransposeSource', '_ToolsCamera': 'PlayerCamera', '_StaticParent': 'Ship', '_Hook': 'ThrowableHook', '_Rope': 'HookRope', '_Trajectory': 'HookTrajectory',"
                     + " '$children': [{'$name': 'ThrowableHook', '$type': 'ThrowableHookComponent', '_Trigger': 'ThrowableHook', '_CrabPotCollisionDetector': 'ThrowableHook', '_WaterSampler': 'ThrowableHook',"
                     + " '$components': [{'$type': 'Rigidbody', 'm_IsKinematic': true}, {'$type': 'SphereCollider', 'm_IsTrigger': true}, {'$type': 'ThrowableHookCrabPotCollisionDetector'}, {'$type': 'WaterSampler'}]},"
-                    + " {'$name': 'HookRope', '$type': 'RopeComponent', '_Renderer': 'HookRope', '$components': [{'$type': 'LineRenderer'}]},"
+                    + " {'$name': 'HookRope', '$type': 'RopeComponent', '_Renderer': 'HookRope', '$components': [{'$type': 'LineRenderer', 'm_Materials': ['HookRopeMaterial']}]},"
                     + " {'$name': 'HookTrajectory', '$type': 'ThrowableHookTrajectoryComponent', '_LineRenderer': 'HookTrajectory', '$components': [{'$type': 'LineRenderer'}]}]}"),
                 ("EnterGrapplingHookState", "GameStateComponent", "{'GameState': 'GrapplingHookMinigameState'}"),
                 ("CrabPotPullingGameStateChanger", "CrabPotPullingGameStateChanger", "{'_CharacterMovementState': 'EnterCharacterMovementState', '_MiniGameState': 'EnterGrapplingHookState'}"),
-                ("Winch", "WinchComponent", "{'_HookItem': 'WinchHook', '_StartingTransform': 'WinchTop', '_PickableTransform': 'WinchBottom', '_HookEndRopeTransform': 'WinchHook', '_LineRenderer': 'Winch', '$position': [6, 1, -8],"
+                ("Winch", "WinchComponent", "{'$parent': 'TransposeSource', '_HookItem': 'WinchHook', '_StartingTransform': 'WinchTop', '_PickableTransform': 'WinchBottom', '_HookEndRopeTransform': 'WinchHook', '_LineRenderer': 'Winch', '$position': [6, 1, -8],"
                     + " '$children': [{'$name': 'WinchTop', '$position': [0, 4, 0]}, {'$name': 'WinchBottom', '$position': [0, 1, 0]}], '$components': [{'$type': 'LineRenderer'}, {'$type': 'WinchPresenter'}]}"),
-                ("WinchHook", "WinchHookComponent", "{'_CageHolder': 'WinchCageHolder', '$position': [6, 5, -8], '$children': [{'$name': 'WinchCageHolder'}],"
-                    + " '$components': [{'$type': 'Rigidbody', 'm_IsKinematic': true}, {'$type': 'PickableComponent'}, {'$type': 'WinchHookPresenter', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
+                ("WinchHook", "WinchHookComponent", "{'$parent': 'TransposeSource', '_CageHolder': 'WinchCageHolder', '$position': [6, 5, -8], '$children': [{'$name': 'WinchCageHolder'}],"
+                    + " '$components': [{'$type': 'Rigidbody', 'm_IsKinematic': true, 'm_UseGravity': false}, {'$type': 'PickableComponent'}, {'$type': 'WinchHookPresenter', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
                 ("CoilerButton", "CoilerButtonPresenter", "{'_ActionText': 'UseActionText', '$position': [4, 1, 0], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("WinchUpButton", "WinchButtonPresenter", "{'_Up': true, '_ActionText': 'UseActionText', '$position': [4, 1, -4], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("ProcessesInstaller", "ProcessesInstaller", "{'_WinchHookMaxDistanceCheckSettings': {'MaxDistance': 20, 'WinchHook': 'WinchHook', 'WinchComponent': 'Winch'}}"),
@@ -374,6 +376,10 @@ namespace Host
             if (root.TryGetProperty("$tag", out JsonElement tag))
             {
                 gameObject.tag = tag.GetString();
+            }
+            if (root.TryGetProperty("$parent", out JsonElement parent))
+            {
+                gameObject.transform.SetParent(scope[parent.GetString()].transform, false);
             }
             if (root.TryGetProperty("$position", out JsonElement position))
             {

@@ -235,13 +235,14 @@ namespace Tests.Host
         }
 
         [Fact]
-        public void ASoakedPotIsPulledBackThroughTheMiniGameCoilerAndWinch()
+        public void ASoakedPotIsPulledBackThroughTheMiniGameCoilerAndWinchOntoTheLauncher()
         {
             CrabPot pot = null;
             int step = 0;
             var states = new System.Collections.Generic.List<string>();
             HostGame.Run(ToVessel + Deploy + "#probe\nwait 1\nhold TrackingThrow\nwait 0.5\nrelease TrackingThrow\n#probe\nwait 1\nhold TrackingRecover\nwait 10\n"
-                + "release TrackingRecover\n#probe\nwait 10\n#probe\nwait 1\n#probe\nwait 1\npress Drop\n#probe\nwait 8\n#probe\nquit\n", _ =>
+                + "release TrackingRecover\nuse CoilerButton\nwait 10\n#probe\nuse WinchHook\n#probe\nwait 1\npress Drop\nuse WinchUpButton\nwait 8\n#probe\n"
+                + "use WinchHook\naxis MoveHorizontal 1\nwait 2\naxis MoveHorizontal 0\naxis MoveVertical -1\nwait 2.8\naxis MoveVertical 0\nuse LauncherCageHolder\nwait 3\n#probe\nquit\n", _ =>
             {
                 pot ??= HostGame.Model<CrabPotSystem>().OnVessel[0];
                 if (step < 7)
@@ -260,22 +261,13 @@ namespace Tests.Host
                         // The throw aimed at the buoy: the flying hook reaches the floating pot's trigger.
                         Scene<ThrowableHookComponent>().transform.position = Scene<FloatingPot>().BuoyancyPoint.position;
                         break;
-                    case 9:
-                        Scene<CoilerButtonPresenter>().OnUse(null);
-                        break;
                     case 10:
-                        Scene<WinchHookPresenter>().OnUse(null);
-                        break;
-                    case 11:
                         On<CrabPotPresenter>(pot).OnUse(null);
-                        break;
-                    case 12:
-                        Scene<WinchButtonPresenter>().OnUse(null);
                         break;
                 }
             });
 
-            Assert.Equal(new[] { "InWater Idle Up", "InWater Idle Up", "OnCoiler Attached Up", "OnCoiler Pulled Up", "OnCoiler Pulled HookPicked", "OnWinch Idle HookDropped", "OnWinch Idle Up" }, states);
+            Assert.Equal(new[] { "InWater Idle Up", "InWater Idle Up", "OnCoiler Pulled Up", "OnCoiler Pulled HookPicked", "OnWinch Idle Up", "OnRamp Idle HookPicked" }, states);
         }
     }
 }
