@@ -259,7 +259,8 @@ namespace UnityEngine
             {
                 if (go.name != parts[0] || !go.activeInHierarchy) continue;
                 if (parts.Length == 1) return go;
-                if (go.m_Transform.m_Parent != null) continue;
+                // A leading '/' names a root object; otherwise the path may begin anywhere.
+                if (name[0] == '/' && go.m_Transform.m_Parent != null) continue;
                 Transform t = go.m_Transform.Find(string.Join("/", parts, 1, parts.Length - 1));
                 if (t != null && t.m_GameObject.activeInHierarchy) return t.m_GameObject;
             }
