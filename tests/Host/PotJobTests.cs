@@ -240,9 +240,10 @@ namespace Tests.Host
             CrabPot pot = null;
             int step = 0;
             var states = new System.Collections.Generic.List<string>();
-            HostGame.Run(ToVessel + Deploy + "#probe\nwait 1\nhold TrackingThrow\nwait 0.5\nrelease TrackingThrow\n#probe\nwait 1\nhold TrackingRecover\nwait 10\n"
-                + "release TrackingRecover\nuse CoilerButton\nwait 10\n#probe\nuse WinchHook\n#probe\nwait 1\npress Drop\nuse WinchUpButton\nwait 8\n#probe\n"
-                + "use WinchHook\naxis MoveHorizontal 1\nwait 2\naxis MoveHorizontal 0\naxis MoveVertical -1\nwait 2.8\naxis MoveVertical 0\nuse LauncherCageHolder\nwait 3\n#probe\nquit\n", _ =>
+            HostGame.Run(ToVessel + Deploy + "#probe\nuse GrapplingHookSlot\naxis MoveHorizontal 1\nwait 1.667\naxis MoveHorizontal 0\naxis MoveVertical -1\nwait 5.77\naxis MoveVertical 0\n"
+                + "use GrapplingHookSlot\nwait 1\nhold TrackingThrow\nwait 1\nrelease TrackingThrow\nwait 1\n#probe\nhold TrackingRecover\nwait 10\nrelease TrackingRecover\nuse CoilerButton\nwait 10\n#probe\n"
+                + "use WinchHook\n#probe\nwait 1\npress Drop\nuse WinchUpButton\nwait 8\n#probe\n"
+                + "use WinchHook\naxis MoveHorizontal 1\nwait 0.3\naxis MoveHorizontal 0\naxis MoveVertical 1\nwait 3\naxis MoveVertical 0\nuse LauncherCageHolder\nwait 3\n#probe\nquit\n", _ =>
             {
                 pot ??= HostGame.Model<CrabPotSystem>().OnVessel[0];
                 if (step < 7)
@@ -255,13 +256,9 @@ namespace Tests.Host
                 {
                     case 7:
                         Hold(EntityType.GrapplingHook);
-                        Scene<CrabPotPullingPresenter>().OnUse(null);
-                        break;
-                    case 8:
-                        // The throw aimed at the buoy: the flying hook reaches the floating pot's trigger.
-                        Scene<ThrowableHookComponent>().transform.position = Scene<FloatingPot>().BuoyancyPoint.position;
                         break;
                     case 10:
+                        // The pot on the coiler, aimed at among the thirty pots of one name.
                         On<CrabPotPresenter>(pot).OnUse(null);
                         break;
                 }
