@@ -20,7 +20,7 @@ namespace Host
     /// names it (an object of the scene, or an asset: the data file of that name, else a blank one), an inline JSON
     /// object makes a new asset, and "$type" names the asset's (or a plain value's) type. A UnityEvent field takes
     /// "Object.Method" or "Object.Method:argument" strings, kept as persistent calls. An object may hold "$components",
-    /// "$children" (each with "$name"), "$active", "$position" and "$tag"; a data file with "$resource": true is loadable
+    /// "$children" (each with "$name"), "$active", "$position", "$tag" and "$layer"; a data file with "$resource": true is loadable
     /// through Resources. Dictionaries take a JSON object, or a list of {"Key", "Value"}.
     /// </summary>
     internal static class Composition
@@ -195,7 +195,7 @@ namespace Host
                 ("EventSystem", "EventSystem", null),
                 ("Camera", "Camera", "{'$tag': 'MainCamera'}"),
                 ("SceneStateInstaller", "SceneStateInstaller", "{'_SceneStates': 'SceneStates'}"),
-                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['CharacterMovementState', 'PauseState', 'VesselSteeringState', 'MapState', 'TabletState', 'GrapplingHookMinigameState']}"),
+                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['CharacterMovementState', 'PauseState', 'VesselSteeringState', 'MapState', 'TabletState', 'GrapplingHookMinigameState', 'CraneSteeringState']}"),
                 ("EnterCharacterMovementState", "GameStateComponent", "{'GameState': 'CharacterMovementState'}"),
                 ("EnterPauseState", "GameStateComponent", "{'GameState': 'PauseState'}"),
                 ("EnterTabletState", "GameStateComponent", "{'GameState': 'TabletState'}"),
@@ -240,7 +240,7 @@ namespace Host
                 ("Grinder", "GrinderComponent", "{'$components': [{'$type': 'GrinderPresenter', '_ActionText': 'UseActionText', '_TakeBaitActionText': 'UseActionText', '_CantPutItHereNotification': 'CantPutThereNotification'}, {'$type': 'BoxCollider'}]}"),
                 ("ItemsRuntimeGeneratorInstaller", "ItemsRuntimeGeneratorInstaller", null),
                 ("CargoHold", "CargoHoldPresenter", "{'_ActionText': 'UseActionText', '_InteractableEquipmentTypes': [4, 1], '$components': [{'$type': 'BoxCollider'}]}"),
-                ("Launcher", "LauncherComponent", "{'_Animator': 'Launcher', '_LaunchableHolder': 'LaunchableHolder', '_SafeCollider': 'LauncherSafeCollider', '$position': [6, 1, -8],"
+                ("Launcher", "LauncherComponent", "{'$tag': 'CraneDropArea', '_Animator': 'Launcher', '_LaunchableHolder': 'LaunchableHolder', '_SafeCollider': 'LauncherSafeCollider', '$position': [6, 1, -8],"
                     + " '$children': [{'$name': 'LaunchableHolder'}, {'$name': 'LauncherSafeCollider', '$type': 'BoxCollider', '$position': [0, 0, 3]}],"
                     + " '$components': [{'$type': 'Animator', 'm_Controller': 'LauncherAnimator'}, {'$type': 'BoxCollider', 'm_IsTrigger': true}, {'$type': 'LauncherPresenter', '_ActionText': 'UseActionText', '_PutItemOnLauncherWithCrane': 'UseActionText'}]}"),
                 ("LauncherLever", "LauncherLeverPresenter", "{'_LeverTransform': 'LauncherLever', '_MaxAngle': 60, '_ActionText': 'UseActionText', '_LowerText': 'UseActionText', '_LauncherCraneObstacleDetector': 'LauncherLever',"
@@ -249,6 +249,19 @@ namespace Host
                     + " '$position': [2, 1, -6], '$components': [{'$type': 'LauncherCraneObstacleDetector', '_Bounds': {'x': 2, 'y': 2, 'z': 2}}, {'$type': 'BoxCollider'}]}"),
                 ("LauncherThrowCrabsButton", "LauncherThrowCrabsButtonPresenter", "{'_ActionText': 'UseActionText', '$position': [-2, 1, -6], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("LauncherCageHolder", "LauncherCageHolderPresenter", "{'_PossibleEquipmentTypes': {'$type': 'EntityTypeList'}, '_ActionText': 'UseActionText', '$position': [0, 1, -6], '$components': [{'$type': 'BoxCollider'}]}"),
+                // The crane: the joystick enters its state; its axes move the head over the deck, CraneUse picks a pot below it
+                // (the pots' layer 8) and drops it over the launcher, whose ghost tells the launcher what the crane carries.
+                ("EnterCraneSteeringState", "GameStateComponent", "{'GameState': 'CraneSteeringState'}"),
+                ("CraneJoystick", "CraneJoystickPresenter", "{'OnUseCraneJoystick': ['EnterCraneSteeringState.ChangeState', 'CraneInteraction.SwitchCraneMode:Top'], '_ActionText': 'UseActionText',"
+                    + " '$position': [-4, 1, -8], '$components': [{'$type': 'BoxCollider'}]}"),
+                ("CraneInteraction", "CraneInteractionController", "{'_CraneComponent': 'Crane', '_OnExitCrane': ['EnterCharacterMovementState.ChangeState'], '_CameraManagerEventHandler': 'CameraManagerEventHandler',"
+                    + " '_CraneArmTargetProjector': 'CraneTargetProjector', '$children': [{'$name': 'CraneTargetProjector'}]}"),
+                ("Crane", "CraneComponent", "{'_IKPointToFollow': 'CraneHead', '_HeadRoot': 'CraneHead', '_RootParent': 'Crane', '_HeadAlignComponent': 'CraneHeadAlign', '_AttachementTransform': 'CraneAttachment',"
+                    + " '_MovementRoot': 'Crane', '_RaycastComponent': 'CraneRaycast', '_RaycastCheckLayers': {'m_Mask': 256}, '$position': [0, 1, -12],"
+                    + " '$children': [{'$name': 'CraneHead', '$position': [6, 5, 4], '$children': [{'$name': 'CraneRaycast', '$type': 'CraneRaycastComponent'}, {'$name': 'CraneAttachment'},"
+                    + " {'$name': 'CraneHeadAlign', '$type': 'HeadAlignComponent', '_HingeJoint': 'CraneHeadAlign', '$components': [{'$type': 'HingeJoint'}]}]}],"
+                    + " '$components': [{'$type': 'CranePresenter', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
+                ("LauncherGhost", "LauncherGhost", "{'_Ghost': 'LauncherGhostModel', '_LauncherComponent': 'Launcher', '$children': [{'$name': 'LauncherGhostModel', '$active': false}]}"),
                 ("SpillOutCrabsProcessInstaller", "SpillOutCrabsProcessInstaller", "{'_LauncherComponent': 'Launcher', '_SortingTableComponent': 'SortingTable'}"),
                 ("GrapplingHookSlot", "GrapplingHookSlotComponent", "{'_Presenter': 'GrapplingHookSlot', '$position': [4, 1, 4], '$components': [{'$type': 'GrapplingHookSlotPresenter', '_TakeHookActionText': 'UseActionText',"
                     + " '_PutAwayHookActionText': 'UseActionText', '_NoHookActionText': 'UseActionText', '_StartMinigameActionText': 'UseActionText'}, {'$type': 'CrabPotPullingPresenter', '_Collider': 'GrapplingHookSlot', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
@@ -374,6 +387,10 @@ namespace Host
             if (root.TryGetProperty("$tag", out JsonElement tag))
             {
                 gameObject.tag = tag.GetString();
+            }
+            if (root.TryGetProperty("$layer", out JsonElement layer))
+            {
+                gameObject.layer = layer.GetInt32();
             }
             if (root.TryGetProperty("$position", out JsonElement position))
             {

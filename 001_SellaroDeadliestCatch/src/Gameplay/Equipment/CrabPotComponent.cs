@@ -456,11 +456,10 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment
             var position = _Transform.position;
             var rotation = _Transform.rotation;
             
-            // On crane, winch or coiler, the entity drives the transform. In every other state the
+            // On winch or coiler, the entity drives the transform. In every other state the
             // transform drives the entity, so the direction of data flow depends on WorldState.
             switch (_Entity.WorldState)
             {
-                case CrabPot.CrabPot.WorldStateEnum.OnCrane:
                 case CrabPot.CrabPot.WorldStateEnum.OnWinch:
                 case CrabPot.CrabPot.WorldStateEnum.OnCoiler:
                     {

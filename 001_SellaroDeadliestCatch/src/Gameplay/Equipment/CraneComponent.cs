@@ -140,7 +140,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment
 
             // The held object is copied from the attachment transform every frame, so its own
             // physics cannot drift it.
-            if (_CurrentlyAttachedComponent != null)
+            if (_CurrentlyAttachedComponent?.Transform != null)
             {
                 _CurrentlyAttachedComponent.Transform.position = _AttachementTransform.position;
                 _CurrentlyAttachedComponent.Transform.rotation = _AttachementTransform.rotation;
