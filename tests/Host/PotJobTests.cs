@@ -22,8 +22,8 @@ using Xunit;
 namespace Tests.Host
 {
     /// <summary>
-    /// The pot jobs on the vessel: a probe moves a pot onto the launcher's ramp as the crane drops it, puts items in
-    /// the player's hand and uses the presenters as the input-to-use class does.
+    /// The pot jobs on the vessel: the crane puts a pot onto the launcher's ramp; a probe puts items in the player's hand
+    /// and uses the presenters as the input-to-use class does.
     /// </summary>
     public class PotJobTests
     {
@@ -32,6 +32,8 @@ namespace Tests.Host
         private static T Scene<T>() where T : Object => Object.FindObjectsOfType<T>().Single();
 
         private static T On<T>(CrabPot pot) where T : Component => ((Component)pot.Component).GetComponentInChildren<T>(true);
+
+        private static CrabPot Ramp() => (CrabPot)HostGame.Model<Launcher>().CurrentLaunchable;
 
         private static void OntoRamp(CrabPot pot)
         {
@@ -48,9 +50,18 @@ namespace Tests.Host
             HostGame.Model<PlayerInteractionHand>().Grab((IPickableItem)HostGame.Model<ObjectFactory>().Create(type));
 
         /// <summary>
-        /// The pot's ramp, door, bait and buoy steps, then the lever twice (to Up, which throws the pot), and twice down.
+        /// At the crane's joystick: the hook, which waits over the launcher, goes over the first row of the organizer and
+        /// picks the pot on top, comes back, is lowered and drops it onto the ramp; the crane is left.
         /// </summary>
-        internal const string Deploy = "#probe\nwait 1\n#probe\nwait 2\n#probe\nwait 2\n#probe\nwait 3\n#probe\nwait 10\n#probe\nwait 3\n#probe\nwait 3\n";
+        private const string Crane = "use CraneJoystick\naxis CraneHorizontal -1\naxis CraneVertical 1\nwait 1.3\naxis CraneVertical 0\nwait 2.1\naxis CraneHorizontal 0\n"
+            + "press CraneUse\nwait 3\naxis CraneHorizontal 1\naxis CraneVertical -1\nwait 1.3\naxis CraneVertical 0\nwait 2.1\naxis CraneHorizontal 0\n"
+            + "hold CraneMoveDown\nwait 0.5\nrelease CraneMoveDown\npress CraneUse\nwait 1\npress CraneExit\n";
+
+        /// <summary>
+        /// The crane's drop, then the pot's ramp, door, bait and buoy steps, then the lever twice (to Up, which throws
+        /// the pot), and twice down.
+        /// </summary>
+        internal const string Deploy = Crane + "#probe\nwait 1\n#probe\nwait 2\n#probe\nwait 2\n#probe\nwait 3\n#probe\nwait 10\n#probe\nwait 3\n#probe\nwait 3\n";
 
         /// <summary>
         /// Step (0 to 6) of deploying the pot: with a buoy, or without one.
@@ -60,10 +71,9 @@ namespace Tests.Host
             switch (step)
             {
                 case 0:
-                    OntoRamp(pot);
+                    Assert.Equal(CrabPot.WorldStateEnum.OnRamp, pot.WorldState);
                     break;
                 case 1:
-                    Assert.Equal(CrabPot.WorldStateEnum.OnRamp, pot.WorldState);
                     On<CrabPotDoorPresenter>(pot).OnUse(null);
                     break;
                 case 2:
@@ -106,7 +116,7 @@ namespace Tests.Host
                     bareKept = pots.All.Contains(bare);
                     return;
                 }
-                CrabPot pot = step < 7 ? buoyed ??= pots.OnVessel[0] : bare ??= pots.OnVessel.First(p => p != buoyed);
+                CrabPot pot = step < 7 ? buoyed ??= Ramp() : bare ??= Ramp();
                 DeployStep(pot, step % 7, step++ < 7);
             });
 
@@ -124,7 +134,7 @@ namespace Tests.Host
             var counts = new System.Collections.Generic.List<int>();
             HostGame.Run(ToVessel + Deploy + "#probe\nwait 240\n#probe\nquit\n", _ =>
             {
-                pot ??= HostGame.Model<CrabPotSystem>().OnVessel[0];
+                pot ??= Ramp();
                 // The player's gameplay setting: a game hour in one real minute.
                 HostGame.Model<GameSettings>().GameplaySettings.GameHourInRealMinutes.Value = 1;
                 if (step < 7)
@@ -148,7 +158,7 @@ namespace Tests.Host
             int step = 0, onTable = -1, inPot = -1;
             HostGame.Run(ToVessel + Deploy.Substring(0, Deploy.Length - 14) + "#probe\nwait 1\n#probe\nwait 3\n#probe\nwait 3\n#probe\nquit\n", _ =>
             {
-                pot ??= HostGame.Model<CrabPotSystem>().OnVessel[0];
+                pot ??= Ramp();
                 // A bottle message's window would pause the deck.
                 SpawnChance(0f);
                 if (step < 6)
@@ -201,7 +211,7 @@ namespace Tests.Host
             const string Again = "#probe\nwait 2\n#probe\nwait 10\n#probe\nwait 3\n#probe\nwait 1\n";
             string text = HostGame.Run(ToVessel + Deploy.Substring(0, Deploy.Length - 14) + "#probe\nwait 1\n" + Message + Again + Message + "quit\n", _ =>
             {
-                pot ??= HostGame.Model<CrabPotSystem>().OnVessel[0];
+                pot ??= Ramp();
                 if (step == 0)
                 {
                     SpawnChance(1f);
@@ -243,7 +253,7 @@ namespace Tests.Host
             HostGame.Run(ToVessel + Deploy + "#probe\nwait 1\nhold TrackingThrow\nwait 0.5\nrelease TrackingThrow\n#probe\nwait 1\nhold TrackingRecover\nwait 10\n"
                 + "release TrackingRecover\n#probe\nwait 10\n#probe\nwait 1\n#probe\nwait 1\npress Drop\n#probe\nwait 8\n#probe\nquit\n", _ =>
             {
-                pot ??= HostGame.Model<CrabPotSystem>().OnVessel[0];
+                pot ??= Ramp();
                 if (step < 7)
                 {
                     DeployStep(pot, step++, true);
