@@ -127,6 +127,28 @@ namespace Tests.Host
         }
 
         [Fact]
+        public void TheCraneLeavesABaitedPotOnTheRampAndSaysWhy()
+        {
+            CrabPot pot = null;
+            int step = 0;
+            bool attached = true;
+            string text = HostGame.Run(ToVessel + Deploy.Substring(0, Deploy.IndexOf("#probe\nwait 3")) + "use CraneJoystick\npress CraneUse\nwait 1\ntext NotificationPanel\n#probe\nquit\n", _ =>
+            {
+                pot ??= Ramp();
+                if (step < 3)
+                {
+                    DeployStep(pot, step++, false);
+                    return;
+                }
+                attached = HostGame.Model<Crane>().IsObjectAttached;
+            });
+
+            Assert.False(attached);
+            Assert.Equal(CrabPot.WorldStateEnum.OnRamp, pot.WorldState);
+            Assert.Equal("  Remove the bait before the crane picks up the pot.\n", text.After("text NotificationPanel"));
+        }
+
+        [Fact]
         public void ASoakingPotCatchesCrabsWithGameTimeUpToItsMaximum()
         {
             CrabPot pot = null;
