@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using Sellaro.DeadliestCatch.Gameplay.Interaction;
 using Sellaro.DeadliestCatch.Systems.Input;
 using Sellaro.DeadliestCatch.UserInterface;
 using Stubs.Engine;
@@ -21,6 +22,8 @@ namespace Host
         private const float _FrameTime = 1f / 30f;
 
         private static readonly Dictionary<IUIScreen, bool> _Screens = new Dictionary<IUIScreen, bool>();
+
+        private static string _Held;
 
         /// <summary>
         /// 001_SellaroDeadliestCatch/data, above the program's folder.
@@ -67,6 +70,7 @@ namespace Host
         private static void Start()
         {
             _Screens.Clear();
+            _Held = null;
             // A new player process: the save system registers its MessagePack resolvers again (the same ones).
             typeof(MessagePack.Resolvers.CompositeResolver).GetField("isFreezed", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
             AppSettings.StreamingAssetsPath = Path.Combine(DataFolder, "StreamingAssets");
@@ -365,6 +369,14 @@ namespace Host
                     screen.OutTransitionFinished += s => Show(s, false);
                     Show(screen, screen.IsVisible);
                 }
+            }
+            // What the player holds, as the player would see it in the hand.
+            var hand = Object.FindObjectsOfType<Zenject.SceneContext>().Select(c => c.Container.TryResolve<PlayerInteractionHand>()).FirstOrDefault(h => h != null);
+            string held = hand?.CurrentItem?.Type.ToString();
+            if (held != _Held)
+            {
+                Console.Out.WriteLine("[hand] " + (held ?? "empty"));
+                _Held = held;
             }
         }
 

@@ -100,27 +100,44 @@ namespace Tests.Host
             }
         }
 
+        /// <summary>
+        /// Typed at the pot on the ramp and the launcher's lever: the door opens, the held bait (and buoy) go in, the door
+        /// closes, the lever goes up twice (the pot is thrown) and down twice; each probe puts the next item in the hand.
+        /// </summary>
+        private static string TypedDeploy(bool buoy)
+        {
+            const string Pot = "use LaunchableHolder/CrabPotPrefab(Clone)/";
+            return Crane + "#probe\n" + Pot + "Door\nwait 2\n#probe\n" + Pot + "BaitHolder\n" + (buoy ? "#probe\n" + Pot + "BuoyHolder\n" : "") + Pot + "Door\nwait 2\n"
+                + "use LauncherLever\nwait 3\nuse LauncherLever\nwait 10\nuse LauncherLever AlternativeClick\nwait 3\nuse LauncherLever AlternativeClick\nwait 3\n";
+        }
+
         [Fact]
         public void ABuoyedPotGoesIntoTheWaterAndOnTheMapAndOneWithoutIsFined()
         {
-            CrabPot buoyed = null, bare = null;
-            int step = 0, fines = -1;
+            var pots = new System.Collections.Generic.List<CrabPot>();
+            int fines = -1;
             bool tracked = false, bareKept = true;
-            HostGame.Run(ToVessel + Deploy + Deploy + "#probe\nquit\n", _ =>
+            HostGame.Run(ToVessel + TypedDeploy(true) + TypedDeploy(false) + "#probe\nquit\n", _ =>
             {
-                var pots = HostGame.Model<CrabPotSystem>();
-                if (step == 14)
+                var ramp = Ramp();
+                if (ramp != null && !pots.Contains(ramp))
+                {
+                    pots.Add(ramp);
+                }
+                else if (ramp != null)
+                {
+                    Assert.Equal(CrabPot.DoorStateEnum.Open, ramp.DoorState);
+                    Hold(ramp.Bait == null ? EntityType.HerringBait : EntityType.Buoy);
+                }
+                else
                 {
                     fines = HostGame.Model<IFinesService>().Violations.Sum(v => v.Value.Count);
-                    tracked = CrabPotTracker.Find(buoyed)?.Marker != null;
-                    bareKept = pots.All.Contains(bare);
-                    return;
+                    tracked = CrabPotTracker.Find(pots[0])?.Marker != null;
+                    bareKept = HostGame.Model<CrabPotSystem>().All.Contains(pots[1]);
                 }
-                CrabPot pot = step < 7 ? buoyed ??= Ramp() : bare ??= Ramp();
-                DeployStep(pot, step % 7, step++ < 7);
             });
 
-            Assert.Equal(CrabPot.WorldStateEnum.InWater, buoyed.WorldState);
+            Assert.Equal(CrabPot.WorldStateEnum.InWater, pots[0].WorldState);
             Assert.True(tracked);
             Assert.False(bareKept);
             Assert.Equal(1, fines);
