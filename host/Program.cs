@@ -57,6 +57,7 @@ namespace Host
                 Console.Out.WriteLine("[host] the game quit");
             }
             PlayerLoop.Shutdown();
+            PhysicsQueries.Raycast = null;
             Time.timeScale = 1f;
             HostInput.Reset();
             Scenes.Populate = null;
@@ -144,6 +145,10 @@ namespace Host
                 case "use" when words.Length == 2 || words.Length == 3:
                     Use(argument, words.Length == 3 ? words[2] : nameof(InputConstants.Action.Click));
                     return true;
+                case "look" when words.Length <= 2:
+                    Report(argument == null || LookAt(argument) != null, "object to look at", argument);
+                    PhysicsQueries.Raycast = LookAt(argument);
+                    break;
                 default:
                     Console.Out.WriteLine("unknown command: " + line);
                     return true;
@@ -339,7 +344,7 @@ namespace Host
                 return;
             }
             var previous = PhysicsQueries.Raycast;
-            PhysicsQueries.Raycast = (ray, distance, mask) => new[] { new RaycastHit(collider, collider.transform.position, -ray.direction, 1f) };
+            PhysicsQueries.Raycast = LookAt(objectName);
             Step();
             HostInput.Press(actionName);
             // The Click action is the left mouse button: it goes down and up with the pointer on the object.
@@ -348,6 +353,15 @@ namespace Host
             InputState.SetKey(KeyCode.Mouse0, false);
             Step();
             PhysicsQueries.Raycast = previous;
+        }
+
+        /// <summary>
+        /// Ray casts that hit the named object's collider (null: none, or no name).
+        /// </summary>
+        private static Func<Ray, float, int, RaycastHit[]> LookAt(string objectName)
+        {
+            var collider = objectName != null ? GameObject.Find(objectName)?.GetComponentInChildren<Collider>() : null;
+            return collider == null ? null : (ray, distance, mask) => new[] { new RaycastHit(collider, collider.transform.position, -ray.direction, 1f) };
         }
 
         /// <summary>
