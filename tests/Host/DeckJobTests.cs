@@ -17,12 +17,13 @@ using Xunit;
 namespace Tests.Host
 {
     /// <summary>
-    /// The deck jobs on the vessel the program composes; a probe puts the item in the player's hand and uses the
-    /// looked-at object as the input-to-use class does.
+    /// The deck jobs on the vessel the program composes, typed as a user would; probes read the state.
     /// </summary>
     public class DeckJobTests
     {
         private const string ToVessel = "wait 10\nclick MainMenuWindowPresenter OnTutorialClicked\nwait 5\n";
+
+        private const string ToSea = "press Map\nwait 1\npoint WorldMapInteraction 968 548\nwait 1\nclick FastTravelConfirm\nwait 5\n";
 
         private static T Scene<T>() where T : Object => Object.FindObjectsOfType<T>().Single();
 
@@ -32,73 +33,35 @@ namespace Tests.Host
         [Fact]
         public void TheWarehouseListsItsItemsGivesOneIntoTheHandAndTakesItBack()
         {
-            var counts = new System.Collections.Generic.List<int>();
-            string text = HostGame.Run(ToVessel + "#probe\nwait 1\n#probe\nwait 1\n#probe\nquit\n", _ =>
-            {
-                var hand = HostGame.Model<PlayerInteractionHand>();
-                var entries = Object.FindObjectsOfType<StorageContainerEntry>().Where(e => e.isActiveAndEnabled).ToList();
-                counts.Add(Warehouse().Content.Sum(c => c.Value.Count));
-                if (counts.Count == 2)
-                {
-                    Assert.Equal(2, entries.Count);
-                    ((UnityEngine.EventSystems.IPointerClickHandler)entries[0]).OnPointerClick(null);
-                    Assert.NotNull(hand.CurrentItem);
-                    counts.Add(Warehouse().Content.Sum(c => c.Value.Count));
-                }
-                Scene<WarehouseDoorPresenter>().OnUse(null);
-            });
+            var held = new System.Collections.Generic.List<(EntityType?, int)>();
+            string text = HostGame.Run(ToVessel + "use Warehouse\nwait 1\ntext StorageContainerWindow\nclick Herring bait block\nwait 1\n#probe\n"
+                + "use Warehouse\n#probe\nuse Warehouse\nwait 1\ntext StorageContainerWindow\nquit\n",
+                _ => held.Add((HostGame.Model<PlayerInteractionHand>().CurrentItem?.Type, Warehouse().Content[EntityType.HerringBaitBlock].Count)));
 
             Assert.Contains("[window] StorageContainerWindow opened", text);
-            Assert.Equal(new[] { 3, 3, 2, 3 }, counts);
+            Assert.Equal(new (EntityType?, int)[] { (EntityType.HerringBaitBlock, 1), (null, 2) }, held);
+            Assert.Contains("  Herring bait block\n  2\n  100%\n", text.After("text StorageContainerWindow"));
+            Assert.Equal(text.After("text StorageContainerWindow"), text.Substring(text.LastIndexOf("> text", System.StringComparison.Ordinal)).After("text StorageContainerWindow"));
         }
 
         [Fact]
         public void ABaitBlockIsGroundAndAPortionTaken()
         {
-            IEntity taken = null;
-            int step = 0;
-            HostGame.Run(ToVessel + "#probe\nwait 4\n#probe\nquit\n", _ =>
-            {
-                var hand = HostGame.Model<PlayerInteractionHand>();
-                if (step++ == 0)
-                {
-                    hand.Grab((IPickableItem)HostGame.Model<ObjectFactory>().Create(new BaitBlock.State { Type = EntityType.HerringBaitBlock }));
-                    Scene<GrinderPresenter>().OnUse(null);
-                    Assert.Null(hand.CurrentItem);
-                    return;
-                }
-                Scene<GrinderPresenter>().OnUse(null);
-                taken = (IEntity)hand.CurrentItem;
-                Assert.Same(taken, ((IEntityComponent)Scene<BaitComponent>()).Entity);
-            });
+            EntityType? taken = null;
+            string text = HostGame.Run(ToVessel + "use Fridge\nwait 1\nclick Herring bait block\nwait 1\nuse Grinder\nwait 4\nuse Grinder\n#probe\n"
+                + "use Fridge\nuse Fridge\nwait 1\ntext StorageContainerWindow\nquit\n", _ => taken = HostGame.Model<PlayerInteractionHand>().CurrentItem?.Type);
 
-            Assert.Equal(EntityType.HerringBait, taken?.Type);
-        }
-
-        [Fact]
-        public void AnItemTheGrinderDoesNotTakeShowsItsNotificationForItsDuration()
-        {
-            string text = HostGame.Run(ToVessel + "#probe\nwait 1\ntext NotificationPanel\nwait 4\nquit\n", _ =>
-            {
-                HostGame.Model<PlayerInteractionHand>().Grab((IPickableItem)HostGame.Model<ObjectFactory>().Create(new Sellaro.DeadliestCatch.Gameplay.Bait.Bait.State { Type = EntityType.HerringBait }));
-                Scene<GrinderPresenter>().OnUse(null);
-            });
-
-            Assert.Equal("  You can't put it there.\n", text.After("text NotificationPanel"));
-            string after = text.Substring(text.IndexOf("> wait 4", System.StringComparison.Ordinal));
-            Assert.Contains("[panel] NotificationPanel hidden", after);
+            Assert.Equal(EntityType.HerringBait, taken);
+            // The portion put into the fridge, beside the block left.
+            Assert.Equal("  Herring bait\n  1\n  100%\n  Herring bait block\n  1\n  100%\n", text.After("text StorageContainerWindow"));
         }
 
         [Fact]
         public void NotificationsSentTogetherShowOneAfterAnotherEachForItsDuration()
         {
-            string text = HostGame.Run(ToVessel + "#probe\nwait 1\ntext NotificationPanel\nwait 3\ntext NotificationPanel\nwait 3\nquit\n", _ =>
-            {
-                HostGame.Model<PlayerInteractionHand>().Grab((IPickableItem)HostGame.Model<ObjectFactory>().Create(new Sellaro.DeadliestCatch.Gameplay.Bait.Bait.State { Type = EntityType.HerringBait }));
-                Scene<GrinderPresenter>().OnUse(null);
-                // The launcher is down: lowering it is refused.
-                Scene<LauncherLeverPresenter>().OnAlternativeUse(null);
-            });
+            // The grinder takes no repair kit; the launcher is down: lowering it is refused.
+            string text = HostGame.Run(ToVessel + "use Warehouse\nwait 1\nclick Pot repair kit\nwait 1\nuse Grinder\nuse LauncherLever AlternativeClick\n"
+                + "wait 1\ntext NotificationPanel\nwait 3\ntext NotificationPanel\nwait 3\nquit\n");
 
             Assert.Equal("  You can't put it there.\n", text.After("text NotificationPanel"));
             string later = text.Substring(text.IndexOf("> wait 3", System.StringComparison.Ordinal));
@@ -134,27 +97,19 @@ namespace Tests.Host
         [Fact]
         public void AMachineWearsWithGameTimeAndOilRepairsItWhileWearingItself()
         {
-            float worn = 0, repaired = 0, oilLeft = 0;
-            int step = 0;
-            HostGame.Run(ToVessel + "wait 10\n" + string.Concat(Enumerable.Repeat("#probe\nwait 0.1\n", 11)) + "quit\n", _ =>
-            {
-                var coiler = HostGame.Model<Coiler>();
-                var hand = HostGame.Model<PlayerInteractionHand>();
-                if (step++ == 0)
-                {
-                    worn = ((IDurableEquipment)coiler).Durability;
-                    ((IDeteriorable)coiler).Deteriorate(0.5f);
-                    hand.Grab((IPickableItem)HostGame.Model<ObjectFactory>().Create(EntityType.PenetratingOil));
-                    return;
-                }
-                Scene<CoilerPresenter>().OnLongUse(null);
-                repaired = ((IDurableEquipment)coiler).Durability;
-                oilLeft = ((IDurableEquipment)hand.CurrentItem).Durability;
-            });
+            // Oil bought in the harbour; the coiler wears while the vessel sails out.
+            string text = HostGame.Run(HostGame.NewCareer + "use Shop\nwait 1\nclick $15\nclick AddToBasket\nclick BuyBasket\nwait 1\n" + ToSea
+                + "use Warehouse\nwait 1\nclick Penetrating oil\nwait 1\nlook Coiler\ntext DescriptionPanel\nhold Click\nwait 3\nrelease Click\ntext DescriptionPanel\n"
+                + "look\nuse Warehouse\nuse Warehouse\nwait 1\ntext StorageContainerWindow\nquit\n");
 
-            Assert.InRange(worn, 0f, 0.9999f);
-            Assert.InRange(repaired, worn - 0.5f + 0.01f, worn - 0.5f + 0.1f);
-            Assert.InRange(oilLeft, 0.9f, 0.999f);
+            int Percent(string shown) => int.Parse(System.Text.RegularExpressions.Regex.Match(shown, @"(\d+) ?%").Groups[1].Value);
+            string worn = text.After("text DescriptionPanel");
+            string repaired = text.Substring(text.IndexOf("> release Click", System.StringComparison.Ordinal)).After("text DescriptionPanel");
+            Assert.StartsWith("  Coiler\n", worn);
+            Assert.InRange(Percent(worn), 1, 99);
+            Assert.True(Percent(repaired) > Percent(worn), repaired);
+            string oil = text.After("text StorageContainerWindow");
+            Assert.InRange(Percent(oil.Substring(oil.IndexOf("Penetrating oil", System.StringComparison.Ordinal))), 90, 99);
         }
 
         [Fact]
