@@ -192,7 +192,7 @@ namespace Host
                 ("EventSystem", "EventSystem", null),
                 ("Camera", "Camera", "{'$tag': 'MainCamera'}"),
                 ("SceneStateInstaller", "SceneStateInstaller", "{'_SceneStates': 'SceneStates'}"),
-                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['CharacterMovementState', 'PauseState', 'VesselSteeringState', 'MapState', 'TabletState', 'GrapplingHookMinigameState']}"),
+                ("SceneStates", "SceneStateSettings", "{'_GameStates': ['CharacterMovementState', 'PauseState', 'VesselSteeringState', 'MapState', 'TabletState', 'GrapplingHookMinigameState', 'CrabSortingState']}"),
                 ("EnterCharacterMovementState", "GameStateComponent", "{'GameState': 'CharacterMovementState'}"),
                 ("EnterPauseState", "GameStateComponent", "{'GameState': 'PauseState'}"),
                 ("EnterTabletState", "GameStateComponent", "{'GameState': 'TabletState'}"),
@@ -238,7 +238,17 @@ namespace Host
                 ("Warehouse", "WarehouseDoorPresenter", "{'$parent': 'TransposeSource', '_AcceptableEquipmentTypes': 'WarehouseItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
                 ("Fridge", "FridgePresenter", "{'$parent': 'TransposeSource', '_AcceptableEquipmentTypes': 'FridgeItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
                 ("BuoyBasket", "BuoyBasketPresenter", "{'$parent': 'TransposeSource', '_AcceptableEquipmentTypes': 'BuoyBasketItems', '_GetItemsActionText': 'UseActionText', '_PutItemsActionText': 'UseActionText', '$components': [{'$type': 'BoxCollider'}]}"),
-                ("SortingTable", "SortingTableComponent", "{'$parent': 'TransposeSource'}"),
+                // Sorting: the table's camera looks along +z at its stacks (the main one at the screen's centre, the good one right, the bad one left).
+                ("SortingTable", "SortingTableComponent", "{'$parent': 'TransposeSource', '$position': [-3, 1, 4], '$children': [{'$name': 'GoodPile', '$type': 'SortingTablePileTablePresenter', '_Pile': 'Good', '_ActionText': 'UseActionText',"
+                    + " '_SortingTableComponent': 'SortingTable', '_BoxCollider': 'GoodPile', '_Highlighter': 'GoodPile', '$components': [{'$type': 'BoxCollider'}, {'$type': 'Highlighter'}]},"
+                    + " {'$name': 'SortingCamera', '$type': 'Camera', '$position': [0, 0, -3]}, {'$name': 'MainStack', '$type': 'BoxCollider', 'm_IsTrigger': true, '$components': [{'$type': 'Highlighter'}]},"
+                    + " {'$name': 'GoodStack', '$type': 'BoxCollider', 'm_IsTrigger': true, '$position': [1, 0, 0], '$components': [{'$type': 'Highlighter'}]},"
+                    + " {'$name': 'BadStack', '$type': 'BoxCollider', 'm_IsTrigger': true, '$position': [-1, 0, 0], '$components': [{'$type': 'Highlighter'}]}],"
+                    + " '$components': [{'$type': 'SortingTablePresenter', '_ActionText': 'UseActionText', '_RepairActionText': 'UseActionText', 'OnEnterCrabSorting': ['EnterCrabSortingState.ChangeState'],"
+                    + " 'OnExitCrabSorting': ['EnterCharacterMovementState.ChangeState']}, {'$type': 'BoxCollider'}, {'$type': 'SortingTableInputComponent', '_Camera': 'SortingCamera', '_SortingTableComponent': 'SortingTable',"
+                    + " '_MainStackTrigger': 'MainStack', '_GoodStackTrigger': 'GoodStack', '_BadStackTrigger': 'BadStack', '_SortingPlane': 'SortingTable', '_MainStackHighlighter': 'MainStack',"
+                    + " '_GoodStackHighlighter': 'GoodStack', '_BadStackHighlighter': 'BadStack'}]}"),
+                ("EnterCrabSortingState", "GameStateComponent", "{'GameState': 'CrabSortingState'}"),
                 ("Grinder", "GrinderComponent", "{'$parent': 'TransposeSource', '$components': [{'$type': 'GrinderPresenter', '_ActionText': 'UseActionText', '_TakeBaitActionText': 'UseActionText', '_CantPutItHereNotification': 'CantPutThereNotification'}, {'$type': 'BoxCollider'}]}"),
                 ("ItemsRuntimeGeneratorInstaller", "ItemsRuntimeGeneratorInstaller", null),
                 ("CargoHold", "CargoHoldPresenter", "{'$parent': 'TransposeSource', '_ActionText': 'UseActionText', '_InteractableEquipmentTypes': [4, 1], '$components': [{'$type': 'BoxCollider'}]}"),

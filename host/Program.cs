@@ -145,6 +145,9 @@ namespace Host
                 case "use" when words.Length == 2 || words.Length == 3:
                     Use(argument, words.Length == 3 ? words[2] : nameof(InputConstants.Action.Click));
                     return true;
+                case "mouse" when words.Length == 3 && hasNumber:
+                    InputState.MousePosition = new Vector3(float.Parse(argument, CultureInfo.InvariantCulture), number, 0f);
+                    break;
                 case "look" when words.Length <= 2:
                     Report(argument == null || LookAt(argument) != null, "object to look at", argument);
                     PhysicsQueries.Raycast = LookAt(argument);

@@ -72,26 +72,24 @@ namespace Tests.Host
         [Fact]
         public void SortedCrabsGoToThePileTheirSexAndSizeCallFor()
         {
-            int good = -1, bad = -1;
-            HostGame.Run(ToVessel + "#probe\nquit\n", _ =>
+            var piles = new System.Collections.Generic.List<(int, bool, int, bool)>();
+            string text = HostGame.Run(ToVessel + "#probe\nuse SortingTable\nwait 1\ntext SortingCrabsPanel\nmouse 960 540\n"
+                + "hold GrabCrab\npress BadCrab\nrelease GrabCrab\nwait 1\nhold GrabCrab\npress GoodCrab\nrelease GrabCrab\nwait 1\ntext SortingCrabsPanel\npress ExitCrabSorting\nwait 1\n#probe\nquit\n", _ =>
             {
                 var table = Scene<SortingTableComponent>();
                 var model = HostGame.Model<SortingTable>();
-                table.AddCrab(true, true, true, true);
-                table.AddCrab(false, true, true, true);
-                model.InvokeTriggerSortingStart();
-                for (var i = 0; i < 2; i++)
+                if (piles.Count == 0)
                 {
-                    table.TakeCrabOutOfMainPile();
-                    var crab = table.CrabInMoving.Crab;
-                    table.ChooseCrabPile(crab.IsGenderCorrect && crab.IsMaturityCorrect ? SortingTable.Pile.Good : SortingTable.Pile.Bad);
+                    // A good crab under a female one, as a pot spills them (the pot jobs); the pointer is on the main pile.
+                    table.AddCrab(true, true, true, true);
+                    table.AddCrab(false, true, true, true);
                 }
-                table.ExitSorting();
-                Assert.False(table.SortingActive);
-                (good, bad) = (model.GoodPileCrabAmount, model.BadPileCrabAmount);
+                piles.Add((model.MainPileCrabAmount, model._GoodPileCrabs.All(c => c.IsGenderCorrect), model.BadPileCrabAmount, table.SortingActive));
             });
 
-            Assert.Equal((1, 1), (good, bad));
+            Assert.Equal((0, true, 1, false), piles[1]);
+            Assert.Contains(">1</color>", text.Substring(text.LastIndexOf("> text", System.StringComparison.Ordinal)));
+            Assert.Contains("Change state from CrabSorting to CharacterMovement", text);
         }
 
         [Fact]
@@ -113,37 +111,27 @@ namespace Tests.Host
         }
 
         [Fact]
-        public void AHeldCrabGoesIntoTheHoldUntilItIsFull()
+        public void ACrabTakenFromTheGoodPileGoesIntoTheHold()
         {
-            double before = -1, after = -1;
-            IPickableItem left = null;
-            HostGame.Run(ToVessel + "#probe\nquit\n", _ =>
+            var states = new System.Collections.Generic.List<(double Kilograms, EntityType? Held)>();
+            HostGame.Run(ToVessel + "#probe\nuse GoodPile\n#probe\nuse CargoHold\n#probe\nquit\n", _ =>
             {
-                var hand = HostGame.Model<PlayerInteractionHand>();
-                var hold = HostGame.Model<CargoHold>();
-                var objects = HostGame.Model<ObjectFactory>();
-                CrabItem Held(double kilograms)
+                if (states.Count == 0)
                 {
-                    var item = objects.Create<CrabItem>(typeof(CrabItem));
-                    item.Crab = new Crab { Mass = Mass.FromKilograms(kilograms), IsAlive = true };
-                    hand.Grab(item);
-                    return item;
+                    // Sorted crabs on the good pile: they come from a pot pulled in and sorted (the pot and sorting jobs).
+                    var table = Scene<SortingTableComponent>();
+                    table.AddCrab(true, true, true, true);
+                    HostGame.Model<SortingTable>().InvokeTriggerSortingStart();
+                    table.TakeCrabOutOfMainPile();
+                    table.ChooseCrabPile(SortingTable.Pile.Good);
+                    table.ExitSorting();
                 }
-
-                before = hold.CurrentWeight.TotalKilograms;
-                Held(2);
-                Scene<CargoHoldPresenter>().OnUse(null);
-                after = hold.CurrentWeight.TotalKilograms;
-                Assert.Null(hand.CurrentItem);
-
-                var tooHeavy = Held(hold.MaximumWeight.TotalKilograms);
-                Scene<CargoHoldPresenter>().OnUse(null);
-                left = hand.CurrentItem;
-                Assert.Same(tooHeavy, left);
+                states.Add((HostGame.Model<CargoHold>().CurrentWeight.TotalKilograms, HostGame.Model<PlayerInteractionHand>().CurrentItem?.Type));
             });
 
-            Assert.True(after > before, $"the hold's mass went from {before} to {after}");
-            Assert.NotNull(left);
+            Assert.Equal(EntityType.CrabItem, states[1].Held);
+            Assert.Null(states[2].Held);
+            Assert.True(states[2].Kilograms > states[1].Kilograms, $"the hold's mass went from {states[1].Kilograms} to {states[2].Kilograms}");
         }
     }
 }

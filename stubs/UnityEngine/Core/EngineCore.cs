@@ -194,7 +194,7 @@ namespace UnityEngine
             {
                 foreach (Type needed in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
                 {
-                    if (needed != null && go.GetComponent(needed) == null && !needed.IsAbstract) AddComponent(go, needed);
+                    if (needed != null && typeof(Component).IsAssignableFrom(needed) && go.GetComponent(needed) == null && !needed.IsAbstract) AddComponent(go, needed);
                 }
             }
             Component c = (Component)Activator.CreateInstance(type, true);
