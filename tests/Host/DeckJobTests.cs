@@ -1,16 +1,9 @@
 using System.Linq;
 using Sellaro.DeadliestCatch.GameData.Equipment;
-using Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
 using Sellaro.DeadliestCatch.Gameplay;
-using Sellaro.DeadliestCatch.Gameplay.Crab;
 using Sellaro.DeadliestCatch.Gameplay.CrabsSorting;
-using Sellaro.DeadliestCatch.Gameplay.Equipment;
 using Sellaro.DeadliestCatch.Gameplay.Interaction;
 using Sellaro.DeadliestCatch.Gameplay.Ship;
-using Sellaro.DeadliestCatch.Presenters;
-using Sellaro.DeadliestCatch.Systems;
-using Sellaro.DeadliestCatch.Systems.Entities;
-using Sellaro.DeadliestCatch.UserInterface.Windows;
 using UnityEngine;
 using Xunit;
 
