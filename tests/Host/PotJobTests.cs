@@ -22,8 +22,8 @@ using Xunit;
 namespace Tests.Host
 {
     /// <summary>
-    /// The pot jobs on the vessel: a probe moves a pot onto the launcher's ramp as the crane drops it, puts items in
-    /// the player's hand and uses the presenters as the input-to-use class does.
+    /// The pot jobs on the vessel: the crane puts a pot onto the launcher's ramp; a probe puts items in the player's hand
+    /// and uses the presenters as the input-to-use class does.
     /// </summary>
     public class PotJobTests
     {
@@ -32,6 +32,8 @@ namespace Tests.Host
         private static T Scene<T>() where T : Object => Object.FindObjectsOfType<T>().Single();
 
         private static T On<T>(CrabPot pot) where T : Component => ((Component)pot.Component).GetComponentInChildren<T>(true);
+
+        private static CrabPot Ramp() => (CrabPot)HostGame.Model<Launcher>().CurrentLaunchable;
 
         private static void OntoRamp(CrabPot pot)
         {
@@ -48,9 +50,18 @@ namespace Tests.Host
             HostGame.Model<PlayerInteractionHand>().Grab((IPickableItem)HostGame.Model<ObjectFactory>().Create(type));
 
         /// <summary>
-        /// The pot's ramp, door, bait and buoy steps, then the lever twice (to Up, which throws the pot), and twice down.
+        /// At the crane's joystick: the hook, which waits over the launcher, goes over the first row of the organizer and
+        /// picks the pot on top, comes back, is lowered and drops it onto the ramp; the crane is left.
         /// </summary>
-        internal const string Deploy = "#probe\nwait 1\n#probe\nwait 2\n#probe\nwait 2\n#probe\nwait 3\n#probe\nwait 10\n#probe\nwait 3\n#probe\nwait 3\n";
+        private const string Crane = "use CraneJoystick\naxis CraneHorizontal -1\naxis CraneVertical 1\nwait 1.3\naxis CraneVertical 0\nwait 2.1\naxis CraneHorizontal 0\n"
+            + "press CraneUse\nwait 3\naxis CraneHorizontal 1\naxis CraneVertical -1\nwait 1.3\naxis CraneVertical 0\nwait 2.1\naxis CraneHorizontal 0\n"
+            + "hold CraneMoveDown\nwait 0.5\nrelease CraneMoveDown\npress CraneUse\nwait 1\npress CraneExit\n";
+
+        /// <summary>
+        /// The crane's drop, then the pot's ramp, door, bait and buoy steps, then the lever twice (to Up, which throws
+        /// the pot), and twice down.
+        /// </summary>
+        internal const string Deploy = Crane + "#probe\nwait 1\n#probe\nwait 2\n#probe\nwait 2\n#probe\nwait 3\n#probe\nwait 10\n#probe\nwait 3\n#probe\nwait 3\n";
 
         /// <summary>
         /// Step (0 to 6) of deploying the pot: with a buoy, or without one.
@@ -60,10 +71,9 @@ namespace Tests.Host
             switch (step)
             {
                 case 0:
-                    OntoRamp(pot);
+                    Assert.Equal(CrabPot.WorldStateEnum.OnRamp, pot.WorldState);
                     break;
                 case 1:
-                    Assert.Equal(CrabPot.WorldStateEnum.OnRamp, pot.WorldState);
                     On<CrabPotDoorPresenter>(pot).OnUse(null);
                     break;
                 case 2:
@@ -90,30 +100,69 @@ namespace Tests.Host
             }
         }
 
+        /// <summary>
+        /// Typed at the pot on the ramp and the launcher's lever: the door opens, the held bait (and buoy) go in, the door
+        /// closes, the lever goes up twice (the pot is thrown) and down twice; each probe puts the next item in the hand.
+        /// </summary>
+        private static string TypedDeploy(bool buoy)
+        {
+            const string Pot = "use LaunchableHolder/CrabPotPrefab(Clone)/";
+            return Crane + "#probe\n" + Pot + "Door\nwait 2\n#probe\n" + Pot + "BaitHolder\n" + (buoy ? "#probe\n" + Pot + "BuoyHolder\n" : "") + Pot + "Door\nwait 2\n"
+                + "use LauncherLever\nwait 3\nuse LauncherLever\nwait 10\nuse LauncherLever AlternativeClick\nwait 3\nuse LauncherLever AlternativeClick\nwait 3\n";
+        }
+
         [Fact]
         public void ABuoyedPotGoesIntoTheWaterAndOnTheMapAndOneWithoutIsFined()
         {
-            CrabPot buoyed = null, bare = null;
-            int step = 0, fines = -1;
+            var pots = new System.Collections.Generic.List<CrabPot>();
+            int fines = -1;
             bool tracked = false, bareKept = true;
-            HostGame.Run(ToVessel + Deploy + Deploy + "#probe\nquit\n", _ =>
+            HostGame.Run(ToVessel + TypedDeploy(true) + TypedDeploy(false) + "#probe\nquit\n", _ =>
             {
-                var pots = HostGame.Model<CrabPotSystem>();
-                if (step == 14)
+                var ramp = Ramp();
+                if (ramp != null && !pots.Contains(ramp))
+                {
+                    pots.Add(ramp);
+                }
+                else if (ramp != null)
+                {
+                    Assert.Equal(CrabPot.DoorStateEnum.Open, ramp.DoorState);
+                    Hold(ramp.Bait == null ? EntityType.HerringBait : EntityType.Buoy);
+                }
+                else
                 {
                     fines = HostGame.Model<IFinesService>().Violations.Sum(v => v.Value.Count);
-                    tracked = CrabPotTracker.Find(buoyed)?.Marker != null;
-                    bareKept = pots.All.Contains(bare);
-                    return;
+                    tracked = CrabPotTracker.Find(pots[0])?.Marker != null;
+                    bareKept = HostGame.Model<CrabPotSystem>().All.Contains(pots[1]);
                 }
-                CrabPot pot = step < 7 ? buoyed ??= pots.OnVessel[0] : bare ??= pots.OnVessel.First(p => p != buoyed);
-                DeployStep(pot, step % 7, step++ < 7);
             });
 
-            Assert.Equal(CrabPot.WorldStateEnum.InWater, buoyed.WorldState);
+            Assert.Equal(CrabPot.WorldStateEnum.InWater, pots[0].WorldState);
             Assert.True(tracked);
             Assert.False(bareKept);
             Assert.Equal(1, fines);
+        }
+
+        [Fact]
+        public void TheCraneLeavesABaitedPotOnTheRampAndSaysWhy()
+        {
+            CrabPot pot = null;
+            int step = 0;
+            bool attached = true;
+            string text = HostGame.Run(ToVessel + Deploy.Substring(0, Deploy.IndexOf("#probe\nwait 3")) + "use CraneJoystick\npress CraneUse\nwait 1\ntext NotificationPanel\n#probe\nquit\n", _ =>
+            {
+                pot ??= Ramp();
+                if (step < 3)
+                {
+                    DeployStep(pot, step++, false);
+                    return;
+                }
+                attached = HostGame.Model<Crane>().IsObjectAttached;
+            });
+
+            Assert.False(attached);
+            Assert.Equal(CrabPot.WorldStateEnum.OnRamp, pot.WorldState);
+            Assert.Equal("  Remove the bait before the crane picks up the pot.\n", text.After("text NotificationPanel"));
         }
 
         [Fact]
@@ -124,7 +173,7 @@ namespace Tests.Host
             var counts = new System.Collections.Generic.List<int>();
             HostGame.Run(ToVessel + Deploy + "#probe\nwait 240\n#probe\nquit\n", _ =>
             {
-                pot ??= HostGame.Model<CrabPotSystem>().OnVessel[0];
+                pot ??= Ramp();
                 // The player's gameplay setting: a game hour in one real minute.
                 HostGame.Model<GameSettings>().GameplaySettings.GameHourInRealMinutes.Value = 1;
                 if (step < 7)
@@ -148,7 +197,7 @@ namespace Tests.Host
             int step = 0, onTable = -1, inPot = -1;
             HostGame.Run(ToVessel + Deploy.Substring(0, Deploy.Length - 14) + "#probe\nwait 1\n#probe\nwait 3\n#probe\nwait 3\n#probe\nquit\n", _ =>
             {
-                pot ??= HostGame.Model<CrabPotSystem>().OnVessel[0];
+                pot ??= Ramp();
                 // A bottle message's window would pause the deck.
                 SpawnChance(0f);
                 if (step < 6)
@@ -201,7 +250,7 @@ namespace Tests.Host
             const string Again = "#probe\nwait 2\n#probe\nwait 10\n#probe\nwait 3\n#probe\nwait 1\n";
             string text = HostGame.Run(ToVessel + Deploy.Substring(0, Deploy.Length - 14) + "#probe\nwait 1\n" + Message + Again + Message + "quit\n", _ =>
             {
-                pot ??= HostGame.Model<CrabPotSystem>().OnVessel[0];
+                pot ??= Ramp();
                 if (step == 0)
                 {
                     SpawnChance(1f);
@@ -240,11 +289,12 @@ namespace Tests.Host
             CrabPot pot = null;
             int step = 0;
             var states = new System.Collections.Generic.List<string>();
-            HostGame.Run(ToVessel + Deploy + "#probe\nwait 1\nhold TrackingThrow\nwait 0.5\nrelease TrackingThrow\n#probe\nwait 1\nhold TrackingRecover\nwait 10\n"
-                + "release TrackingRecover\nuse CoilerButton\nwait 10\n#probe\nuse WinchHook\n#probe\nwait 1\npress Drop\nuse WinchUpButton\nwait 8\n#probe\n"
-                + "use WinchHook\naxis MoveHorizontal 1\nwait 2\naxis MoveHorizontal 0\naxis MoveVertical -1\nwait 2.8\naxis MoveVertical 0\nuse LauncherCageHolder\nwait 3\n#probe\nquit\n", _ =>
+            HostGame.Run(ToVessel + Deploy + "#probe\nuse GrapplingHookSlot\naxis MoveHorizontal 1\nwait 1.667\naxis MoveHorizontal 0\naxis MoveVertical -1\nwait 5.77\naxis MoveVertical 0\n"
+                + "use GrapplingHookSlot\nwait 1\nhold TrackingThrow\nwait 1\nrelease TrackingThrow\nwait 1\n#probe\nhold TrackingRecover\nwait 10\nrelease TrackingRecover\nuse CoilerButton\nwait 10\n#probe\n"
+                + "use WinchHook\n#probe\nwait 1\npress Drop\nuse WinchUpButton\nwait 8\n#probe\n"
+                + "use WinchHook\naxis MoveHorizontal 1\nwait 0.3\naxis MoveHorizontal 0\naxis MoveVertical 1\nwait 3\naxis MoveVertical 0\nuse LauncherCageHolder\nwait 3\n#probe\nquit\n", _ =>
             {
-                pot ??= HostGame.Model<CrabPotSystem>().OnVessel[0];
+                pot ??= Ramp();
                 if (step < 7)
                 {
                     DeployStep(pot, step++, true);
@@ -255,13 +305,9 @@ namespace Tests.Host
                 {
                     case 7:
                         Hold(EntityType.GrapplingHook);
-                        Scene<CrabPotPullingPresenter>().OnUse(null);
-                        break;
-                    case 8:
-                        // The throw aimed at the buoy: the flying hook reaches the floating pot's trigger.
-                        Scene<ThrowableHookComponent>().transform.position = Scene<FloatingPot>().BuoyancyPoint.position;
                         break;
                     case 10:
+                        // The pot on the coiler, aimed at among the thirty pots of one name.
                         On<CrabPotPresenter>(pot).OnUse(null);
                         break;
                 }
