@@ -61,6 +61,7 @@ namespace Host
             }
             PlayerLoop.Shutdown();
             PhysicsQueries.Raycast = null;
+            InputState.MousePosition = Vector3.zero;
             Time.timeScale = 1f;
             HostInput.Reset();
             Scenes.Populate = null;

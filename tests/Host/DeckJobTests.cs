@@ -107,17 +107,13 @@ namespace Tests.Host
         public void ACrabTakenFromTheGoodPileGoesIntoTheHold()
         {
             var states = new System.Collections.Generic.List<(double Kilograms, EntityType? Held)>();
-            HostGame.Run(ToVessel + "#probe\nuse GoodPile\n#probe\nuse CargoHold\n#probe\nquit\n", _ =>
+            HostGame.Run(ToVessel + "#probe\nuse SortingTable\nmouse 960 540\nhold GrabCrab\npress GoodCrab\nrelease GrabCrab\npress ExitCrabSorting\nwait 1\n"
+                + "use GoodPile\n#probe\nuse CargoHold\n#probe\nquit\n", _ =>
             {
                 if (states.Count == 0)
                 {
-                    // Sorted crabs on the good pile: they come from a pot pulled in and sorted (the pot and sorting jobs).
-                    var table = Scene<SortingTableComponent>();
-                    table.AddCrab(true, true, true, true);
-                    HostGame.Model<SortingTable>().InvokeTriggerSortingStart();
-                    table.TakeCrabOutOfMainPile();
-                    table.ChooseCrabPile(SortingTable.Pile.Good);
-                    table.ExitSorting();
+                    // A crab on the table, as a pot spills it (the pot jobs).
+                    Scene<SortingTableComponent>().AddCrab(true, true, true, true);
                 }
                 states.Add((HostGame.Model<CargoHold>().CurrentWeight.TotalKilograms, HostGame.Model<PlayerInteractionHand>().CurrentItem?.Type));
             });
