@@ -60,6 +60,8 @@ namespace Host
                 Console.Out.WriteLine("[host] the game quit");
             }
             PlayerLoop.Shutdown();
+            PhysicsQueries.Raycast = null;
+            InputState.MousePosition = Vector3.zero;
             Time.timeScale = 1f;
             HostInput.Reset();
             Scenes.Populate = null;
@@ -148,6 +150,13 @@ namespace Host
                 case "use" when words.Length == 2 || words.Length == 3:
                     Use(argument, words.Length == 3 ? words[2] : nameof(InputConstants.Action.Click));
                     return true;
+                case "mouse" when words.Length == 3 && hasNumber:
+                    InputState.MousePosition = new Vector3(float.Parse(argument, CultureInfo.InvariantCulture), number, 0f);
+                    break;
+                case "look" when words.Length <= 2:
+                    Report(argument == null || LookAt(argument) != null, "object to look at", argument);
+                    PhysicsQueries.Raycast = LookAt(argument);
+                    break;
                 default:
                     Console.Out.WriteLine("unknown command: " + line);
                     return true;
@@ -343,7 +352,7 @@ namespace Host
                 return;
             }
             var previous = PhysicsQueries.Raycast;
-            PhysicsQueries.Raycast = (ray, distance, mask) => new[] { new RaycastHit(collider, collider.transform.position, -ray.direction, 1f) };
+            PhysicsQueries.Raycast = LookAt(objectName);
             Step();
             HostInput.Press(actionName);
             // The Click action is the left mouse button: it goes down and up with the pointer on the object.
@@ -352,6 +361,15 @@ namespace Host
             InputState.SetKey(KeyCode.Mouse0, false);
             Step();
             PhysicsQueries.Raycast = previous;
+        }
+
+        /// <summary>
+        /// Ray casts that hit the named object's collider (null: none, or no name).
+        /// </summary>
+        private static Func<Ray, float, int, RaycastHit[]> LookAt(string objectName)
+        {
+            var collider = objectName != null ? GameObject.Find(objectName)?.GetComponentInChildren<Collider>() : null;
+            return collider == null ? null : (ray, distance, mask) => new[] { new RaycastHit(collider, collider.transform.position, -ray.direction, 1f) };
         }
 
         /// <summary>
