@@ -203,18 +203,19 @@ namespace Host
                     + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState'],"
                     + " '_OnMapVisible': ['EnterMapState.ChangeState'], '_OnTabletVisible': ['EnterTabletState.ChangeState']}"),
                 ("PausePresenter", "PauseWindowPresenter", "{'_UIController': 'UserInterface'}"),
-                // The vessel's physics world: the ship and the deck stand under the transpose system's source, which mirrors them, and the
-                // objects that the factory makes, into its destination.
-                ("TransposeInstaller", "TransposeInstaller", null),
+                // The vessel sails the world; the transpose system's source (last in the table, so that the deck has placed itself when
+                // the system maps it) stands still and holds the ship, its deck and the objects that the factory makes, mirrored onto the
+                // vessel (its destination).
+                ("Vessel", "AdvancedShipController", "{'speedPerGear': 2.67, 'maxSpeed': 8, '$components': [{'$type': 'VesselComponent', '_Controller': 'Vessel'}]}"),
                 ("GameObjectFactoryInstaller", "GameObjectFactoryInstaller", null),
                 ("CrabSpawnerInstaller", "CrabSpawnerInstaller", null),
-                // The vessel: the player stands on the ship (the camera tilts under the character, the eye under the camera).
+                // The player walks the ship's deck (the camera tilts under the character, the eye under the camera).
                 ("CameraManagerInstaller", "CameraManagerInstaller", "{'_CameraManagerEventHandler': 'CameraManagerEventHandler'}"),
-                ("Ship", "AdvancedShipController", "{'$parent': 'TransposeSource', 'speedPerGear': 2.67, 'maxSpeed': 8, '$components': [{'$type': 'VesselComponent', '_Controller': 'Ship'}],"
+                ("Ship", "Transform", "{'$parent': 'TransposeSource',"
                     + " '$children': [{'$name': 'Player', '$type': 'UltimateCharacterLocomotion', '$position': [0, 2, 0], '$components': [{'$type': 'UltimateCharacterLocomotionHandler'},"
                     + " {'$type': 'AnimatorMonitor'}, {'$type': 'CharacterFootEffects'}], '$children': [{'$name': 'PlayerCamera', '$type': 'CameraController', '$position': [0, 1.6, 0], '$components': [{'$type': 'TransposeDescriptor', '_Settings': {'UpdatePosition': true}}],"
                     + " '$children': [{'$name': 'PlayerEye'}]}]}, {'$name': 'Deck', '$type': 'BoxCollider', 'm_Size': {'x': 10, 'y': 1, 'z': 40}, '$position': [0, 0.5, 0]}]}"),
-                ("InfiniteWorldInstaller", "InfiniteWorldInstaller", "{'_InfiniteWorldSettings': {'POITransform': 'Ship', 'WorldTransform': 'Ship', 'Size': 1024}}"),
+                ("InfiniteWorldInstaller", "InfiniteWorldInstaller", "{'_InfiniteWorldSettings': {'POITransform': 'Vessel', 'WorldTransform': 'Vessel', 'Size': 1000000}}"),
                 ("CharacterControllerInstaller", "CharacterControllerInstaller", "{'_CharacterControllerSettings': {'CharacterTransform': 'Player', 'CharacterLocomotion': 'Player',"
                     + " 'CharacterLocomotionHandler': 'Player', 'AnimatorMonitor': 'Player', 'CharacterFootEffects': 'Player', 'CameraController': 'PlayerCamera'}}"),
                 ("InteractionRayInstaller", "InteractionRayInstaller", null),
@@ -251,6 +252,10 @@ namespace Host
                 ("EnterCrabSortingState", "GameStateComponent", "{'GameState': 'CrabSortingState'}"),
                 ("Grinder", "GrinderComponent", "{'$parent': 'TransposeSource', '$components': [{'$type': 'GrinderPresenter', '_ActionText': 'UseActionText', '_TakeBaitActionText': 'UseActionText', '_CantPutItHereNotification': 'CantPutThereNotification'}, {'$type': 'BoxCollider'}]}"),
                 ("ItemsRuntimeGeneratorInstaller", "ItemsRuntimeGeneratorInstaller", null),
+                ("SortingTableOpenButton", "SortingTableButtonPresenter", "{'$parent': 'TransposeSource', '_SortingTableComponent': 'SortingTable', '_Open': true, '_ActionText': 'UseActionText',"
+                    + " '_BadLauncherStateNotification': 'LiftLauncherMoveTableNotification', '$position': [-5, 1, 4], '$components': [{'$type': 'BoxCollider'}]}"),
+                ("SortingTableCloseButton", "SortingTableButtonPresenter", "{'$parent': 'TransposeSource', '_SortingTableComponent': 'SortingTable', '_ActionText': 'UseActionText', '$position': [-5, 1, 5], '$components': [{'$type': 'BoxCollider'}]}"),
+                ("Hatch", "HatchComponent", "{'$parent': 'TransposeSource', '_UnscrewTransitionWaypoint': {'x': 0, 'y': 0.2, 'z': 1}, '$position': [-3, 1, -2], '$components': [{'$type': 'HatchPresenter', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
                 ("CargoHold", "CargoHoldPresenter", "{'$parent': 'TransposeSource', '_ActionText': 'UseActionText', '_InteractableEquipmentTypes': [4, 1], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("Launcher", "LauncherComponent", "{'$parent': 'TransposeSource', '$tag': 'CraneDropArea', '_Animator': 'Launcher', '_LaunchableHolder': 'LaunchableHolder', '_SafeCollider': 'LauncherSafeCollider', '$position': [6, 1, -8],"
                     + " '$children': [{'$name': 'LaunchableHolder'}, {'$name': 'LauncherSafeCollider', '$type': 'BoxCollider', '$position': [0, 0, 3]}],"
@@ -278,19 +283,24 @@ namespace Host
                 ("GrapplingHookSlot", "GrapplingHookSlotComponent", "{'_Presenter': 'GrapplingHookSlot', '$position': [4, 1, 4], '$components': [{'$type': 'GrapplingHookSlotPresenter', '_TakeHookActionText': 'UseActionText',"
                     + " '_PutAwayHookActionText': 'UseActionText', '_NoHookActionText': 'UseActionText', '_StartMinigameActionText': 'UseActionText'}, {'$type': 'CrabPotPullingPresenter', '_Collider': 'GrapplingHookSlot', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
                 ("CrabPotPullingTools", "CrabPotPullingToolsSpawner", "{'$parent': 'TransposeSource', '_ToolsCamera': 'PlayerCamera', '_StaticParent': 'Ship', '_Hook': 'ThrowableHook', '_Rope': 'HookRope', '_Trajectory': 'HookTrajectory',"
-                    + " '$children': [{'$name': 'ThrowableHook', '$type': 'ThrowableHookComponent', '_Trigger': 'ThrowableHook', '_CrabPotCollisionDetector': 'ThrowableHook', '_WaterSampler': 'ThrowableHook',"
-                    + " '$components': [{'$type': 'Rigidbody', 'm_IsKinematic': true}, {'$type': 'SphereCollider', 'm_IsTrigger': true}, {'$type': 'ThrowableHookCrabPotCollisionDetector'}, {'$type': 'WaterSampler'}]},"
+                    + " '$children': [{'$name': 'ThrowableHook', '$type': 'ThrowableHookComponent', '_Trigger': 'HookCatcher', '_CrabPotCollisionDetector': 'HookCatcher', '_WaterSampler': 'ThrowableHook',"
+                    + " '$components': [{'$type': 'Rigidbody', 'm_IsKinematic': true}, {'$type': 'WaterSampler'}],"
+                    // The part that catches a floating pot is moved onto the hook's copy, where the floating pots are.
+                    + " '$children': [{'$name': 'HookCatcher', '$type': 'ThrowableHookCrabPotCollisionDetector', '$components': [{'$type': 'SphereCollider', 'm_IsTrigger': true}, {'$type': 'Rigidbody', 'm_IsKinematic': true},"
+                    + " {'$type': 'TransposeDescriptor', '_Settings': {'TransposeMode': 'Move'}}]}]},"
                     + " {'$name': 'HookRope', '$type': 'RopeComponent', '_Renderer': 'HookRope', '$components': [{'$type': 'LineRenderer', 'm_Materials': ['HookRopeMaterial']}]},"
                     + " {'$name': 'HookTrajectory', '$type': 'ThrowableHookTrajectoryComponent', '_LineRenderer': 'HookTrajectory', '$components': [{'$type': 'LineRenderer'}]}]}"),
                 ("EnterGrapplingHookState", "GameStateComponent", "{'GameState': 'GrapplingHookMinigameState'}"),
                 ("CrabPotPullingGameStateChanger", "CrabPotPullingGameStateChanger", "{'_CharacterMovementState': 'EnterCharacterMovementState', '_MiniGameState': 'EnterGrapplingHookState'}"),
                 ("Winch", "WinchComponent", "{'$parent': 'TransposeSource', '_HookItem': 'WinchHook', '_StartingTransform': 'WinchTop', '_PickableTransform': 'WinchBottom', '_HookEndRopeTransform': 'WinchHook', '_LineRenderer': 'Winch', '$position': [6, 1, -8],"
-                    + " '$children': [{'$name': 'WinchTop', '$position': [0, 4, 0]}, {'$name': 'WinchBottom', '$position': [0, 1, 0]}], '$components': [{'$type': 'LineRenderer'}, {'$type': 'WinchPresenter'}]}"),
+                    + " '$children': [{'$name': 'WinchTop', '$position': [0, 4, 0], '$components': [{'$type': 'TransposeDescriptor', '_Settings': {'TransposeMode': 'Move'}}]},"
+                    + " {'$name': 'WinchBottom', '$position': [0, 1, 0], '$components': [{'$type': 'TransposeDescriptor', '_Settings': {'TransposeMode': 'Move'}}]}], '$components': [{'$type': 'LineRenderer'}, {'$type': 'WinchPresenter'}]}"),
                 ("WinchHook", "WinchHookComponent", "{'$parent': 'TransposeSource', '_CageHolder': 'WinchCageHolder', '$position': [6, 5, -8], '$children': [{'$name': 'WinchCageHolder'}],"
                     + " '$components': [{'$type': 'Rigidbody', 'm_IsKinematic': true, 'm_UseGravity': false}, {'$type': 'PickableComponent'}, {'$type': 'WinchHookPresenter', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
                 ("CoilerButton", "CoilerButtonPresenter", "{'_ActionText': 'UseActionText', '$position': [4, 1, 0], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("WinchUpButton", "WinchButtonPresenter", "{'_Up': true, '_ActionText': 'UseActionText', '$position': [4, 1, -4], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("ProcessesInstaller", "ProcessesInstaller", "{'_WinchHookMaxDistanceCheckSettings': {'MaxDistance': 20, 'WinchHook': 'WinchHook', 'WinchComponent': 'Winch'}}"),
+                ("TransposeInstaller", "TransposeInstaller", null),
             },
         };
 
@@ -306,6 +316,7 @@ namespace Host
         private static readonly Dictionary<string, Object> _Assets = new Dictionary<string, Object>();
         private static readonly List<Dictionary<string, GameObject>> _Prefabs = new List<Dictionary<string, GameObject>>();
         private static Dictionary<string, GameObject> _Scope = new Dictionary<string, GameObject>();
+        private static readonly List<(GameObject, string)> _Parents = new List<(GameObject, string)>();
         private static Dictionary<string, string> _DataFiles;
 
         /// <summary>
@@ -354,6 +365,11 @@ namespace Host
                     Build(gameObject, component, entry.Fields.Replace('\'', '"'), _Scope, pending);
                 }
             }
+            foreach (var (child, parentName) in _Parents)
+            {
+                child.transform.SetParent(_Scope[parentName].transform, false);
+            }
+            _Parents.Clear();
             Fill(pending);
             var context = (parent != null ? parent.GetComponent<Context>() : null) ?? components.OfType<Context>().FirstOrDefault();
             if (context != null)
@@ -402,7 +418,7 @@ namespace Host
             }
             if (root.TryGetProperty("$parent", out JsonElement parent))
             {
-                gameObject.transform.SetParent(scope[parent.GetString()].transform, false);
+                _Parents.Add((gameObject, parent.GetString()));
             }
             if (root.TryGetProperty("$layer", out JsonElement layer))
             {

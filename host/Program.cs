@@ -369,7 +369,17 @@ namespace Host
         private static Func<Ray, float, int, RaycastHit[]> LookAt(string objectName)
         {
             var collider = objectName != null ? GameObject.Find(objectName)?.GetComponentInChildren<Collider>() : null;
-            return collider == null ? null : (ray, distance, mask) => new[] { new RaycastHit(collider, collider.transform.position, -ray.direction, 1f) };
+            if (collider == null)
+            {
+                return null;
+            }
+            // Of several objects of one name, the one nearest to the eye.
+            var colliders = objectName.Contains('/') ? new[] { collider } : Live(objectName).Select(o => o.GetComponentInChildren<Collider>()).Where(c => c != null).ToArray();
+            return (ray, distance, mask) =>
+            {
+                return colliders.Where(c => c != null).OrderBy(c => Vector3.Distance(ray.origin, c.transform.position)).Take(1)
+                    .Select(c => new RaycastHit(c, c.transform.position, -ray.direction, 1f)).ToArray();
+            };
         }
 
         /// <summary>

@@ -291,8 +291,8 @@ namespace Tests.Host
             var states = new System.Collections.Generic.List<string>();
             HostGame.Run(ToVessel + Deploy + "#probe\nuse GrapplingHookSlot\naxis MoveHorizontal 1\nwait 1.667\naxis MoveHorizontal 0\naxis MoveVertical -1\nwait 5.77\naxis MoveVertical 0\n"
                 + "use GrapplingHookSlot\nwait 1\nhold TrackingThrow\nwait 1\nrelease TrackingThrow\nwait 1\n#probe\nhold TrackingRecover\nwait 10\nrelease TrackingRecover\nuse CoilerButton\nwait 10\n#probe\n"
-                + "use WinchHook\n#probe\nwait 1\npress Drop\nuse WinchUpButton\nwait 8\n#probe\n"
-                + "use WinchHook\naxis MoveHorizontal 1\nwait 0.3\naxis MoveHorizontal 0\naxis MoveVertical 1\nwait 3\naxis MoveVertical 0\nuse LauncherCageHolder\nwait 3\n#probe\nquit\n", _ =>
+                + "use WinchHook\naxis MoveVertical 1\nwait 5.5\naxis MoveVertical 0\n#probe\nuse CrabPotPrefab(Clone)\nwait 1\npress Drop\nuse WinchUpButton\nwait 8\n#probe\n"
+                + "use WinchHook\naxis MoveHorizontal 1\nwait 0.33\naxis MoveHorizontal 0\naxis MoveVertical -1\nwait 2.47\naxis MoveVertical 0\nuse LauncherCageHolder\nwait 3\n#probe\nquit\n", _ =>
             {
                 pot ??= Ramp();
                 if (step < 7)
@@ -305,10 +305,6 @@ namespace Tests.Host
                 {
                     case 7:
                         Hold(EntityType.GrapplingHook);
-                        break;
-                    case 10:
-                        // The pot on the coiler, aimed at among the thirty pots of one name.
-                        On<CrabPotPresenter>(pot).OnUse(null);
                         break;
                 }
             });
