@@ -104,23 +104,34 @@ namespace Tests.Host
         }
 
         [Fact]
-        public void ACrabTakenFromTheGoodPileGoesIntoTheHold()
+        public void TheGoodCrabsGoInTheContainerAndThroughTheOpenHatchIntoTheHold()
         {
-            var states = new System.Collections.Generic.List<(double Kilograms, EntityType? Held)>();
-            HostGame.Run(ToVessel + "#probe\nuse SortingTable\nmouse 960 540\nhold GrabCrab\npress GoodCrab\nrelease GrabCrab\npress ExitCrabSorting\nwait 1\n"
-                + "use GoodPile\n#probe\nuse CargoHold\n#probe\nquit\n", _ =>
+            var states = new System.Collections.Generic.List<(double Kilograms, int InContainer, bool Open)>();
+            const string Good = "hold GrabCrab\nwait 1\npress GoodCrab\nrelease GrabCrab\nwait 1\n";
+            HostGame.Run(ToVessel + "#probe\nuse SortingTable\nmouse 960 540\n" + Good + Good + "press ExitCrabSorting\nwait 1\n"
+                + "#probe\nuse Warehouse\nwait 1\nclick Crab container\nwait 1\nuse GoodPile\n#probe\nuse Hatch\nwait 5\nuse CargoHold\n#probe\nquit\n", _ =>
             {
-                if (states.Count == 0)
+                var hand = HostGame.Model<PlayerInteractionHand>();
+                switch (states.Count)
                 {
-                    // A crab on the table, as a pot spills it (the pot jobs).
-                    Scene<SortingTableComponent>().AddCrab(true, true, true, true);
+                    case 0:
+                        // Two crabs on the table, as a pot spills them (the pot jobs).
+                        Scene<SortingTableComponent>().AddCrab(true, true, true, true);
+                        Scene<SortingTableComponent>().AddCrab(true, true, true, true);
+                        break;
+                    case 1:
+                        // The crab container, in the warehouse as a career starts with it.
+                        HostGame.Model<System.Collections.Generic.List<ItemsStorage>>().Single(x => x.Type == StorageTypes.Warehouse)
+                            .Put((IItem)HostGame.Model<Sellaro.DeadliestCatch.Systems.ObjectFactory>().Create(EntityType.CrabContainer));
+                        break;
                 }
-                states.Add((HostGame.Model<CargoHold>().CurrentWeight.TotalKilograms, HostGame.Model<PlayerInteractionHand>().CurrentItem?.Type));
+                var container = hand.CurrentItem as Sellaro.DeadliestCatch.Gameplay.CrabContainer.CrabContainer;
+                states.Add((HostGame.Model<CargoHold>().CurrentWeight.TotalKilograms, container?.Crabs.Count ?? -1, HostGame.Model<Hatch>().IsOpen));
             });
 
-            Assert.Equal(EntityType.CrabItem, states[1].Held);
-            Assert.Null(states[2].Held);
-            Assert.True(states[2].Kilograms > states[1].Kilograms, $"the hold's mass went from {states[1].Kilograms} to {states[2].Kilograms}");
+            Assert.Equal(2, states[2].InContainer);
+            Assert.Equal((0, true), (states[3].InContainer, states[3].Open));
+            Assert.True(states[3].Kilograms > states[2].Kilograms, $"the hold's mass went from {states[2].Kilograms} to {states[3].Kilograms}");
         }
     }
 }
