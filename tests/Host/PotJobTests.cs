@@ -195,7 +195,8 @@ namespace Tests.Host
         {
             CrabPot pot = null;
             int step = 0, onTable = -1, inPot = -1;
-            HostGame.Run(ToVessel + Deploy.Substring(0, Deploy.Length - 14) + "#probe\nwait 1\n#probe\nwait 3\n#probe\nwait 3\n#probe\nquit\n", _ =>
+            HostGame.Run(ToVessel + Deploy.Substring(0, Deploy.Length - 14) + "#probe\nwait 1\nuse LaunchableHolder/CrabPotPrefab(Clone)/Door\nuse SortingTableOpenButton\nwait 3\n"
+                + "use LauncherThrowCrabsButton\nwait 3\n#probe\nquit\n", _ =>
             {
                 pot ??= Ramp();
                 // A bottle message's window would pause the deck.
@@ -217,13 +218,6 @@ namespace Tests.Host
                         ((ICoilerAttachable)pot).Attach();
                         ((ICoilerAttachable)pot).Detach();
                         OntoRamp(pot);
-                        break;
-                    case 7:
-                        On<CrabPotDoorPresenter>(pot).OnUse(null);
-                        Scene<SortingTableComponent>().Open();
-                        break;
-                    case 8:
-                        Scene<LauncherThrowCrabsButtonPresenter>().OnUse(null);
                         break;
                     default:
                         onTable = HostGame.Model<SortingTable>().MainPlusTablePileCrabAmount;
