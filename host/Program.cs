@@ -154,8 +154,8 @@ namespace Host
                     InputState.MousePosition = new Vector3(float.Parse(argument, CultureInfo.InvariantCulture), number, 0f);
                     break;
                 case "look" when words.Length <= 2:
-                    Report(argument == null || LookAt(argument) != null, "object to look at", argument);
                     PhysicsQueries.Raycast = LookAt(argument);
+                    Report(argument == null || PhysicsQueries.Raycast != null, "object to look at", argument);
                     break;
                 default:
                     Console.Out.WriteLine("unknown command: " + line);
@@ -375,11 +375,8 @@ namespace Host
             }
             // Of several objects of one name, the one nearest to the eye.
             var colliders = objectName.Contains('/') ? new[] { collider } : Live(objectName).Select(o => o.GetComponentInChildren<Collider>()).Where(c => c != null).ToArray();
-            return (ray, distance, mask) =>
-            {
-                return colliders.Where(c => c != null).OrderBy(c => Vector3.Distance(ray.origin, c.transform.position)).Take(1)
-                    .Select(c => new RaycastHit(c, c.transform.position, -ray.direction, 1f)).ToArray();
-            };
+            return (ray, distance, mask) => colliders.Where(c => c != null).OrderBy(c => Vector3.Distance(ray.origin, c.transform.position)).Take(1)
+                .Select(c => new RaycastHit(c, c.transform.position, -ray.direction, 1f)).ToArray();
         }
 
         /// <summary>
