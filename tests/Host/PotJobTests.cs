@@ -7,31 +7,25 @@ using Sellaro.DeadliestCatch.Gameplay.Crab;
 using Sellaro.DeadliestCatch.Gameplay.CrabPot;
 using Sellaro.DeadliestCatch.Gameplay.CrabsSorting;
 using Sellaro.DeadliestCatch.Gameplay.Equipment;
-using Sellaro.DeadliestCatch.Gameplay.FloatingPot;
 using Sellaro.DeadliestCatch.Gameplay.Interaction;
 using Sellaro.DeadliestCatch.Gameplay.Kickstarter;
-using Sellaro.DeadliestCatch.Gameplay.MiniGames.CrabPotPulling;
 using Sellaro.DeadliestCatch.Gameplay.Services;
-using Sellaro.DeadliestCatch.Presenters;
 using Sellaro.DeadliestCatch.Structure;
 using Sellaro.DeadliestCatch.Systems;
-using Sellaro.DeadliestCatch.Systems.Entities;
 using UnityEngine;
 using Xunit;
 
 namespace Tests.Host
 {
     /// <summary>
-    /// The pot jobs on the vessel: the crane puts a pot onto the launcher's ramp; a probe puts items in the player's hand
-    /// and uses the presenters as the input-to-use class does.
+    /// The pot jobs on the vessel, typed: the crane puts a pot onto the launcher's ramp; a probe puts items in the player's
+    /// hand.
     /// </summary>
     public class PotJobTests
     {
         private const string ToVessel = "wait 10\nclick MainMenuWindowPresenter OnTutorialClicked\nwait 5\n";
 
         private static T Scene<T>() where T : Object => Object.FindObjectsOfType<T>().Single();
-
-        private static T On<T>(CrabPot pot) where T : Component => ((Component)pot.Component).GetComponentInChildren<T>(true);
 
         private static CrabPot Ramp() => (CrabPot)HostGame.Model<Launcher>().CurrentLaunchable;
 
@@ -57,14 +51,24 @@ namespace Tests.Host
             + "press CraneUse\nwait 3\naxis CraneHorizontal 1\naxis CraneVertical -1\nwait 1.3\naxis CraneVertical 0\nwait 2.1\naxis CraneHorizontal 0\n"
             + "hold CraneMoveDown\nwait 0.5\nrelease CraneMoveDown\npress CraneUse\nwait 1\npress CraneExit\n";
 
-        /// <summary>
-        /// The crane's drop, then the pot's ramp, door, bait and buoy steps, then the lever twice (to Up, which throws
-        /// the pot), and twice down.
-        /// </summary>
-        internal const string Deploy = Crane + "#probe\nwait 1\n#probe\nwait 2\n#probe\nwait 2\n#probe\nwait 3\n#probe\nwait 10\n#probe\nwait 3\n#probe\nwait 3\n";
+        private const string Pot = "use LaunchableHolder/CrabPotPrefab(Clone)/";
 
         /// <summary>
-        /// Step (0 to 6) of deploying the pot: with a buoy, or without one.
+        /// The crane's drop, then at the pot on the ramp: the door opens, the bait (and buoy) that the probes put in the hand
+        /// go in, the door closes. Its three probes are the steps of <see cref="DeployStep"/>.
+        /// </summary>
+        private static string Fill(bool buoy) =>
+            Crane + "#probe\n" + Pot + "Door\nwait 2\n#probe\n" + Pot + "BaitHolder\n#probe\n" + (buoy ? Pot + "BuoyHolder\n" : "") + Pot + "Door\nwait 2\n";
+
+        /// <summary>
+        /// The launcher's lever up twice (the second throws the pot) and down to the middle; then down.
+        /// </summary>
+        private const string Launch = "use LauncherLever\nwait 3\nuse LauncherLever\nwait 10\nuse LauncherLever AlternativeClick\nwait 3\n";
+
+        private const string Lower = "use LauncherLever AlternativeClick\nwait 3\n";
+
+        /// <summary>
+        /// Step (0 to 2) of filling the pot: it is on the ramp; its door is open and bait goes into the hand; a buoy, if any.
         /// </summary>
         private static void DeployStep(CrabPot pot, int step, bool buoy)
         {
@@ -74,70 +78,38 @@ namespace Tests.Host
                     Assert.Equal(CrabPot.WorldStateEnum.OnRamp, pot.WorldState);
                     break;
                 case 1:
-                    On<CrabPotDoorPresenter>(pot).OnUse(null);
-                    break;
-                case 2:
                     Assert.Equal(CrabPot.DoorStateEnum.Open, pot.DoorState);
                     Hold(EntityType.HerringBait);
-                    On<CrabPotBaitHolderPresenter>(pot).OnUse(null);
+                    break;
+                default:
                     if (buoy)
                     {
                         Hold(EntityType.Buoy);
-                        On<CrabPotBuoyHolderPresenter>(pot).OnUse(null);
                     }
-                    On<CrabPotDoorPresenter>(pot).OnUse(null);
-                    break;
-                case 3:
-                    Assert.Equal(CrabPot.DoorStateEnum.Closed, pot.DoorState);
-                    Scene<LauncherLeverPresenter>().OnUse(null);
-                    break;
-                case 4:
-                    Scene<LauncherLeverPresenter>().OnUse(null);
-                    break;
-                default:
-                    Scene<LauncherLeverPresenter>().OnAlternativeUse(null);
                     break;
             }
-        }
-
-        /// <summary>
-        /// Typed at the pot on the ramp and the launcher's lever: the door opens, the held bait (and buoy) go in, the door
-        /// closes, the lever goes up twice (the pot is thrown) and down twice; each probe puts the next item in the hand.
-        /// </summary>
-        private static string TypedDeploy(bool buoy)
-        {
-            const string Pot = "use LaunchableHolder/CrabPotPrefab(Clone)/";
-            return Crane + "#probe\n" + Pot + "Door\nwait 2\n#probe\n" + Pot + "BaitHolder\n" + (buoy ? "#probe\n" + Pot + "BuoyHolder\n" : "") + Pot + "Door\nwait 2\n"
-                + "use LauncherLever\nwait 3\nuse LauncherLever\nwait 10\nuse LauncherLever AlternativeClick\nwait 3\nuse LauncherLever AlternativeClick\nwait 3\n";
         }
 
         [Fact]
         public void ABuoyedPotGoesIntoTheWaterAndOnTheMapAndOneWithoutIsFined()
         {
-            var pots = new System.Collections.Generic.List<CrabPot>();
-            int fines = -1;
+            CrabPot buoyed = null, bare = null;
+            int step = 0, fines = -1;
             bool tracked = false, bareKept = true;
-            HostGame.Run(ToVessel + TypedDeploy(true) + TypedDeploy(false) + "#probe\nquit\n", _ =>
+            HostGame.Run(ToVessel + Fill(true) + Launch + Lower + Fill(false) + Launch + Lower + "#probe\nquit\n", _ =>
             {
-                var ramp = Ramp();
-                if (ramp != null && !pots.Contains(ramp))
-                {
-                    pots.Add(ramp);
-                }
-                else if (ramp != null)
-                {
-                    Assert.Equal(CrabPot.DoorStateEnum.Open, ramp.DoorState);
-                    Hold(ramp.Bait == null ? EntityType.HerringBait : EntityType.Buoy);
-                }
-                else
+                if (step == 6)
                 {
                     fines = HostGame.Model<IFinesService>().Violations.Sum(v => v.Value.Count);
-                    tracked = CrabPotTracker.Find(pots[0])?.Marker != null;
-                    bareKept = HostGame.Model<CrabPotSystem>().All.Contains(pots[1]);
+                    tracked = CrabPotTracker.Find(buoyed)?.Marker != null;
+                    bareKept = HostGame.Model<CrabPotSystem>().All.Contains(bare);
+                    return;
                 }
+                CrabPot pot = step < 3 ? buoyed ??= Ramp() : bare ??= Ramp();
+                DeployStep(pot, step % 3, step++ < 3);
             });
 
-            Assert.Equal(CrabPot.WorldStateEnum.InWater, pots[0].WorldState);
+            Assert.Equal(CrabPot.WorldStateEnum.InWater, buoyed.WorldState);
             Assert.True(tracked);
             Assert.False(bareKept);
             Assert.Equal(1, fines);
@@ -149,7 +121,7 @@ namespace Tests.Host
             CrabPot pot = null;
             int step = 0;
             bool attached = true;
-            string text = HostGame.Run(ToVessel + Deploy.Substring(0, Deploy.IndexOf("#probe\nwait 3")) + "use CraneJoystick\npress CraneUse\nwait 1\ntext NotificationPanel\n#probe\nquit\n", _ =>
+            string text = HostGame.Run(ToVessel + Fill(false) + "use CraneJoystick\npress CraneUse\nwait 1\ntext NotificationPanel\n#probe\nquit\n", _ =>
             {
                 pot ??= Ramp();
                 if (step < 3)
@@ -171,12 +143,12 @@ namespace Tests.Host
             CrabPot pot = null;
             int step = 0;
             var counts = new System.Collections.Generic.List<int>();
-            HostGame.Run(ToVessel + Deploy + "#probe\nwait 240\n#probe\nquit\n", _ =>
+            HostGame.Run(ToVessel + Fill(true) + Launch + Lower + "#probe\nwait 240\n#probe\nquit\n", _ =>
             {
                 pot ??= Ramp();
                 // The player's gameplay setting: a game hour in one real minute.
                 HostGame.Model<GameSettings>().GameplaySettings.GameHourInRealMinutes.Value = 1;
-                if (step < 7)
+                if (step < 3)
                 {
                     DeployStep(pot, step++, true);
                     return;
@@ -195,20 +167,20 @@ namespace Tests.Host
         {
             CrabPot pot = null;
             int step = 0, onTable = -1, inPot = -1;
-            HostGame.Run(ToVessel + Deploy.Substring(0, Deploy.Length - 14) + "#probe\nwait 1\nuse LaunchableHolder/CrabPotPrefab(Clone)/Door\nuse SortingTableOpenButton\nwait 3\n"
+            HostGame.Run(ToVessel + Fill(true) + Launch + "#probe\nwait 1\n" + Pot + "Door\nuse SortingTableOpenButton\nwait 3\n"
                 + "use LauncherThrowCrabsButton\nwait 3\n#probe\nquit\n", _ =>
             {
                 pot ??= Ramp();
                 // A bottle message's window would pause the deck.
                 SpawnChance(0f);
-                if (step < 6)
+                if (step < 3)
                 {
                     DeployStep(pot, step++, true);
                     return;
                 }
                 switch (step++)
                 {
-                    case 6:
+                    case 3:
                         // The launched pot comes back as the coiler brings it: its catch in the cage, then set on the
                         // ramp, which is at its middle.
                         for (var i = 0; i < 3; i++)
@@ -240,9 +212,9 @@ namespace Tests.Host
         {
             CrabPot pot = null;
             int step = 0;
-            const string Message = "#probe\nwait 1\ntext BottleMessageWindow\nclick BottleMessageWindow Inspector_Close\nwait 1\n";
-            const string Again = "#probe\nwait 2\n#probe\nwait 10\n#probe\nwait 3\n#probe\nwait 1\n";
-            string text = HostGame.Run(ToVessel + Deploy.Substring(0, Deploy.Length - 14) + "#probe\nwait 1\n" + Message + Again + Message + "quit\n", _ =>
+            const string Message = Pot + "Door\nwait 1\ntext BottleMessageWindow\nclick BottleMessageWindow Inspector_Close\nwait 1\n";
+            const string Again = "#probe\n" + Pot + "BaitHolder\n#probe\n" + Pot + "BuoyHolder\n" + Pot + "Door\nwait 2\nuse LauncherLever\nwait 10\n" + Lower + "#probe\nwait 1\n";
+            string text = HostGame.Run(ToVessel + Fill(true) + Launch + "#probe\nwait 1\n" + Message + Again + Message + "quit\n", _ =>
             {
                 pot ??= Ramp();
                 if (step == 0)
@@ -251,22 +223,15 @@ namespace Tests.Host
                 }
                 switch (step++)
                 {
-                    case < 6:
-                        DeployStep(pot, step - 1, true);
-                        break;
+                    case 3:
                     case 6:
-                    case 11:
                         // The pot comes back as the coiler brings it, onto the ramp.
                         ((ICoilerAttachable)pot).Attach();
                         ((ICoilerAttachable)pot).Detach();
                         OntoRamp(pot);
                         break;
-                    case 7:
-                    case 12:
-                        On<CrabPotDoorPresenter>(pot).OnUse(null);
-                        break;
                     default:
-                        DeployStep(pot, step == 9 ? 2 : step - 6, true);
+                        DeployStep(pot, (step - 1) % 3, true);
                         break;
                 }
             });
@@ -283,13 +248,13 @@ namespace Tests.Host
             CrabPot pot = null;
             int step = 0;
             var states = new System.Collections.Generic.List<string>();
-            HostGame.Run(ToVessel + Deploy + "#probe\nuse GrapplingHookSlot\naxis MoveHorizontal 1\nwait 1.667\naxis MoveHorizontal 0\naxis MoveVertical -1\nwait 5.77\naxis MoveVertical 0\n"
+            HostGame.Run(ToVessel + Fill(true) + Launch + Lower + "#probe\nuse GrapplingHookSlot\naxis MoveHorizontal 1\nwait 1.667\naxis MoveHorizontal 0\naxis MoveVertical -1\nwait 5.77\naxis MoveVertical 0\n"
                 + "use GrapplingHookSlot\nwait 1\nhold TrackingThrow\nwait 1\nrelease TrackingThrow\nwait 1\n#probe\nhold TrackingRecover\nwait 10\nrelease TrackingRecover\nuse CoilerButton\nwait 10\n#probe\n"
                 + "use WinchHook\naxis MoveVertical 1\nwait 5.5\naxis MoveVertical 0\n#probe\nuse CrabPotPrefab(Clone)\nwait 1\npress Drop\nuse WinchUpButton\nwait 8\n#probe\n"
                 + "use WinchHook\naxis MoveHorizontal 1\nwait 0.33\naxis MoveHorizontal 0\naxis MoveVertical -1\nwait 2.47\naxis MoveVertical 0\nuse LauncherCageHolder\nwait 3\n#probe\nquit\n", _ =>
             {
                 pot ??= Ramp();
-                if (step < 7)
+                if (step < 3)
                 {
                     DeployStep(pot, step++, true);
                     return;
@@ -297,7 +262,7 @@ namespace Tests.Host
                 states.Add($"{pot.WorldState} {HostGame.Model<Coiler>().WorldState} {HostGame.Model<Winch>().WorldState}");
                 switch (step++)
                 {
-                    case 7:
+                    case 3:
                         Hold(EntityType.GrapplingHook);
                         break;
                 }
