@@ -6,7 +6,7 @@ using Zenject;
 namespace Tests.Host
 {
     /// <summary>
-    /// Runs the program on typed input in a new data folder, as HostStartTests does; each "#probe" line (which the host
+    /// Runs the program once on typed input through HostRun, in a new data folder; each "#probe" line (which the host
     /// skips) calls the probe between frames.
     /// </summary>
     internal static class HostGame
@@ -15,28 +15,8 @@ namespace Tests.Host
 
         public const string NewCareer = "wait 10\n" + Career;
 
-        public static string Run(string input, Action<string> probe = null)
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "host-game-" + Guid.NewGuid().ToString("N"));
-            Stubs.Engine.AppSettings.PersistentDataPath = folder;
-            TextReader consoleIn = Console.In;
-            TextWriter consoleOut = Console.Out;
-            var printed = new StringWriter();
-            try
-            {
-                Console.SetIn(new ProbedInput(input, () => probe?.Invoke(folder)));
-                Console.SetOut(printed);
-                global::Host.Program.Main();
-            }
-            finally
-            {
-                Console.SetIn(consoleIn);
-                Console.SetOut(consoleOut);
-                Stubs.Engine.AppSettings.PersistentDataPath = null;
-                Directory.Delete(folder, true);
-            }
-            return printed.ToString();
-        }
+        public static string Run(string input, Action<string> probe = null) =>
+            HostRun.Run(new[] { input }, (text, folder) => new ProbedInput(text, () => probe?.Invoke(folder)), null)[0];
 
         /// <summary>
         /// A binding of the running gameplay scene (02), or default when it is not loaded.

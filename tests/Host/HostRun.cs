@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 
 namespace Tests.Host
 {
@@ -9,7 +10,13 @@ namespace Tests.Host
         /// Starts the program once per input, all with one persistent data folder (so each later run is a restart), and
         /// returns what each run printed; inspect sees the folder before it is deleted.
         /// </summary>
-        public static string[] Run(Action<string> inspect, params string[] inputs)
+        public static string[] Run(Action<string> inspect, params string[] inputs) =>
+            Run(inputs.Select(i => "wait 10\n" + i).ToArray(), (text, _) => new StringReader(text), inspect);
+
+        /// <summary>
+        /// The same, each input read through the reader made from it and the folder.
+        /// </summary>
+        internal static string[] Run(string[] inputs, Func<string, string, TextReader> reader, Action<string> inspect)
         {
             string folder = Path.Combine(Path.GetTempPath(), "host-run-" + Guid.NewGuid().ToString("N"));
             Stubs.Engine.AppSettings.PersistentDataPath = folder;
@@ -21,7 +28,7 @@ namespace Tests.Host
                 for (int i = 0; i < inputs.Length; i++)
                 {
                     var writer = new StringWriter { NewLine = "\n" };
-                    Console.SetIn(new StringReader("wait 10\n" + inputs[i]));
+                    Console.SetIn(reader(inputs[i], folder));
                     Console.SetOut(writer);
                     global::Host.Program.Main();
                     printed[i] = writer.ToString();
