@@ -390,9 +390,12 @@ namespace Host
                 if (screen.ScreenId != null && !_Screens.ContainsKey(screen))
                 {
                     _Screens[screen] = false;
-                    screen.InTransitionFinished += s => Show(s, true);
                     screen.OutTransitionFinished += s => Show(s, false);
-                    Show(screen, screen.IsVisible);
+                }
+                // Shown as soon as it is visible: its in-transition ends a frame later, where the game's own handlers may hide it first.
+                if (screen.ScreenId != null && screen.IsVisible)
+                {
+                    Show(screen, true);
                 }
             }
             // What the player holds, as the player would see it in the hand.

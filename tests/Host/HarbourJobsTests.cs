@@ -171,14 +171,15 @@ namespace Tests.Host
         }
 
         [Fact]
-        public void RestingMovesTheClockOnBehindTheLoadingScreenOrWarnsNearTheSeasonEnd()
+        public void RestingMovesTheClockOnBehindTheLoadingScreenEachTimeOrWarnsNearTheSeasonEnd()
         {
             var times = new List<DateTime>();
             string text = HostGame.Run(HostGame.NewCareer + "#probe\npress RestTime\nwait 1\nset RestHours 30\nclick Rest\nwait 3\n#probe\n"
+                + "press RestTime\nwait 1\nset RestHours 3\nclick Rest\nwait 3\n#probe\n"
                 + "press RestTime\nwait 1\nset RestHours 48\nclick Rest\nwait 3\n#probe\nquit\n", _ =>
             {
                 times.Add(HostGame.Model<IGameDateTimeInfo>().Current);
-                if (times.Count == 2)
+                if (times.Count == 3)
                 {
                     // A day before the season's end.
                     HostGame.Model<IGameDateTimeManagement>().Current = HostGame.Model<ISeasonInfo>().EndDateTime.AddHours(-24);
@@ -186,10 +187,12 @@ namespace Tests.Host
                 }
             });
 
-            // 30 hours are more than the 24 a rest may last.
+            // 30 hours are more than the 24 a rest may last; the second rest moves the clock too.
             Assert.Equal(24, (times[1] - times[0]).TotalHours, 1);
-            Assert.Contains("[panel] LoadingScreenPanel shown", text.Substring(text.IndexOf("> click Rest", StringComparison.Ordinal)));
-            Assert.True(times[3] - times[2] < TimeSpan.FromHours(1), text);
+            Assert.Equal(3, (times[2] - times[1]).TotalHours, 1);
+            string rests = text.Substring(text.IndexOf("> click Rest", StringComparison.Ordinal));
+            Assert.Equal((2, 2), (Count(rests, "[panel] LoadingScreenPanel shown"), Count(rests, "[panel] LoadingScreenPanel hidden")));
+            Assert.True(times[4] - times[3] < TimeSpan.FromHours(1), text);
             Assert.Contains("[window] MessageBoxWindow opened", text.Substring(text.LastIndexOf("> click Rest", StringComparison.Ordinal)));
         }
     }

@@ -137,6 +137,23 @@ namespace Tests.Host
         }
 
         [Fact]
+        public void FinishingTheSeasonAfterARestSailsTheRivalsUpToItsEnd()
+        {
+            var catches = new List<double>();
+            string text = HostGame.Run(HostGame.NewCareer + "press RestTime\nwait 1\nset RestHours 24\nclick Rest\nwait 3\n#probe\n"
+                + "use FinesOffice\nwait 1\nclick FinishSeason\nclick Confirm\nwait 2\n#probe\nquit\n", _ =>
+            {
+                // The rivals' catch in the running season, then in the finished season's record.
+                IEnumerable<IParticipantInfo> rivals = catches.Count == 0 ? Enumerable.Range(1, 3).Select(id => HostGame.Model<ISeasonInfo>().Participants[id])
+                    : HostGame.Model<Career>().GetMemento(0).Participants.Where(p => p.Identifier != 0);
+                catches.Add(rivals.Sum(p => p.CaughtCrabsMass.TotalKilograms));
+            });
+
+            Assert.Contains("[window] SeasonSummaryWindow opened", text.After("wait 2"));
+            Assert.True(catches[1] > catches[0] + 100, string.Join(" kg, ", catches));
+        }
+
+        [Fact]
         public void SalesAndHiresInTheHarbourCountIntoTheStoredSteamStats()
         {
             var stored = new List<float>();

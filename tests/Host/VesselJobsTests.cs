@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Sellaro.DeadliestCatch.GameData.Calendar;
+using Sellaro.DeadliestCatch.GameData.SystemsOfMeasurement;
 using Sellaro.DeadliestCatch.Gameplay.Interaction;
 using Sellaro.DeadliestCatch.Gameplay.Services;
 using Sellaro.DeadliestCatch.Gameplay.Ship;
@@ -135,6 +136,22 @@ namespace Tests.Host
             Assert.Equal(1000 + 100 * (distance - 120 * fuel) / 1000, fines, 0);
             Assert.Contains("[window] MessageBoxWindow opened", text);
             Assert.True(text.LastIndexOf("[scene] 04-DutchHarbor loaded", StringComparison.Ordinal) > text.IndexOf("[scene] 03-CrabVessel loaded", StringComparison.Ordinal), text);
+        }
+
+        [Fact]
+        public void ATankRunDryAtTheHelmIsTowedAndTheVesselLiesAtPort()
+        {
+            var positions = new List<Vector3>();
+            string text = HostGame.Run(ToSea + "#probe\nuse BridgeEntrance\npress ShipSpeedUp\nwait 30\nclick Confirm\nwait 5\n#probe\nquit\n", _ =>
+            {
+                positions.Add(Vessel.Position);
+                // A litre left, burnt within a game minute and a half at the first gear.
+                Vessel.FuelTank.Burn(Vessel.FuelTank.CurrentVolume - Volume.FromLiters(1));
+            });
+
+            Assert.Contains("[window] MessageBoxWindow opened", text.After("wait 30"));
+            Assert.Contains("[scene] 04-DutchHarbor loaded", text.After("wait 5"));
+            Assert.True(positions[0].magnitude > 100000 && positions[1].magnitude < 10, string.Join(", ", positions));
         }
     }
 }

@@ -199,6 +199,8 @@ namespace Sellaro.DeadliestCatch.Enemies{
 			_ObjectFactory = objectFactory;
 			_GameDateTime = gameDateTime;
 			_SeasonInfo = seasonInfo;
+			// A jump that passes the season's end (finishing it early) still sails the minutes up to it.
+			_SeasonInfo.SeasonEnded += (sender, args) => Update(args.DateTime < _GameDateTime.Current ? args.DateTime : _GameDateTime.Current, true);
 		}
 
 		#region Lifecycle
@@ -277,10 +279,10 @@ namespace Sellaro.DeadliestCatch.Enemies{
 		/// Runs every game minute that has passed since the last call, while the season runs.
 		/// Time moved backwards (a load) or a stopped season only moves the reference time.
 		/// </summary>
-		public void Update(){
-			var now = _GameDateTime.Current;
+		public void Update() => Update(_GameDateTime.Current, _SeasonInfo.IsRunning);
 
-			if (_Settings == null || !_SeasonInfo.IsRunning || now < _LastUpdate){
+		private void Update(DateTime now, bool isRunning){
+			if (_Settings == null || !isRunning || now < _LastUpdate){
 				_LastUpdate = now;
 				return;
 			}

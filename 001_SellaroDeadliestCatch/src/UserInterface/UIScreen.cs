@@ -1,11 +1,13 @@
 using System;
+using System.Collections;
 using UnityEngine;
 
 namespace Sellaro.DeadliestCatch.UserInterface
 {
     /// <summary>
     /// Shared base of windows and panels. Transitions have no animation: showing activates the
-    /// object and hiding deactivates it, and each raises its transition event at once.
+    /// object and ends its in-transition on the next frame, as a fade would; hiding deactivates it
+    /// and raises its out-transition event at once.
     /// </summary>
     public abstract class UIScreen<TProps> : MonoBehaviour, IUIScreen where TProps : IScreenProperties
     {
@@ -72,6 +74,12 @@ namespace Sellaro.DeadliestCatch.UserInterface
             }
 
             IsVisible = true;
+            StartCoroutine(FinishInTransition());
+        }
+
+        private IEnumerator FinishInTransition()
+        {
+            yield return null;
             InTransitionFinished?.Invoke(this);
         }
 

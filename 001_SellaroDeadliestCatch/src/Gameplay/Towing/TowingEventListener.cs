@@ -24,6 +24,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Towing
         private readonly VesselTowingService _TowingService;
         private readonly DeadliestCatchSceneManager _DeadliestCatchSceneManager;
         private readonly Settings _Settings;
+        [Inject] private Vessel.Vessel _Vessel;
 
         void IInitializable.Initialize()
         {
@@ -62,6 +63,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Towing
 
         private void TowShipToPort()
         {
+            _Vessel.Teleport = UnityEngine.Vector3.zero;
             _DeadliestCatchSceneManager.LoadDutchHarbor();
         }
     }
