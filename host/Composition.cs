@@ -97,6 +97,8 @@ namespace Host
                 // Map, travel and world systems
                 ("WorldMap", "WorldMapInstaller", null),
                 ("TravelSystem", "TravelSystemInstaller", null),
+                // Beside the map, whose port tracker's click it takes (offering the trip back)
+                ("WorldMapPresenter", "WorldMapPresenter", null),
                 ("WeatherSystemInstaller", "WeatherSystemInstaller", null),
                 ("FishingConditionsInstaller", "FishingConditionsInstaller", null),
                 ("CrabPopulationSystemInstaller", "CrabPopulationSystemInstaller", null),
@@ -158,8 +160,6 @@ namespace Host
                 ("EnterPauseState", "GameStateComponent", "{'GameState': 'PauseState'}"),
                 ("EnterTabletState", "GameStateComponent", "{'GameState': 'TabletState'}"),
                 ("SceneEvents", "SceneLoaderEventsHandler", "{'_OnSceneLoaded': ['EnterDutchHarborState.ChangeState']}"),
-                // Enabled before the UI controller, whose frame does not exist yet when the presenter hides the map.
-                ("WorldMapPresenter", "WorldMapPresenter", null),
                 ("HideUI", "HideUIComponent", null),
                 ("UserInterface", "UserInterfaceControllerDutchHarbour", "{'_UISettings': 'DutchHarborUI', '_HideUiComponent': 'HideUI',"
                     + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState'],"
@@ -197,7 +197,6 @@ namespace Host
                 ("EnterPauseState", "GameStateComponent", "{'GameState': 'PauseState'}"),
                 ("EnterTabletState", "GameStateComponent", "{'GameState': 'TabletState'}"),
                 ("SceneEvents", "SceneLoaderEventsHandler", "{'_OnSceneLoaded': ['EnterCharacterMovementState.ChangeState']}"),
-                ("WorldMapPresenter", "WorldMapPresenter", null),
                 ("HideUI", "HideUIComponent", null),
                 ("UserInterface", "UserInterfaceControllerCrabVessel", "{'_UISettings': 'CrabVesselUI', '_HideUiComponent': 'HideUI',"
                     + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState'],"

@@ -6,6 +6,7 @@ using Sellaro.DeadliestCatch.Gameplay.Services;
 using Sellaro.DeadliestCatch.Gameplay.Ship;
 using Sellaro.DeadliestCatch.Gameplay.Vessel;
 using UnityEngine;
+using UnityEngine.UI.Extensions;
 using Xunit;
 
 namespace Tests.Host
@@ -16,7 +17,7 @@ namespace Tests.Host
     public class VesselJobsTests
     {
         // A click on the open world map at this many pixels right of and above its centre: 10 km a pixel (data/Gameplay).
-        private static string TravelTo(int pixels) => "press Map\nwait 1\npoint WorldMapInteraction " + (960 + pixels) + " " + (540 + pixels) + "\nwait 1\nclick FastTravelConfirm\nwait 5\n";
+        internal static string TravelTo(int pixels) => "press Map\nwait 1\npoint WorldMapInteraction " + (960 + pixels) + " " + (540 + pixels) + "\nwait 1\nclick FastTravelConfirm\nwait 5\n";
 
         private static readonly string ToSea = HostGame.NewCareer + TravelTo(8);
 
@@ -110,8 +111,19 @@ namespace Tests.Host
             Assert.InRange(states[1].Position.x, 80000 - 40, 80000 + 40);
             Assert.Contains("[scene] 03-CrabVessel loaded", text);
 
-            text = HostGame.Run(ToSea + "press Map\nwait 1\nclick WorldMapPresenter OnPortClicked\nwait 1\nclick FastTravelConfirm\nwait 5\nquit\n");
+            text = HostGame.Run(ToSea + "press Map\nwait 1\npoint PortMarker 0 0\nwait 1\nclick FastTravelConfirm\nwait 5\nquit\n");
             Assert.True(text.IndexOf("[scene] 04-DutchHarbor loaded", text.IndexOf("[scene] 03-CrabVessel loaded", StringComparison.Ordinal), StringComparison.Ordinal) > 0, text);
+        }
+
+        [Fact]
+        public void ARightClickOnTheMapPlacesAWaypointOnTheRouteAndARightClickOnTheWaypointRemovesIt()
+        {
+            var route = new List<int>();
+            HostGame.Run(HostGame.NewCareer + "press Map\nwait 1\npoint WorldMapInteraction 1000 540 Right\npoint WorldMapInteraction 1100 600 Right\nwait 1\n#probe\n"
+                + "point PinMarker(Clone) 0 0 Right\nwait 1\n#probe\nquit\n", _ => route.Add(GameObject.Find("WorldMapLine(Clone)").GetComponent<UILineRenderer>().Points.Length));
+
+            // The vessel, the waypoints and the port.
+            Assert.Equal(new[] { 4, 3 }, route);
         }
 
         [Fact]
