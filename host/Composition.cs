@@ -231,7 +231,8 @@ namespace Host
                 ("SkyTime", "EnviroSetTimeEvenHandler", null),
                 ("Ocean", "WaterProfileBlend", "{'_Weights': [1, 0, 0]}"),
                 ("Weather", "WeatherInitializer", "{'_WaterProfileBlend': 'Ocean', '_Mode': 0}"),
-                ("ObjectOrganizer", "ObjectOrganizerComponent", "{'$parent': 'TransposeSource'}"),
+                // The organizer's trigger spans its rack of slots: a pot that the crane lifts out of it leaves its slot.
+                ("ObjectOrganizer", "ObjectOrganizerComponent", "{'$parent': 'TransposeSource', '$components': [{'$type': 'BoxCollider', 'm_IsTrigger': true, 'm_Center': {'x': 0, 'y': 2.2, 'z': -4}, 'm_Size': {'x': 10, 'y': 3.4, 'z': 1}}]}"),
                 ("CrabPotRuntimeGenerator", "CrabPotRuntimeGenerator", "{'_CrabPlacement': 'CrabPlacement'}"),
                 ("Coiler", "CoilerComponent", "{'$parent': 'TransposeSource', '_StartPullingLocation': 'CoilerStart', '_TargetPlace': 'CoilerTarget', '$children': [{'$name': 'CoilerStart', '$position': [6, 0.5, 2]}, {'$name': 'CoilerTarget', '$position': [6, 2, 0]}, {'$name': 'CoilerRope', '$type': 'SkinnedMeshRenderer', 'm_Materials': ['CoilerRopeMaterial']}], '_RopeMeshRenderer': 'CoilerRope',"
                     + " '$components': [{'$type': 'CoilerPresenter', '_ActionText': 'UseActionText', '_Extensions': ['Coiler']}, {'$type': 'DescriptionExtension', '_NameLocalizedString': {'_TranslationKey': 'DEVICES/COILER_NAME'}}, {'$type': 'BoxCollider'}]}"),

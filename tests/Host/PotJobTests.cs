@@ -10,6 +10,7 @@ using Sellaro.DeadliestCatch.Gameplay.Equipment;
 using Sellaro.DeadliestCatch.Gameplay.Interaction;
 using Sellaro.DeadliestCatch.Gameplay.Kickstarter;
 using Sellaro.DeadliestCatch.Gameplay.Services;
+using Sellaro.DeadliestCatch.ItemOrganization;
 using Sellaro.DeadliestCatch.Structure;
 using Sellaro.DeadliestCatch.Systems;
 using UnityEngine;
@@ -135,6 +136,28 @@ namespace Tests.Host
             Assert.False(attached);
             Assert.Equal(CrabPot.WorldStateEnum.OnRamp, pot.WorldState);
             Assert.Equal("  Remove the bait before the crane picks up the pot.\n", text.After("text NotificationPanel"));
+        }
+
+        [Fact]
+        public void APotCranedOntoTheRampLeavesItsSlotSoTheVesselLoadsAgainAfterATripToPort()
+        {
+            var free = new System.Collections.Generic.List<int>();
+            CrabPot pot = null;
+            string text = HostGame.Run(HostGame.NewCareer + VesselJobsTests.TravelTo(8) + "#probe\n" + Crane + "#probe\n"
+                + "press Map\nwait 1\npoint PortMarker 0 0\nwait 1\nclick FastTravelConfirm\nwait 5\n" + VesselJobsTests.TravelTo(8) + "#probe\nquit\n", _ =>
+            {
+                free.Add(HostGame.Model<ObjectOrganizer>().LeftCapacity);
+                pot ??= Ramp();
+                if (free.Count == 2 && free[1] == free[0])
+                {
+                    // A slot that kept the craned pot would hold the vessel's next load up for good.
+                    Application.Quit();
+                }
+            });
+
+            Assert.Equal(new[] { free[0], free[0] + 1, free[0] + 1 }, free);
+            Assert.Equal(2, text.Split('\n').Count(l => l == "[scene] 03-CrabVessel loaded"));
+            Assert.Equal(CrabPot.WorldStateEnum.OnRamp, pot.WorldState);
         }
 
         [Fact]

@@ -416,7 +416,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment
         IOrganizableObject IOrganizableObjectComponent.OrganizableObject => _Entity;
         Transform IOrganizableObjectComponent.Transform => _Transform;
         Rigidbody IOrganizableObjectComponent.Rigidbody => _Rigidbody;
-        bool IOrganizableObjectComponent.CanBePutIntoOrganizer { get; set; }
+        bool IOrganizableObjectComponent.CanBePutIntoOrganizer { get; set; } = true;
         bool IOrganizableObjectComponent.CanBeTakenFromOrganizer { get; set; }
 
         private void Awake()
