@@ -77,13 +77,15 @@ namespace Host
         }
 
         /// <summary>
-        /// Live objects named so (or their clones), else those whose text shows it.
+        /// Live objects named so (or their clones), else the one at that path, else those whose text shows it.
         /// </summary>
         private static IEnumerable<GameObject> Find(string name)
         {
             var live = Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(o => o.activeInHierarchy).ToList();
             var named = live.Where(o => o.name == name || o.name == name + "(Clone)").ToList();
-            return named.Count > 0 ? named : live.Where(o => o.GetComponent<TMP_Text>() is TMP_Text text && text.isActiveAndEnabled && text.text?.Trim() == name);
+            GameObject path = named.Count == 0 && name.Contains('/') ? GameObject.Find(name) : null;
+            return named.Count > 0 ? named : path != null ? new[] { path }
+                : live.Where(o => o.GetComponent<TMP_Text>() is TMP_Text text && text.isActiveAndEnabled && text.text?.Trim() == name);
         }
     }
 }

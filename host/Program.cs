@@ -125,8 +125,9 @@ namespace Host
                 case "axis" when words.Length == 3 && hasNumber:
                     Report(HostInput.SetAxis(argument, number), "action", argument);
                     break;
-                case "drag" when words.Length == 3:
-                    Report(Pointer.Drag(argument, words[2]), "object", argument + " or " + words[2]);
+                case "drag" when words.Length == 3 || words.Contains("onto"):
+                    string[] objects = words.Length == 3 ? new[] { argument, words[2] } : line.Substring(line.IndexOf(argument, StringComparison.Ordinal)).Split(" onto ", 2);
+                    Report(Pointer.Drag(objects[0].Trim(), objects[1].Trim()), "object", objects[0].Trim() + " or " + objects[1].Trim());
                     break;
                 case "key" when words.Length == 2:
                     Key(argument);

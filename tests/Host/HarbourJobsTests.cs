@@ -131,16 +131,19 @@ namespace Tests.Host
         }
 
         [Fact]
-        public void ACrewmanDraggedOntoAnAssignmentOnTheTabletsCrewScreenIsAssignedToIt()
+        public void ACrewmanDraggedByHisNameOntoAnAssignmentOnTheTabletsCrewScreenIsAssignedToIt()
         {
-            var states = new List<(Crewman Hired, Crewman Sorting)>();
-            HostGame.Run(HostGame.NewCareer + "use RecruitmentOffice\nwait 1\nclick Hire\nwait 1\nclick Confirm\nclick CloseRecruitment\nwait 1\n"
-                + "press ManageCrew\nwait 1\n#probe\ndrag CrewmanCard CREW/CRABS_SORTING\nwait 1\n#probe\nquit\n",
-                _ => states.Add((HostGame.Model<Crew>().Crewmen.Single(),
-                    HostGame.Model<OtherAssignmentsManagement>()._Assignments.Single(a => a.Type == Assignments.CrabsSorting).AssignedCrewman)));
+            const string Hire = "click Hire\nwait 1\nclick Confirm\nwait 1\n";
+            var states = new List<(Crewman Second, Crewman Sorting)>();
+            // The second card's name, as the player reads it on the screen.
+            HostGame.Run(HostGame.NewCareer + "use RecruitmentOffice\nwait 1\n" + Hire + Hire + "click CloseRecruitment\nwait 1\n"
+                + "press ManageCrew\nwait 1\n#probe\ndrag Second onto CREW/CRABS_SORTING\nwait 1\n#probe\nquit\n",
+                _ => states.Add((HostGame.Model<Crew>().Crewmen[1],
+                    HostGame.Model<OtherAssignmentsManagement>()._Assignments.Single(a => a.Type == Assignments.CrabsSorting).AssignedCrewman)),
+                line => line.StartsWith("drag Second ") ? line.Replace("Second", states[0].Second.FullName) : line);
 
             Assert.Null(states[0].Sorting);
-            Assert.Same(states[1].Hired, states[1].Sorting);
+            Assert.Same(states[1].Second, states[1].Sorting);
         }
 
         [Fact]

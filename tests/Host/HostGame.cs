@@ -15,8 +15,11 @@ namespace Tests.Host
 
         public const string NewCareer = "wait 10\n" + Career;
 
-        public static string Run(string input, Action<string> probe = null) =>
-            HostRun.Run(new[] { input }, (text, folder) => new ProbedInput(text, () => probe?.Invoke(folder)), null)[0];
+        /// <summary>
+        /// The run; type, if given, fills in each line as it is typed (e.g. a name that a probe has read off the screen).
+        /// </summary>
+        public static string Run(string input, Action<string> probe = null, Func<string, string> type = null) =>
+            HostRun.Run(new[] { input }, (text, folder) => new ProbedInput(text, () => probe?.Invoke(folder), type), null)[0];
 
         /// <summary>
         /// A binding of the running gameplay scene (02), or default when it is not loaded.
@@ -30,8 +33,9 @@ namespace Tests.Host
         private sealed class ProbedInput : StringReader
         {
             private readonly Action _Probe;
+            private readonly Func<string, string> _Type;
 
-            public ProbedInput(string text, Action probe) : base(text) => _Probe = probe;
+            public ProbedInput(string text, Action probe, Func<string, string> type) : base(text) => (_Probe, _Type) = (probe, type);
 
             public override string ReadLine()
             {
@@ -40,7 +44,7 @@ namespace Tests.Host
                 {
                     _Probe();
                 }
-                return line;
+                return line != null && _Type != null ? _Type(line) : line;
             }
         }
     }
