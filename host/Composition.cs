@@ -97,6 +97,8 @@ namespace Host
                 // Map, travel and world systems
                 ("WorldMap", "WorldMapInstaller", null),
                 ("TravelSystem", "TravelSystemInstaller", null),
+                // Beside the map, whose port tracker's click it takes (offering the trip back)
+                ("WorldMapPresenter", "WorldMapPresenter", null),
                 ("WeatherSystemInstaller", "WeatherSystemInstaller", null),
                 ("FishingConditionsInstaller", "FishingConditionsInstaller", null),
                 ("CrabPopulationSystemInstaller", "CrabPopulationSystemInstaller", null),
@@ -158,8 +160,6 @@ namespace Host
                 ("EnterPauseState", "GameStateComponent", "{'GameState': 'PauseState'}"),
                 ("EnterTabletState", "GameStateComponent", "{'GameState': 'TabletState'}"),
                 ("SceneEvents", "SceneLoaderEventsHandler", "{'_OnSceneLoaded': ['EnterDutchHarborState.ChangeState']}"),
-                // Enabled before the UI controller, whose frame does not exist yet when the presenter hides the map.
-                ("WorldMapPresenter", "WorldMapPresenter", null),
                 ("HideUI", "HideUIComponent", null),
                 ("UserInterface", "UserInterfaceControllerDutchHarbour", "{'_UISettings': 'DutchHarborUI', '_HideUiComponent': 'HideUI',"
                     + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState'],"
@@ -197,7 +197,6 @@ namespace Host
                 ("EnterPauseState", "GameStateComponent", "{'GameState': 'PauseState'}"),
                 ("EnterTabletState", "GameStateComponent", "{'GameState': 'TabletState'}"),
                 ("SceneEvents", "SceneLoaderEventsHandler", "{'_OnSceneLoaded': ['EnterCharacterMovementState.ChangeState']}"),
-                ("WorldMapPresenter", "WorldMapPresenter", null),
                 ("HideUI", "HideUIComponent", null),
                 ("UserInterface", "UserInterfaceControllerCrabVessel", "{'_UISettings': 'CrabVesselUI', '_HideUiComponent': 'HideUI',"
                     + " '_OnVisible': ['EnterPauseState.ChangeState'], '_OnInvisible': ['GameStateManager.RestorePreviousState'],"
@@ -232,7 +231,8 @@ namespace Host
                 ("SkyTime", "EnviroSetTimeEvenHandler", null),
                 ("Ocean", "WaterProfileBlend", "{'_Weights': [1, 0, 0]}"),
                 ("Weather", "WeatherInitializer", "{'_WaterProfileBlend': 'Ocean', '_Mode': 0}"),
-                ("ObjectOrganizer", "ObjectOrganizerComponent", "{'$parent': 'TransposeSource'}"),
+                // The organizer's trigger spans its rack of slots: a pot that the crane lifts out of it leaves its slot.
+                ("ObjectOrganizer", "ObjectOrganizerComponent", "{'$parent': 'TransposeSource', '$components': [{'$type': 'BoxCollider', 'm_IsTrigger': true, 'm_Center': {'x': 0, 'y': 2.2, 'z': -4}, 'm_Size': {'x': 10, 'y': 3.4, 'z': 1}}]}"),
                 ("CrabPotRuntimeGenerator", "CrabPotRuntimeGenerator", "{'_CrabPlacement': 'CrabPlacement'}"),
                 ("Coiler", "CoilerComponent", "{'$parent': 'TransposeSource', '_StartPullingLocation': 'CoilerStart', '_TargetPlace': 'CoilerTarget', '$children': [{'$name': 'CoilerStart', '$position': [6, 0.5, 2]}, {'$name': 'CoilerTarget', '$position': [6, 2, 0]}, {'$name': 'CoilerRope', '$type': 'SkinnedMeshRenderer', 'm_Materials': ['CoilerRopeMaterial']}], '_RopeMeshRenderer': 'CoilerRope',"
                     + " '$components': [{'$type': 'CoilerPresenter', '_ActionText': 'UseActionText', '_Extensions': ['Coiler']}, {'$type': 'DescriptionExtension', '_NameLocalizedString': {'_TranslationKey': 'DEVICES/COILER_NAME'}}, {'$type': 'BoxCollider'}]}"),
