@@ -135,7 +135,7 @@ namespace Tests.Host
         {
             var states = new List<(Crewman Hired, Crewman Sorting)>();
             HostGame.Run(HostGame.NewCareer + "use RecruitmentOffice\nwait 1\nclick Hire\nwait 1\nclick Confirm\nclick CloseRecruitment\nwait 1\n"
-                + "press ManageCrew\nwait 1\n#probe\ndrag CrewmanCard CREW/CRABS_SORTING\nwait 1\n#probe\nquit\n",
+                + "press ManageCrew\nwait 1\n#probe\ndrag CrewmanCard Sorting\nwait 1\n#probe\nquit\n",
                 _ => states.Add((HostGame.Model<Crew>().Crewmen.Single(),
                     HostGame.Model<OtherAssignmentsManagement>()._Assignments.Single(a => a.Type == Assignments.CrabsSorting).AssignedCrewman)));
 
