@@ -46,7 +46,7 @@ namespace Tests.Host
 
             Assert.Equal(EntityType.HerringBait, taken);
             // The portion put into the fridge, beside the block left.
-            Assert.Equal("  Herring bait\n  1\n  100%\n  Herring bait block\n  1\n  100%\n", text.After("text StorageContainerWindow"));
+            Assert.Equal("  Fridge\n  Herring bait\n  1\n  100%\n  Herring bait block\n  1\n  100%\n", text.After("text StorageContainerWindow"));
         }
 
         [Fact]

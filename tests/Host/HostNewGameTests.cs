@@ -60,7 +60,7 @@ namespace Tests.Host
             Assert.False(season);
             Assert.Equal((5000, 2, 5000), settings);
             Assert.Contains("[panel] StoryMissionPanel shown", text);
-            Assert.Contains("> text StoryMissionPanel\n  TUTORIAL/TUTORIAL_STEP_READ_INFORMATION_DESCRIPTION\n", text);
+            Assert.Contains("> text StoryMissionPanel\n  Read the information\n", text);
         }
     }
 }

@@ -132,7 +132,7 @@ namespace Tests.Host
             Assert.Equal((states[0].Year, 0, 0d, 0, 1), states[1]);
             Assert.Equal((states[0].Year + 1, 1), (states[2].Year, states[2].Seasons));
             string summary = text.After("text SeasonSummaryWindow");
-            Assert.All(new[] { "  Ahab\n", "  Captain Bo Lindqvist\n", "  4\n" }, line => Assert.Contains(line, summary));
+            Assert.All(new[] { "  Capt. Ahab\n", "  Capt. Bo Lindqvist\n", "  4\n" }, line => Assert.Contains(line, summary));
             Assert.Contains("[window] NewSeasonWindow opened", text.Substring(text.IndexOf("> click NextSeason", StringComparison.Ordinal)));
         }
 
