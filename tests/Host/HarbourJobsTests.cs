@@ -137,7 +137,7 @@ namespace Tests.Host
             var states = new List<(Crewman Second, Crewman Sorting)>();
             // The second card's name, as the player reads it on the screen.
             HostGame.Run(HostGame.NewCareer + "use RecruitmentOffice\nwait 1\n" + Hire + Hire + "click CloseRecruitment\nwait 1\n"
-                + "press ManageCrew\nwait 1\n#probe\ndrag Second onto CREW/CRABS_SORTING\nwait 1\n#probe\nquit\n",
+                + "press ManageCrew\nwait 1\n#probe\ndrag Second onto Sorting\nwait 1\n#probe\nquit\n",
                 _ => states.Add((HostGame.Model<Crew>().Crewmen[1],
                     HostGame.Model<OtherAssignmentsManagement>()._Assignments.Single(a => a.Type == Assignments.CrabsSorting).AssignedCrewman)),
                 line => line.StartsWith("drag Second ") ? line.Replace("Second", states[0].Second.FullName) : line);
