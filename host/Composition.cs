@@ -245,8 +245,10 @@ namespace Host
                     + " {'$name': 'SortingCamera', '$type': 'Camera', '$position': [0, 0, -3]}, {'$name': 'MainStack', '$type': 'BoxCollider', 'm_IsTrigger': true, '$components': [{'$type': 'Highlighter'}]},"
                     + " {'$name': 'GoodStack', '$type': 'BoxCollider', 'm_IsTrigger': true, '$position': [1, 0, 0], '$components': [{'$type': 'Highlighter'}]},"
                     + " {'$name': 'BadStack', '$type': 'BoxCollider', 'm_IsTrigger': true, '$position': [-1, 0, 0], '$components': [{'$type': 'Highlighter'}]}],"
-                    + " '$components': [{'$type': 'SortingTablePresenter', '_ActionText': 'UseActionText', '_RepairActionText': 'UseActionText', 'OnEnterCrabSorting': ['EnterCrabSortingState.ChangeState'],"
-                    + " 'OnExitCrabSorting': ['EnterCharacterMovementState.ChangeState']}, {'$type': 'BoxCollider'}, {'$type': 'SortingTableInputComponent', '_Camera': 'SortingCamera', '_SortingTableComponent': 'SortingTable',"
+                    + " '$components': [{'$type': 'SortingTablePresenter', '_ActionText': 'UseActionText', '_RepairActionText': 'UseActionText',"
+                    + " '_MoveTableBackwardNotification': 'MoveTableBackwardNotification', 'OnEnterCrabSorting': ['EnterCrabSortingState.ChangeState'],"
+                    + " 'OnExitCrabSorting': ['EnterCharacterMovementState.ChangeState'], '_Extensions': ['SortingTable']}, {'$type': 'DescriptionExtension', '_NameLocalizedString': {'_TranslationKey': 'DEVICES/SORTING_TABLE_NAME'}},"
+                    + " {'$type': 'BoxCollider'}, {'$type': 'SortingTableInputComponent', '_Camera': 'SortingCamera', '_SortingTableComponent': 'SortingTable',"
                     + " '_MainStackTrigger': 'MainStack', '_GoodStackTrigger': 'GoodStack', '_BadStackTrigger': 'BadStack', '_SortingPlane': 'SortingTable', '_MainStackHighlighter': 'MainStack',"
                     + " '_GoodStackHighlighter': 'GoodStack', '_BadStackHighlighter': 'BadStack'}]}"),
                 ("EnterCrabSortingState", "GameStateComponent", "{'GameState': 'CrabSortingState'}"),
@@ -259,12 +261,15 @@ namespace Host
                 ("CargoHold", "CargoHoldPresenter", "{'$parent': 'TransposeSource', '_ActionText': 'UseActionText', '_InteractableEquipmentTypes': [4, 1], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("Launcher", "LauncherComponent", "{'$parent': 'TransposeSource', '$tag': 'CraneDropArea', '_Animator': 'Launcher', '_LaunchableHolder': 'LaunchableHolder', '_SafeCollider': 'LauncherSafeCollider', '$position': [6, 1, -8],"
                     + " '$children': [{'$name': 'LaunchableHolder'}, {'$name': 'LauncherSafeCollider', '$type': 'BoxCollider', '$position': [0, 0, 3]}],"
-                    + " '$components': [{'$type': 'Animator', 'm_Controller': 'LauncherAnimator'}, {'$type': 'BoxCollider', 'm_IsTrigger': true}, {'$type': 'LauncherPresenter', '_ActionText': 'UseActionText', '_PutItemOnLauncherWithCrane': 'UseActionText'}]}"),
+                    + " '$components': [{'$type': 'Animator', 'm_Controller': 'LauncherAnimator'}, {'$type': 'BoxCollider', 'm_IsTrigger': true}, {'$type': 'LauncherPresenter', '_ActionText': 'UseActionText', '_PutItemOnLauncherWithCrane': 'UseActionText',"
+                    + " '_Extensions': ['Launcher']}, {'$type': 'DescriptionExtension', '_NameLocalizedString': {'_TranslationKey': 'DEVICES/LAUNCHER_NAME'}}]}"),
                 ("LauncherLever", "LauncherLeverPresenter", "{'_LeverTransform': 'LauncherLever', '_MaxAngle': 60, '_ActionText': 'UseActionText', '_LowerText': 'UseActionText', '_LauncherCraneObstacleDetector': 'LauncherLever',"
                     + " '_CannotRiseNotification': 'CantRiseLauncherNotification', '_CannotLowerNotification': 'CantLowerLauncherNotification', '_LauncherBlockedNotification': 'LauncherIsBlockedNotification',"
                     + " '_CloseSortingTableNotification': 'CloseTableBeforeLowerLauncherNotification', '_TableIsBeingOpenedNotification': 'TableIsBeingOpenedNotification', '_RemoveCraneNotification': 'MoveCraneAwayFromLauncherNotification',"
                     + " '$position': [2, 1, -6], '$components': [{'$type': 'LauncherCraneObstacleDetector', '_Bounds': {'x': 2, 'y': 2, 'z': 2}}, {'$type': 'BoxCollider'}]}"),
-                ("LauncherThrowCrabsButton", "LauncherThrowCrabsButtonPresenter", "{'_ActionText': 'UseActionText', '$position': [-2, 1, -6], '$components': [{'$type': 'BoxCollider'}]}"),
+                ("LauncherThrowCrabsButton", "LauncherThrowCrabsButtonPresenter", "{'_ActionText': 'UseActionText', '_PutCrabPotFirstNotification': 'PutCrabPotFirstNotification', '_LiftLauncherNotification': 'LiftLauncherNotification',"
+                    + " '_OpenCrabPotFirstNotification': 'OpenPotNotification', '_MoveTableForwardNotification': 'MoveTableForwardNotification', '_SortingTableIsOverload': 'SortingTableIsOverloadedNotification',"
+                    + " '$position': [-2, 1, -6], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("LauncherCageHolder", "LauncherCageHolderPresenter", "{'_PossibleEquipmentTypes': 'CageHolderItems', '_ActionText': 'UseActionText', '$position': [0, 1, -6], '$components': [{'$type': 'BoxCollider'}]}"),
                 // The crane: the joystick enters its state; its axes move the head over the deck, CraneUse picks a pot below it
                 // (the pots' layer 8) and drops it over the launcher, whose ghost tells the launcher what the crane carries.
@@ -277,11 +282,14 @@ namespace Host
                     + " '_MovementRoot': 'Crane', '_RaycastComponent': 'CraneRaycast', '_RaycastCheckLayers': {'m_Mask': 256}, '$position': [0, 1, -12],"
                     + " '$children': [{'$name': 'CraneHead', '$position': [6, 5, 4], '$children': [{'$name': 'CraneRaycast', '$type': 'CraneRaycastComponent'}, {'$name': 'CraneAttachment'},"
                     + " {'$name': 'CraneHeadAlign', '$type': 'HeadAlignComponent', '_HingeJoint': 'CraneHeadAlign', '$components': [{'$type': 'HingeJoint'}]}]}],"
-                    + " '$components': [{'$type': 'CranePresenter', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
+                    + " '$components': [{'$type': 'CranePresenter', '_ActionText': 'UseActionText', '_Extensions': ['Crane']}, {'$type': 'DescriptionExtension', '_NameLocalizedString': {'_TranslationKey': 'DEVICES/CRANE_NAME'}},"
+                    + " {'$type': 'BoxCollider'}]}"),
                 ("LauncherGhost", "LauncherGhost", "{'_Ghost': 'LauncherGhostModel', '_LauncherComponent': 'Launcher', '$children': [{'$name': 'LauncherGhostModel', '$active': false}]}"),
                 ("SpillOutCrabsProcessInstaller", "SpillOutCrabsProcessInstaller", "{'_LauncherComponent': 'Launcher', '_SortingTableComponent': 'SortingTable'}"),
                 ("GrapplingHookSlot", "GrapplingHookSlotComponent", "{'_Presenter': 'GrapplingHookSlot', '$position': [4, 1, 4], '$components': [{'$type': 'GrapplingHookSlotPresenter', '_TakeHookActionText': 'UseActionText',"
-                    + " '_PutAwayHookActionText': 'UseActionText', '_NoHookActionText': 'UseActionText', '_StartMinigameActionText': 'UseActionText'}, {'$type': 'CrabPotPullingPresenter', '_Collider': 'GrapplingHookSlot', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
+                    + " '_PutAwayHookActionText': 'UseActionText', '_NoHookActionText': 'UseActionText', '_StartMinigameActionText': 'UseActionText',"
+                    + " '_CantPutItHereNotification': 'CantPutThereNotification', '_ActionUnavailableNotification': 'ActionUnavailableInTutorialNotification'},"
+                    + " {'$type': 'CrabPotPullingPresenter', '_Collider': 'GrapplingHookSlot', '_ActionText': 'UseActionText', '_DamagedHookNotification': 'GrapplingHookDamagedNotification'}, {'$type': 'BoxCollider'}]}"),
                 ("CrabPotPullingTools", "CrabPotPullingToolsSpawner", "{'$parent': 'TransposeSource', '_ToolsCamera': 'PlayerCamera', '_StaticParent': 'Ship', '_Hook': 'ThrowableHook', '_Rope': 'HookRope', '_Trajectory': 'HookTrajectory',"
                     + " '$children': [{'$name': 'ThrowableHook', '$type': 'ThrowableHookComponent', '_Trigger': 'HookCatcher', '_CrabPotCollisionDetector': 'HookCatcher', '_WaterSampler': 'ThrowableHook',"
                     + " '$components': [{'$type': 'Rigidbody', 'm_IsKinematic': true}, {'$type': 'WaterSampler'}],"
@@ -297,7 +305,7 @@ namespace Host
                     + " {'$name': 'WinchBottom', '$position': [0, 1, 0], '$components': [{'$type': 'TransposeDescriptor', '_Settings': {'TransposeMode': 'Move'}}]}], '$components': [{'$type': 'LineRenderer'}, {'$type': 'WinchPresenter'}]}"),
                 ("WinchHook", "WinchHookComponent", "{'$parent': 'TransposeSource', '_CageHolder': 'WinchCageHolder', '$position': [6, 5, -8], '$children': [{'$name': 'WinchCageHolder'}],"
                     + " '$components': [{'$type': 'Rigidbody', 'm_IsKinematic': true, 'm_UseGravity': false}, {'$type': 'PickableComponent'}, {'$type': 'WinchHookPresenter', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
-                ("CoilerButton", "CoilerButtonPresenter", "{'_ActionText': 'UseActionText', '$position': [4, 1, 0], '$components': [{'$type': 'BoxCollider'}]}"),
+                ("CoilerButton", "CoilerButtonPresenter", "{'_ActionText': 'UseActionText', '_AttachRopeNotification': 'AttachRopeNotification', '$position': [4, 1, 0], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("WinchUpButton", "WinchButtonPresenter", "{'_Up': true, '_ActionText': 'UseActionText', '$position': [4, 1, -4], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("ProcessesInstaller", "ProcessesInstaller", "{'_WinchHookMaxDistanceCheckSettings': {'MaxDistance': 20, 'WinchHook': 'WinchHook', 'WinchComponent': 'Winch'}}"),
                 ("TransposeInstaller", "TransposeInstaller", null),
@@ -610,12 +618,17 @@ namespace Host
         }
 
         /// <summary>
-        /// An object of the prefabs being made, else of the scene being made, else an asset: made once from its data
-        /// file, or blank.
+        /// An object of the prefabs being made, else of the scene being made ("Object.Component" names one of its
+        /// components), else an asset: made once from its data file, or blank.
         /// </summary>
         private static object Named(string name, Type type)
         {
             GameObject found = Scoped(name);
+            int dot = name.LastIndexOf('.');
+            if (found == null && dot > 0 && Scoped(name.Substring(0, dot)) is GameObject owner)
+            {
+                return owner.GetComponent(FindType(name.Substring(dot + 1)));
+            }
             if (found == null && _Assets.TryGetValue(name, out Object asset))
             {
                 if (!(asset is GameObject prefab))

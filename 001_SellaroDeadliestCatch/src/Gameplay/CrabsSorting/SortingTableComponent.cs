@@ -24,7 +24,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrabsSorting
     /// actions into SortingTable calls. The model's lists decide where each crab is; this
     /// component only places the objects to match.
     /// </summary>
-    public sealed class SortingTableComponent : MonoBehaviour
+    public sealed class SortingTableComponent : MonoBehaviour, Systems.Entities.IEntityComponent<SortingTable>
     {
         public enum RotateAxis
         {
@@ -137,6 +137,15 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrabsSorting
         public bool IsBusy => _SortingTable.IsBusy;
 
         public SortingTable.SortingTableState State => _SortingTable.State;
+
+        /// <summary>
+        /// The table's entity, for what reads the object's entity (its description's durability).
+        /// </summary>
+        Systems.Entities.IEntity Systems.Entities.IEntityComponent.Entity => _SortingTable;
+
+        void Systems.Entities.IEntityComponent.Initialize(Systems.Entities.IEntity entity) => _SortingTable = (SortingTable)entity;
+
+        void Systems.Entities.IEntityComponent.Dispose() => Destroy(gameObject);
 
         #endregion
 
