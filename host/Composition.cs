@@ -117,6 +117,7 @@ namespace Host
                 // effects); the launcher before the deterioration, which resolves it while installing
                 ("PlayerControllerInstaller", "PlayerControllerInstaller", null),
                 ("NavigationSystemInstaller", "NavigationSystemInstaller", null),
+                ("PointsOfInterestSystemInstaller", "PointsOfInterestSystemInstaller", null),
                 ("InteractionEventsInstaller", "InteractionEventsInstaller", null),
                 ("PlayerAreasEventsInstaller", "PlayerAreasEventsInstaller", null),
                 ("TabletInstaller", "TabletInstaller", null),
@@ -308,6 +309,26 @@ namespace Host
                 ("CoilerButton", "CoilerButtonPresenter", "{'_ActionText': 'UseActionText', '_AttachRopeNotification': 'AttachRopeNotification', '$position': [4, 1, 0], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("WinchUpButton", "WinchButtonPresenter", "{'_Up': true, '_ActionText': 'UseActionText', '$position': [4, 1, -4], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("ProcessesInstaller", "ProcessesInstaller", "{'_WinchHookMaxDistanceCheckSettings': {'MaxDistance': 20, 'WinchHook': 'WinchHook', 'WinchComponent': 'Winch'}}"),
+                // The crew on the deck: the hired crewmen stand at their spots and walk between the waypoints of their assignments.
+                ("CrewInitializer", "CrewInitializer", "{'$parent': 'TransposeSource', '_TurnOffInitialization': false, '_TransposeSystem': 'TransposeSystem', '_NavigationAgentRoot': 'CrewInitializer',"
+                    + " '_PositionTransforms': [{'Transform': 'CrewSpot0'}, {'Transform': 'CrewSpot1'}, {'Transform': 'CrewSpot2'}, {'Transform': 'CrewSpot3'}, {'Transform': 'CrewSpot4'}, {'Transform': 'CrewSpot5'}],"
+                    + " '$children': [{'$name': 'CrewSpot0', '$position': [-2, 1, 0]}, {'$name': 'CrewSpot1', '$position': [-1, 1, 0]}, {'$name': 'CrewSpot2', '$position': [0, 1, 0]},"
+                    + " {'$name': 'CrewSpot3', '$position': [1, 1, 0]}, {'$name': 'CrewSpot4', '$position': [2, 1, 0]}, {'$name': 'CrewSpot5', '$position': [3, 1, 0]}]}"),
+                ("CrabsSortingPoint", "PointOfInterestComponent", "{'$parent': 'TransposeSource', '_PointOfInterest': {'_Position': {'x': -3, 'y': 1, 'z': 4}, '_Type': 'CrabsSorting'}}"),
+                Waypoint("Console", -4, 1, -8),
+                Waypoint("LauncherButtons", 2, 1, -6),
+                Waypoint("Launcher", 5, 1, -8),
+                Waypoint("SortingTableButtons", -5, 1, 4),
+                Waypoint("CrabsSorting", -3, 1, 3),
+                Waypoint("Basket", 1, 1, 2),
+                Waypoint("Fridge", -1, 1, 2),
+                Waypoint("Warehouse", 0, 1, 3),
+                Waypoint("MeatGrinder", -2, 1, 2),
+                Waypoint("GrapplingHook", 4, 1, 4),
+                // The crane's head: over the launcher (where it lets a pot go), its rest away from it, over the organizer.
+                Waypoint("LauncherCraneSafeSpot", 6, 4, -8),
+                Waypoint("DefaultCraneSafeSpot", 0, 6, -8),
+                Waypoint("OrganizerCraneSafeSpot", 0, 6, 0),
                 ("TransposeInstaller", "TransposeInstaller", null),
             },
         };
@@ -320,6 +341,12 @@ namespace Host
             (name, "InteractableBuilding", $"{{'_BuildingName': '{name}', '_DescriptionIcon': '{name}Icon', '_CinemachineBrain': 'CameraBrain',"
                 + $" 'OnClickEvent': ['{name}.{opener}'], '$position': [{x}, 0, 100], '$children': [{{'$name': '{name}Icon', '$type': 'DescriptionIcon'}}],"
                 + $" '$components': [{{'$type': 'BoxCollider'}}, {{'$type': '{presenter}', '{exitEvent}': ['{name}.ExitInteraction']}}]}}");
+
+        /// <summary>
+        /// A place on the deck that the crew's assignments walk to (or the crane's head moves to), by its type.
+        /// </summary>
+        private static (string, string, string) Waypoint(string type, int x, int y, int z) =>
+            (type + "Waypoint", "NavigationWaypointComponent", $"{{'$parent': 'TransposeSource', '_Waypoint': {{'Position': {{'x': {x}, 'y': {y}, 'z': {z}}}, 'Type': '{type}'}}}}");
 
         private static readonly Dictionary<string, Object> _Assets = new Dictionary<string, Object>();
         private static readonly List<Dictionary<string, GameObject>> _Prefabs = new List<Dictionary<string, GameObject>>();
