@@ -104,6 +104,30 @@ namespace Tests.Host
         }
 
         [Fact]
+        public void TheCraneLauncherAndSortingTableShowTheirDurabilityWhichOilRaises()
+        {
+            string Repair(string name) => "look " + name + "\ntext DescriptionPanel\nhold Click\nwait 3\nrelease Click\ntext DescriptionPanel\n";
+            string text = HostGame.Run(HostGame.NewCareer + "use Shop\nwait 1\nclick $15\nclick AddToBasket\nclick BuyBasket\nwait 1\n" + ToSea
+                + "use Warehouse\nwait 1\nclick Penetrating oil\nwait 1\n" + Repair("Crane") + Repair("Launcher") + Repair("SortingTable") + "look\nquit\n");
+
+            string[] shown = System.Text.RegularExpressions.Regex.Matches(text, "> text DescriptionPanel\n(  .+\n)*").Select(m => m.Value).ToArray();
+            Assert.Equal(new[] { "DEVICES/CRANE_NAME", "DEVICES/LAUNCHER_NAME", "DEVICES/SORTING_TABLE_NAME" }, shown.Where((_, i) => i % 2 == 0).Select(v => v.Split('\n')[1].Trim()));
+            int Percent(string panel) => int.Parse(System.Text.RegularExpressions.Regex.Match(panel, @"(\d+) ?%").Groups[1].Value);
+            for (int i = 0; i < 6; i += 2)
+            {
+                Assert.True(Percent(shown[i + 1]) > Percent(shown[i]), shown[i] + shown[i + 1]);
+            }
+        }
+
+        [Fact]
+        public void TheThrowCrabsButtonWithNoPotOnTheLauncherSaysToPutOneFirst()
+        {
+            string text = HostGame.Run(ToVessel + "use LauncherThrowCrabsButton\nwait 1\ntext NotificationPanel\nquit\n");
+
+            Assert.Equal("  Put a crab pot on the launcher first.\n", text.After("text NotificationPanel"));
+        }
+
+        [Fact]
         public void TheGoodCrabsGoInTheContainerAndThroughTheOpenHatchIntoTheHold()
         {
             var states = new System.Collections.Generic.List<(double Kilograms, int InContainer, bool Open)>();

@@ -138,6 +138,18 @@ namespace Tests.Host
         }
 
         [Fact]
+        public void TheBaitHolderRefusesAnEmptyHandAndAnItemThatIsNoBait()
+        {
+            CrabPot pot = null;
+            string text = HostGame.Run(ToVessel + Crane + Pot + "Door\nwait 2\n" + Pot + "BaitHolder\nuse Warehouse\nwait 1\nclick Pot repair kit\nwait 1\n" + Pot + "BaitHolder\nwait 1\n#probe\nquit\n",
+                _ => pot = Ramp());
+
+            Assert.DoesNotContain("Exception", text);
+            Assert.Equal(CrabPot.DoorStateEnum.Open, pot.DoorState);
+            Assert.Null(pot.Bait);
+        }
+
+        [Fact]
         public void ASoakingPotCatchesCrabsWithGameTimeUpToItsMaximum()
         {
             CrabPot pot = null;

@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Sellaro.DeadliestCatch.GameData.Calendar;
+using Sellaro.DeadliestCatch.Gameplay.CrewManagement;
+using Sellaro.DeadliestCatch.Gameplay.Equipment;
+using Sellaro.DeadliestCatch.Gameplay.Navigation;
 using Sellaro.DeadliestCatch.Gameplay.Interaction;
 using Sellaro.DeadliestCatch.Gameplay.Services;
 using Sellaro.DeadliestCatch.Gameplay.Ship;
@@ -43,6 +47,27 @@ namespace Tests.Host
             // The hand carries the item with the player (a frame behind).
             Assert.InRange(Vector3.Distance(player[1] - player[0], item[1] - item[0]), 0f, 0.3f);
             Assert.InRange(item[2].y, 0.9f, 1.6f);
+        }
+
+        [Fact]
+        public void ACrewmanAssignedToMovePotsTowardTheLauncherWalksToTheConsoleAndCranesAPotOntoIt()
+        {
+            float distance = -1;
+            bool onLauncher = false;
+            var steps = new List<Subtask.Status>();
+            string text = HostGame.Run(HostGame.NewCareer + "use RecruitmentOffice\nwait 1\nclick Hire\nwait 1\nclick Confirm\nclick CloseRecruitment\nwait 1\n" + TravelTo(8)
+                + "press ManageCrew\nwait 1\ndrag CrewmanCard CREW/MOVE_POT_TOWARD_LAUNCHER\nclick PotThrowingWorkflow\npress UICancel\nwait 25\n#probe\nquit\n", _ =>
+            {
+                var assignment = HostGame.Model<WorkflowManagement>()._PotThrowingFlow._MoveCrabPotTowardLauncher;
+                distance = Vector3.Distance(assignment.AssignedCrewman.Position, HostGame.Model<NavigationSystem>().GetWaypoint(WaypointType.Console).Position);
+                onLauncher = HostGame.Model<Launcher>().HasLaunchable;
+                steps.AddRange(assignment.Subtasks.Select(t => t.CurrentStatus));
+            });
+
+            Assert.DoesNotContain("Exception", text);
+            Assert.InRange(distance, 0f, 1f);
+            Assert.True(onLauncher);
+            Assert.Equal(new[] { Subtask.Status.Completed, Subtask.Status.Completed }, steps);
         }
 
         [Fact]
