@@ -328,7 +328,7 @@ namespace Host
                 // The crane's head: over the launcher (where it lets a pot go), its rest away from it, over the organizer.
                 Waypoint("LauncherCraneSafeSpot", 6, 4, -8),
                 Waypoint("DefaultCraneSafeSpot", 0, 6, -8),
-                Waypoint("OrganizerCraneSafeSpot", 0, 6, 0),
+                Waypoint("OrganizerCraneSafeSpot", 0, 8, -4),
                 ("TransposeInstaller", "TransposeInstaller", null),
             },
         };
