@@ -119,6 +119,7 @@ namespace Host
                 // effects); the launcher before the deterioration, which resolves it while installing
                 ("PlayerControllerInstaller", "PlayerControllerInstaller", null),
                 ("NavigationSystemInstaller", "NavigationSystemInstaller", null),
+                ("PointsOfInterestSystemInstaller", "PointsOfInterestSystemInstaller", null),
                 ("InteractionEventsInstaller", "InteractionEventsInstaller", null),
                 ("PlayerAreasEventsInstaller", "PlayerAreasEventsInstaller", null),
                 ("TabletInstaller", "TabletInstaller", null),
@@ -245,8 +246,10 @@ namespace Host
                     + " {'$name': 'SortingCamera', '$type': 'Camera', '$position': [0, 0, -3]}, {'$name': 'MainStack', '$type': 'BoxCollider', 'm_IsTrigger': true, '$components': [{'$type': 'Highlighter'}]},"
                     + " {'$name': 'GoodStack', '$type': 'BoxCollider', 'm_IsTrigger': true, '$position': [1, 0, 0], '$components': [{'$type': 'Highlighter'}]},"
                     + " {'$name': 'BadStack', '$type': 'BoxCollider', 'm_IsTrigger': true, '$position': [-1, 0, 0], '$components': [{'$type': 'Highlighter'}]}],"
-                    + " '$components': [{'$type': 'SortingTablePresenter', '_ActionText': 'UseActionText', '_RepairActionText': 'UseActionText', 'OnEnterCrabSorting': ['EnterCrabSortingState.ChangeState'],"
-                    + " 'OnExitCrabSorting': ['EnterCharacterMovementState.ChangeState']}, {'$type': 'BoxCollider'}, {'$type': 'SortingTableInputComponent', '_Camera': 'SortingCamera', '_SortingTableComponent': 'SortingTable',"
+                    + " '$components': [{'$type': 'SortingTablePresenter', '_ActionText': 'UseActionText', '_RepairActionText': 'UseActionText',"
+                    + " '_MoveTableBackwardNotification': 'MoveTableBackwardNotification', 'OnEnterCrabSorting': ['EnterCrabSortingState.ChangeState'],"
+                    + " 'OnExitCrabSorting': ['EnterCharacterMovementState.ChangeState'], '_Extensions': ['SortingTable']}, {'$type': 'DescriptionExtension', '_NameLocalizedString': {'_TranslationKey': 'DEVICES/SORTING_TABLE_NAME'}},"
+                    + " {'$type': 'BoxCollider'}, {'$type': 'SortingTableInputComponent', '_Camera': 'SortingCamera', '_SortingTableComponent': 'SortingTable',"
                     + " '_MainStackTrigger': 'MainStack', '_GoodStackTrigger': 'GoodStack', '_BadStackTrigger': 'BadStack', '_SortingPlane': 'SortingTable', '_MainStackHighlighter': 'MainStack',"
                     + " '_GoodStackHighlighter': 'GoodStack', '_BadStackHighlighter': 'BadStack'}]}"),
                 ("EnterCrabSortingState", "GameStateComponent", "{'GameState': 'CrabSortingState'}"),
@@ -259,12 +262,15 @@ namespace Host
                 ("CargoHold", "CargoHoldPresenter", "{'$parent': 'TransposeSource', '_ActionText': 'UseActionText', '_InteractableEquipmentTypes': [4, 1], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("Launcher", "LauncherComponent", "{'$parent': 'TransposeSource', '$tag': 'CraneDropArea', '_Animator': 'Launcher', '_LaunchableHolder': 'LaunchableHolder', '_SafeCollider': 'LauncherSafeCollider', '$position': [6, 1, -8],"
                     + " '$children': [{'$name': 'LaunchableHolder'}, {'$name': 'LauncherSafeCollider', '$type': 'BoxCollider', '$position': [0, 0, 3]}],"
-                    + " '$components': [{'$type': 'Animator', 'm_Controller': 'LauncherAnimator'}, {'$type': 'BoxCollider', 'm_IsTrigger': true}, {'$type': 'LauncherPresenter', '_ActionText': 'UseActionText', '_PutItemOnLauncherWithCrane': 'UseActionText'}]}"),
+                    + " '$components': [{'$type': 'Animator', 'm_Controller': 'LauncherAnimator'}, {'$type': 'BoxCollider', 'm_IsTrigger': true}, {'$type': 'LauncherPresenter', '_ActionText': 'UseActionText', '_PutItemOnLauncherWithCrane': 'UseActionText',"
+                    + " '_Extensions': ['Launcher']}, {'$type': 'DescriptionExtension', '_NameLocalizedString': {'_TranslationKey': 'DEVICES/LAUNCHER_NAME'}}]}"),
                 ("LauncherLever", "LauncherLeverPresenter", "{'_LeverTransform': 'LauncherLever', '_MaxAngle': 60, '_ActionText': 'UseActionText', '_LowerText': 'UseActionText', '_LauncherCraneObstacleDetector': 'LauncherLever',"
                     + " '_CannotRiseNotification': 'CantRiseLauncherNotification', '_CannotLowerNotification': 'CantLowerLauncherNotification', '_LauncherBlockedNotification': 'LauncherIsBlockedNotification',"
                     + " '_CloseSortingTableNotification': 'CloseTableBeforeLowerLauncherNotification', '_TableIsBeingOpenedNotification': 'TableIsBeingOpenedNotification', '_RemoveCraneNotification': 'MoveCraneAwayFromLauncherNotification',"
                     + " '$position': [2, 1, -6], '$components': [{'$type': 'LauncherCraneObstacleDetector', '_Bounds': {'x': 2, 'y': 2, 'z': 2}}, {'$type': 'BoxCollider'}]}"),
-                ("LauncherThrowCrabsButton", "LauncherThrowCrabsButtonPresenter", "{'_ActionText': 'UseActionText', '$position': [-2, 1, -6], '$components': [{'$type': 'BoxCollider'}]}"),
+                ("LauncherThrowCrabsButton", "LauncherThrowCrabsButtonPresenter", "{'_ActionText': 'UseActionText', '_PutCrabPotFirstNotification': 'PutCrabPotFirstNotification', '_LiftLauncherNotification': 'LiftLauncherNotification',"
+                    + " '_OpenCrabPotFirstNotification': 'OpenPotNotification', '_MoveTableForwardNotification': 'MoveTableForwardNotification', '_SortingTableIsOverload': 'SortingTableIsOverloadedNotification',"
+                    + " '$position': [-2, 1, -6], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("LauncherCageHolder", "LauncherCageHolderPresenter", "{'_PossibleEquipmentTypes': 'CageHolderItems', '_ActionText': 'UseActionText', '$position': [0, 1, -6], '$components': [{'$type': 'BoxCollider'}]}"),
                 // The crane: the joystick enters its state; its axes move the head over the deck, CraneUse picks a pot below it
                 // (the pots' layer 8) and drops it over the launcher, whose ghost tells the launcher what the crane carries.
@@ -277,11 +283,14 @@ namespace Host
                     + " '_MovementRoot': 'Crane', '_RaycastComponent': 'CraneRaycast', '_RaycastCheckLayers': {'m_Mask': 256}, '$position': [0, 1, -12],"
                     + " '$children': [{'$name': 'CraneHead', '$position': [6, 5, 4], '$children': [{'$name': 'CraneRaycast', '$type': 'CraneRaycastComponent'}, {'$name': 'CraneAttachment'},"
                     + " {'$name': 'CraneHeadAlign', '$type': 'HeadAlignComponent', '_HingeJoint': 'CraneHeadAlign', '$components': [{'$type': 'HingeJoint'}]}]}],"
-                    + " '$components': [{'$type': 'CranePresenter', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
+                    + " '$components': [{'$type': 'CranePresenter', '_ActionText': 'UseActionText', '_Extensions': ['Crane']}, {'$type': 'DescriptionExtension', '_NameLocalizedString': {'_TranslationKey': 'DEVICES/CRANE_NAME'}},"
+                    + " {'$type': 'BoxCollider'}]}"),
                 ("LauncherGhost", "LauncherGhost", "{'_Ghost': 'LauncherGhostModel', '_LauncherComponent': 'Launcher', '$children': [{'$name': 'LauncherGhostModel', '$active': false}]}"),
                 ("SpillOutCrabsProcessInstaller", "SpillOutCrabsProcessInstaller", "{'_LauncherComponent': 'Launcher', '_SortingTableComponent': 'SortingTable'}"),
                 ("GrapplingHookSlot", "GrapplingHookSlotComponent", "{'_Presenter': 'GrapplingHookSlot', '$position': [4, 1, 4], '$components': [{'$type': 'GrapplingHookSlotPresenter', '_TakeHookActionText': 'UseActionText',"
-                    + " '_PutAwayHookActionText': 'UseActionText', '_NoHookActionText': 'UseActionText', '_StartMinigameActionText': 'UseActionText'}, {'$type': 'CrabPotPullingPresenter', '_Collider': 'GrapplingHookSlot', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
+                    + " '_PutAwayHookActionText': 'UseActionText', '_NoHookActionText': 'UseActionText', '_StartMinigameActionText': 'UseActionText',"
+                    + " '_CantPutItHereNotification': 'CantPutThereNotification', '_ActionUnavailableNotification': 'ActionUnavailableInTutorialNotification'},"
+                    + " {'$type': 'CrabPotPullingPresenter', '_Collider': 'GrapplingHookSlot', '_ActionText': 'UseActionText', '_DamagedHookNotification': 'GrapplingHookDamagedNotification'}, {'$type': 'BoxCollider'}]}"),
                 ("CrabPotPullingTools", "CrabPotPullingToolsSpawner", "{'$parent': 'TransposeSource', '_ToolsCamera': 'PlayerCamera', '_StaticParent': 'Ship', '_Hook': 'ThrowableHook', '_Rope': 'HookRope', '_Trajectory': 'HookTrajectory',"
                     + " '$children': [{'$name': 'ThrowableHook', '$type': 'ThrowableHookComponent', '_Trigger': 'HookCatcher', '_CrabPotCollisionDetector': 'HookCatcher', '_WaterSampler': 'ThrowableHook',"
                     + " '$components': [{'$type': 'Rigidbody', 'm_IsKinematic': true}, {'$type': 'WaterSampler'}],"
@@ -297,9 +306,29 @@ namespace Host
                     + " {'$name': 'WinchBottom', '$position': [0, 1, 0], '$components': [{'$type': 'TransposeDescriptor', '_Settings': {'TransposeMode': 'Move'}}]}], '$components': [{'$type': 'LineRenderer'}, {'$type': 'WinchPresenter'}]}"),
                 ("WinchHook", "WinchHookComponent", "{'$parent': 'TransposeSource', '_CageHolder': 'WinchCageHolder', '$position': [6, 5, -8], '$children': [{'$name': 'WinchCageHolder'}],"
                     + " '$components': [{'$type': 'Rigidbody', 'm_IsKinematic': true, 'm_UseGravity': false}, {'$type': 'PickableComponent'}, {'$type': 'WinchHookPresenter', '_ActionText': 'UseActionText'}, {'$type': 'BoxCollider'}]}"),
-                ("CoilerButton", "CoilerButtonPresenter", "{'_ActionText': 'UseActionText', '$position': [4, 1, 0], '$components': [{'$type': 'BoxCollider'}]}"),
+                ("CoilerButton", "CoilerButtonPresenter", "{'_ActionText': 'UseActionText', '_AttachRopeNotification': 'AttachRopeNotification', '$position': [4, 1, 0], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("WinchUpButton", "WinchButtonPresenter", "{'_Up': true, '_ActionText': 'UseActionText', '$position': [4, 1, -4], '$components': [{'$type': 'BoxCollider'}]}"),
                 ("ProcessesInstaller", "ProcessesInstaller", "{'_WinchHookMaxDistanceCheckSettings': {'MaxDistance': 20, 'WinchHook': 'WinchHook', 'WinchComponent': 'Winch'}}"),
+                // The crew on the deck: the hired crewmen stand at their spots and walk between the waypoints of their assignments.
+                ("CrewInitializer", "CrewInitializer", "{'$parent': 'TransposeSource', '_TurnOffInitialization': false, '_TransposeSystem': 'TransposeSystem', '_NavigationAgentRoot': 'CrewInitializer',"
+                    + " '_PositionTransforms': [{'Transform': 'CrewSpot0'}, {'Transform': 'CrewSpot1'}, {'Transform': 'CrewSpot2'}, {'Transform': 'CrewSpot3'}, {'Transform': 'CrewSpot4'}, {'Transform': 'CrewSpot5'}],"
+                    + " '$children': [{'$name': 'CrewSpot0', '$position': [-2, 1, 0]}, {'$name': 'CrewSpot1', '$position': [-1, 1, 0]}, {'$name': 'CrewSpot2', '$position': [0, 1, 0]},"
+                    + " {'$name': 'CrewSpot3', '$position': [1, 1, 0]}, {'$name': 'CrewSpot4', '$position': [2, 1, 0]}, {'$name': 'CrewSpot5', '$position': [3, 1, 0]}]}"),
+                ("CrabsSortingPoint", "PointOfInterestComponent", "{'$parent': 'TransposeSource', '_PointOfInterest': {'_Position': {'x': -3, 'y': 1, 'z': 4}, '_Type': 'CrabsSorting'}}"),
+                Waypoint("Console", -4, 1, -8),
+                Waypoint("LauncherButtons", 2, 1, -6),
+                Waypoint("Launcher", 5, 1, -8),
+                Waypoint("SortingTableButtons", -5, 1, 4),
+                Waypoint("CrabsSorting", -3, 1, 3),
+                Waypoint("Basket", 1, 1, 2),
+                Waypoint("Fridge", -1, 1, 2),
+                Waypoint("Warehouse", 0, 1, 3),
+                Waypoint("MeatGrinder", -2, 1, 2),
+                Waypoint("GrapplingHook", 4, 1, 4),
+                // The crane's head: over the launcher (where it lets a pot go), its rest away from it, over the organizer.
+                Waypoint("LauncherCraneSafeSpot", 6, 4, -8),
+                Waypoint("DefaultCraneSafeSpot", 0, 6, -8),
+                Waypoint("OrganizerCraneSafeSpot", 0, 8, -4),
                 ("TransposeInstaller", "TransposeInstaller", null),
             },
         };
@@ -312,6 +341,12 @@ namespace Host
             (name, "InteractableBuilding", $"{{'_BuildingName': '{name}', '_DescriptionIcon': '{name}Icon', '_CinemachineBrain': 'CameraBrain',"
                 + $" 'OnClickEvent': ['{name}.{opener}'], '$position': [{x}, 0, 100], '$children': [{{'$name': '{name}Icon', '$type': 'DescriptionIcon'}}],"
                 + $" '$components': [{{'$type': 'BoxCollider'}}, {{'$type': '{presenter}', '{exitEvent}': ['{name}.ExitInteraction']}}]}}");
+
+        /// <summary>
+        /// A place on the deck that the crew's assignments walk to (or the crane's head moves to), by its type.
+        /// </summary>
+        private static (string, string, string) Waypoint(string type, int x, int y, int z) =>
+            (type + "Waypoint", "NavigationWaypointComponent", $"{{'$parent': 'TransposeSource', '_Waypoint': {{'Position': {{'x': {x}, 'y': {y}, 'z': {z}}}, 'Type': '{type}'}}}}");
 
         private static readonly Dictionary<string, Object> _Assets = new Dictionary<string, Object>();
         private static readonly List<Dictionary<string, GameObject>> _Prefabs = new List<Dictionary<string, GameObject>>();
@@ -610,12 +645,17 @@ namespace Host
         }
 
         /// <summary>
-        /// An object of the prefabs being made, else of the scene being made, else an asset: made once from its data
-        /// file, or blank.
+        /// An object of the prefabs being made, else of the scene being made ("Object.Component" names one of its
+        /// components), else an asset: made once from its data file, or blank.
         /// </summary>
         private static object Named(string name, Type type)
         {
             GameObject found = Scoped(name);
+            int dot = name.LastIndexOf('.');
+            if (found == null && dot > 0 && Scoped(name.Substring(0, dot)) is GameObject owner)
+            {
+                return owner.GetComponent(FindType(name.Substring(dot + 1)));
+            }
             if (found == null && _Assets.TryGetValue(name, out Object asset))
             {
                 if (!(asset is GameObject prefab))
