@@ -127,5 +127,15 @@ namespace Tests.Host
             Assert.Equal(2, states.Count);
             AssertAsSaved(states[0], states[1]);
         }
+
+        [Fact]
+        public void ContinueLoadsTheLaterOfTwoSavesMadeInOneMinute()
+        {
+            var states = new List<(DateTime, double)>();
+            HostGame.Run(HostGame.NewCareer + SaveNew + SaveNew.Replace("Alpha", "Beta") + QuitToMenu + "click Continue\nwait 5\n#probe\nquit\n", _ => ReadAndSpend(states));
+
+            Assert.Equal(3, states.Count);
+            AssertAsSaved(states[1], states[2]);
+        }
     }
 }

@@ -270,6 +270,8 @@ namespace Sellaro.DeadliestCatch.Systems.SaveSystem
             Debug.Log("[Save] Header directory found");
             
             var filePaths = Directory.GetFiles(absoluteDirectoryPath);
+            // In the order they were written, so of two saves in one minute the later lists last.
+            Array.Sort(filePaths, (a, b) => File.GetLastWriteTimeUtc(a).CompareTo(File.GetLastWriteTimeUtc(b)));
 
             Debug.Log($"[Save] Found: {filePaths.Length} headers");
 

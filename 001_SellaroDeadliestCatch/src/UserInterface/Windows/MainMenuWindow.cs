@@ -31,7 +31,8 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
         [UsedImplicitly]
         public virtual void Inspector_Continue()
         {
-            // The newest save by its header's date.
+            // The newest save by its header's date (to the minute); the headers come in write order, so of one
+            // minute's saves the one written last.
             Systems.SaveSystem.SaveSystem.Header newest = _SaveSystem.Headers.OrderBy(h => System.DateTime.Parse(h.Date, System.Globalization.CultureInfo.InvariantCulture)).LastOrDefault();
             if (newest != null)
             {
