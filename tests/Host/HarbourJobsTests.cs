@@ -66,6 +66,21 @@ namespace Tests.Host
             Assert.Equal(states[1].Capacity, states[1].Litres, 3);
             Assert.Equal((states[1].Litres - states[0].Litres) * 0.89, states[0].Money - states[1].Money, 3);
         }
+
+        [Fact]
+        public void TwoFuelPurchasesAreEachChargedForWhatTheTankTakes()
+        {
+            var states = new List<(double Money, double Litres, double Capacity)>();
+            string text = HostGame.Run(HostGame.NewCareer + "#probe\nuse GasStation\nwait 1\nset FuelSlider 0.7\nclick BuyFuel\nwait 1\nuse GasStation\nwait 1\nset FuelSlider 1\nclick BuyFuel\nwait 1\n#probe\nquit\n", _ =>
+            {
+                FuelTank tank = HostGame.Model<Vessel>().FuelTank;
+                states.Add((Money, tank.CurrentVolume.TotalLiters, tank.MaximumVolume.TotalLiters));
+            });
+
+            Assert.Equal(states[1].Capacity, states[1].Litres, 3);
+            Assert.Equal((states[1].Litres - states[0].Litres) * 0.89, states[0].Money - states[1].Money, 3);
+            Assert.Equal(2, Count(text, "[window] GasStationWindow closed"));
+        }
     
         [Fact]
         public void TheFactoryPaysForTheValidCrabsEmptiesTheHoldAndFinesTheInvalidOnes()
