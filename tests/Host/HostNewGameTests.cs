@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Sellaro.DeadliestCatch.GameData.Calendar;
 using Sellaro.DeadliestCatch.Gameplay;
 using Sellaro.DeadliestCatch.Gameplay.CrewManagement;
+using Sellaro.DeadliestCatch.Gameplay.Story;
 using Sellaro.DeadliestCatch.Gameplay.Vessel;
 using Sellaro.DeadliestCatch.Structure;
 using Sellaro.DeadliestCatch.UserInterface.Windows;
@@ -61,6 +63,17 @@ namespace Tests.Host
             Assert.Equal((5000, 2, 5000), settings);
             Assert.Contains("[panel] StoryMissionPanel shown", text);
             Assert.Contains("> text StoryMissionPanel\n  TUTORIAL/TUTORIAL_STEP_READ_INFORMATION_DESCRIPTION\n", text);
+        }
+
+        [Fact]
+        public void TheTutorialsInformationWindowClosesByItsButtonShownAfterAWhileAndTheStepCompletes()
+        {
+            var steps = new List<int>();
+            string text = HostGame.Run("wait 10\nclick NewGame\nclick Tutorial\nclick Confirm\nwait 5\n#probe\nclick Skip\nwait 1\n#probe\nquit\n",
+                _ => steps.Add(HostGame.Model<StoryJournal>().ActiveMission.StoryStepIndex));
+
+            Assert.Equal(new[] { 0, 1 }, steps);
+            Assert.Contains("[window] StoryInformationWindow closed", text.After("click Skip"));
         }
     }
 }
