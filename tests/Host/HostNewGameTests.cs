@@ -60,7 +60,7 @@ namespace Tests.Host
 
             Assert.True(tutorial);
             Assert.False(season);
-            Assert.Equal((5000, 2, 5000), settings);
+            Assert.Equal((15000, 2, 5000), settings);
             Assert.Contains("[panel] StoryMissionPanel shown", text);
             Assert.Contains("> text StoryMissionPanel\n  TUTORIAL/TUTORIAL_STEP_READ_INFORMATION_DESCRIPTION\n", text);
         }
@@ -74,6 +74,17 @@ namespace Tests.Host
 
             Assert.Equal(new[] { 0, 1 }, steps);
             Assert.Contains("[window] StoryInformationWindow closed", text.After("click Skip"));
+        }
+
+        [Fact]
+        public void TheTutorialsStepsCanEachBeDoneAsAskedUpToTheFullTank()
+        {
+            string text = HostGame.Run("wait 10\nclick NewGame\nclick Tutorial\nclick Confirm\nwait 5\nclick Skip\nwait 1\nuse Shop\nwait 1\n"
+                + "click $500\nset ShopAmount 2\nclick AddToBasket\nclick $50\nset ShopAmount 2\nclick AddToBasket\nclick $20\nclick AddToBasket\nclick BuyBasket\nwait 1\n"
+                + "use GasStation\nwait 1\nset FuelSlider 1\nclick BuyFuel\nwait 1\nquit\n");
+
+            int Completed(string line) => text.After(line).Split('\n').Count(l => l.EndsWith(" - task completed"));
+            Assert.Equal((1, 3, 1), (Completed("click Skip"), Completed("click BuyBasket"), Completed("click BuyFuel")));
         }
     }
 }
