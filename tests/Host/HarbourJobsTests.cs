@@ -159,6 +159,19 @@ namespace Tests.Host
         }
 
         [Fact]
+        public void TheTabletsInventoryListsWhatTheStoragesHoldAndItsSkillsScreenEachSkillsState()
+        {
+            var states = new List<string>();
+            string text = HostGame.Run(HostGame.NewCareer + "press OpenGuidebook\nwait 1\nclick InventoryApp\nwait 1\ntext Inventory\nclick Back\nwait 1\nclick SkillsApp\nwait 1\n"
+                + "click ShopsDiscount1\n#probe\nclick ShopsDiscount2\n#probe\nquit\n", _ => states.Add(UnityEngine.GameObject.Find("SkillStateLabel").GetComponent<I2.Loc.Localize>().Term));
+
+            Assert.Contains("  Grappling hook\n  1\n", text.After("text Inventory"));
+            Assert.Contains("  Herring bait block\n  2\n", text.After("text Inventory"));
+            // The first tier is affordable, the second needs the first.
+            Assert.Equal(new[] { "TABLET/UPGRADES_AVAILABLE_LABEL", "TABLET/UPGRADES_LOCKED_LABEL" }, states);
+        }
+
+        [Fact]
         public void AnUpgradeNeedsItsPrerequisiteAndWhenBoughtEnlargesTheHoldAndIsSaved()
         {
             var states = new List<(double Money, double Hold, bool Saved)>();
