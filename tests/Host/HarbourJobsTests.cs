@@ -66,6 +66,21 @@ namespace Tests.Host
             Assert.Equal(states[1].Capacity, states[1].Litres, 3);
             Assert.Equal((states[1].Litres - states[0].Litres) * 0.89, states[0].Money - states[1].Money, 3);
         }
+
+        [Fact]
+        public void TwoFuelPurchasesAreEachChargedForWhatTheTankTakes()
+        {
+            var states = new List<(double Money, double Litres, double Capacity)>();
+            string text = HostGame.Run(HostGame.NewCareer + "#probe\nuse GasStation\nwait 1\nset FuelSlider 0.7\nclick BuyFuel\nwait 1\nuse GasStation\nwait 1\nset FuelSlider 1\nclick BuyFuel\nwait 1\n#probe\nquit\n", _ =>
+            {
+                FuelTank tank = HostGame.Model<Vessel>().FuelTank;
+                states.Add((Money, tank.CurrentVolume.TotalLiters, tank.MaximumVolume.TotalLiters));
+            });
+
+            Assert.Equal(states[1].Capacity, states[1].Litres, 3);
+            Assert.Equal((states[1].Litres - states[0].Litres) * 0.89, states[0].Money - states[1].Money, 3);
+            Assert.Equal(2, Count(text, "[window] GasStationWindow closed"));
+        }
     
         [Fact]
         public void TheFactoryPaysForTheValidCrabsEmptiesTheHoldAndFinesTheInvalidOnes()
@@ -144,6 +159,19 @@ namespace Tests.Host
 
             Assert.Null(states[0].Sorting);
             Assert.Same(states[1].Second, states[1].Sorting);
+        }
+
+        [Fact]
+        public void TheTabletsInventoryListsWhatTheStoragesHoldAndItsSkillsScreenEachSkillsState()
+        {
+            var states = new List<string>();
+            string text = HostGame.Run(HostGame.NewCareer + "press OpenGuidebook\nwait 1\nclick InventoryApp\nwait 1\ntext Inventory\nclick Back\nwait 1\nclick SkillsApp\nwait 1\n"
+                + "click ShopsDiscount1\n#probe\nclick ShopsDiscount2\n#probe\nquit\n", _ => states.Add(UnityEngine.GameObject.Find("SkillStateLabel").GetComponent<I2.Loc.Localize>().Term));
+
+            Assert.Contains("  Grappling hook\n  1\n", text.After("text Inventory"));
+            Assert.Contains("  Herring bait block\n  2\n", text.After("text Inventory"));
+            // The first tier is affordable, the second needs the first.
+            Assert.Equal(new[] { "TABLET/UPGRADES_AVAILABLE_LABEL", "TABLET/UPGRADES_LOCKED_LABEL" }, states);
         }
 
         [Fact]
