@@ -58,7 +58,7 @@ namespace Tests.Host
             bool onLauncher = false;
             var steps = new List<Subtask.Status>();
             string text = HostGame.Run(HostGame.NewCareer + "use RecruitmentOffice\nwait 1\nclick Hire\nwait 1\nclick Confirm\nclick CloseRecruitment\nwait 1\n" + TravelTo(8)
-                + "press ManageCrew\nwait 1\ndrag CrewmanCard CREW/MOVE_POT_TOWARD_LAUNCHER\nclick PotThrowingWorkflow\npress UICancel\nwait 25\n#probe\nquit\n", _ =>
+                + "press ManageCrew\nwait 1\ndrag CrewmanCard onto Move pot to launcher\nclick PotThrowingWorkflow\npress UICancel\nwait 25\n#probe\nquit\n", _ =>
             {
                 var assignment = HostGame.Model<WorkflowManagement>()._PotThrowingFlow._MoveCrabPotTowardLauncher;
                 distance = Vector3.Distance(assignment.AssignedCrewman.Position, HostGame.Model<NavigationSystem>().GetWaypoint(WaypointType.Console).Position);
