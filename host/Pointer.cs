@@ -24,12 +24,13 @@ namespace Host
         }
 
         /// <summary>
-        /// Drags the first object onto the second: begin drag and drag on the first, drop on the second, end drag.
+        /// Drags the first object onto the second: begin drag and drag on the first, drop on the second, end drag. Of
+        /// the objects so named, the first with a drag handler and the first with a drop handler.
         /// </summary>
         public static bool Drag(string from, string to)
         {
-            var source = Find(from).FirstOrDefault();
-            var target = Find(to).FirstOrDefault();
+            var source = Find(from).FirstOrDefault(o => Holder<IDragHandler>(o) != null);
+            var target = Find(to).FirstOrDefault(o => Holder<IDropHandler>(o) != null);
             if (source == null || target == null)
             {
                 return false;

@@ -386,18 +386,10 @@ namespace Host
         private static void Step()
         {
             PlayerLoop.Step(_FrameTime);
-            foreach (var screen in Object.FindObjectsOfType<MonoBehaviour>(true).OfType<IUIScreen>())
+            // Hidden, then shown, as soon as it is not or is visible: its transitions end a frame later.
+            foreach (var screen in Object.FindObjectsOfType<MonoBehaviour>(true).OfType<IUIScreen>().Where(s => s.ScreenId != null).OrderBy(s => s.IsVisible))
             {
-                if (screen.ScreenId != null && !_Screens.ContainsKey(screen))
-                {
-                    _Screens[screen] = false;
-                    screen.OutTransitionFinished += s => Show(s, false);
-                }
-                // Shown as soon as it is visible: its in-transition ends a frame later, where the game's own handlers may hide it first.
-                if (screen.ScreenId != null && screen.IsVisible)
-                {
-                    Show(screen, true);
-                }
+                Show(screen, screen.IsVisible);
             }
             // What the player holds, as the player would see it in the hand.
             var hand = Object.FindObjectsOfType<Zenject.SceneContext>().Select(c => c.Container.TryResolve<PlayerInteractionHand>()).FirstOrDefault(h => h != null);
@@ -411,7 +403,7 @@ namespace Host
 
         private static void Show(IUIScreen screen, bool visible)
         {
-            if (_Screens.TryGetValue(screen, out bool was) && was == visible)
+            if (_Screens.TryGetValue(screen, out bool was) ? was == visible : !visible)
             {
                 return;
             }

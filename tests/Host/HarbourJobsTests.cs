@@ -146,22 +146,6 @@ namespace Tests.Host
         }
 
         [Fact]
-        public void ACrewmanDraggedByHisNameOntoAnAssignmentOnTheTabletsCrewScreenIsAssignedToIt()
-        {
-            const string Hire = "click Hire\nwait 1\nclick Confirm\nwait 1\n";
-            var states = new List<(Crewman Second, Crewman Sorting)>();
-            // The second card's name, as the player reads it on the screen.
-            HostGame.Run(HostGame.NewCareer + "use RecruitmentOffice\nwait 1\n" + Hire + Hire + "click CloseRecruitment\nwait 1\n"
-                + "press ManageCrew\nwait 1\n#probe\ndrag Second onto Sorting\nwait 1\n#probe\nquit\n",
-                _ => states.Add((HostGame.Model<Crew>().Crewmen[1],
-                    HostGame.Model<OtherAssignmentsManagement>()._Assignments.Single(a => a.Type == Assignments.CrabsSorting).AssignedCrewman)),
-                line => line.StartsWith("drag Second ") ? line.Replace("Second", states[0].Second.FullName) : line);
-
-            Assert.Null(states[0].Sorting);
-            Assert.Same(states[1].Second, states[1].Sorting);
-        }
-
-        [Fact]
         public void TheTabletsInventoryListsWhatTheStoragesHoldAndItsSkillsScreenEachSkillsState()
         {
             var states = new List<string>();
@@ -206,7 +190,7 @@ namespace Tests.Host
         {
             var times = new List<DateTime>();
             string text = HostGame.Run(HostGame.NewCareer + "#probe\npress RestTime\nwait 1\nset RestHours 30\nclick Rest\nwait 3\n#probe\n"
-                + "press RestTime\nwait 1\nset RestHours 3\nclick Rest\nwait 3\n#probe\n"
+                + "press OpenGuidebook\nwait 1\npress UICancel\nwait 1\npress RestTime\nwait 1\nset RestHours 3\nclick Rest\nwait 3\n#probe\n"
                 + "press RestTime\nwait 1\nset RestHours 48\nclick Rest\nwait 3\n#probe\nquit\n", _ =>
             {
                 times.Add(HostGame.Model<IGameDateTimeInfo>().Current);
@@ -223,6 +207,8 @@ namespace Tests.Host
             Assert.Equal(3, (times[2] - times[1]).TotalHours, 1);
             string rests = text.Substring(text.IndexOf("> click Rest", StringComparison.Ordinal));
             Assert.Equal((2, 2), (Count(rests, "[panel] LoadingScreenPanel shown"), Count(rests, "[panel] LoadingScreenPanel hidden")));
+            // The player's input is back after a rest.
+            Assert.Contains("[window] TabletWindow opened", text.After("press OpenGuidebook"));
             Assert.True(times[4] - times[3] < TimeSpan.FromHours(1), text);
             Assert.Contains("[window] MessageBoxWindow opened", text.Substring(text.LastIndexOf("> click Rest", StringComparison.Ordinal)));
         }

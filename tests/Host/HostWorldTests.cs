@@ -137,10 +137,10 @@ namespace Tests.Host
         }
 
         [Fact]
-        public void FinishingTheSeasonAfterARestSailsTheRivalsUpToItsEnd()
+        public void FinishingTheSeasonAfterARestAndALoadSailsTheLoadedRivalsUpToItsEnd()
         {
             var catches = new List<double>();
-            string text = HostGame.Run(HostGame.NewCareer + "press RestTime\nwait 1\nset RestHours 24\nclick Rest\nwait 3\n#probe\n"
+            string text = HostGame.Run(HostGame.NewCareer + "press RestTime\nwait 1\nset RestHours 24\nclick Rest\nwait 3\n" + Save + Load + "#probe\n"
                 + "use FinesOffice\nwait 1\nclick FinishSeason\nclick Confirm\nwait 2\n#probe\nquit\n", _ =>
             {
                 // The rivals' catch in the running season, then in the finished season's record.

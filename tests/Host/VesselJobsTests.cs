@@ -73,6 +73,22 @@ namespace Tests.Host
         }
 
         [Fact]
+        public void AtSeaACrewmanDraggedByHisNameOntoAnAssignmentOnTheTabletsCrewScreenIsAssignedToIt()
+        {
+            const string Hire = "click Hire\nwait 1\nclick Confirm\nwait 1\n";
+            var states = new List<(Crewman Second, Crewman Sorting)>();
+            // The second card's name, as the player reads it on the screen (and on the HUD's crew panel, which takes no drag).
+            HostGame.Run(HostGame.NewCareer + "use RecruitmentOffice\nwait 1\n" + Hire + Hire + "click CloseRecruitment\nwait 1\n" + TravelTo(8)
+                + "press ManageCrew\nwait 1\n#probe\ndrag Second onto Sorting\nwait 1\n#probe\nquit\n",
+                _ => states.Add((HostGame.Model<Crew>().Crewmen[1],
+                    HostGame.Model<OtherAssignmentsManagement>()._Assignments.Single(a => a.Type == Assignments.CrabsSorting).AssignedCrewman)),
+                line => line.StartsWith("drag Second ") ? line.Replace("Second", states[0].Second.FullName) : line);
+
+            Assert.Null(states[0].Sorting);
+            Assert.Same(states[1].Second, states[1].Sorting);
+        }
+
+        [Fact]
         public void AtTheHelmTheGearMovesTheLeverAndTheVesselWhichBurnsFuelAndTheRudderTurnsIt()
         {
             var gears = new List<int>();

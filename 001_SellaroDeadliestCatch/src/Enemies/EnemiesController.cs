@@ -131,6 +131,7 @@ namespace Sellaro.DeadliestCatch.Enemies
 		{
 			foreach (var enemy in _Enemies)
 			{
+				enemy.SailToSeasonEnd(args.DateTime);
 				RefreshEnemyEndSeasonData(enemy);
 				enemy.CurrentActionChanged -= OnEnemyCurrentActionChanged;
 			}

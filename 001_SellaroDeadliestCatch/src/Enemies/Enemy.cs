@@ -199,8 +199,6 @@ namespace Sellaro.DeadliestCatch.Enemies{
 			_ObjectFactory = objectFactory;
 			_GameDateTime = gameDateTime;
 			_SeasonInfo = seasonInfo;
-			// A jump that passes the season's end (finishing it early) still sails the minutes up to it.
-			_SeasonInfo.SeasonEnded += (sender, args) => Update(args.DateTime < _GameDateTime.Current ? args.DateTime : _GameDateTime.Current, true);
 		}
 
 		#region Lifecycle
@@ -280,6 +278,11 @@ namespace Sellaro.DeadliestCatch.Enemies{
 		/// Time moved backwards (a load) or a stopped season only moves the reference time.
 		/// </summary>
 		public void Update() => Update(_GameDateTime.Current, _SeasonInfo.IsRunning);
+
+		/// <summary>
+		/// A jump that passes the season's end (finishing it early) still sails the minutes up to it.
+		/// </summary>
+		public void SailToSeasonEnd(DateTime end) => Update(end < _GameDateTime.Current ? end : _GameDateTime.Current, true);
 
 		private void Update(DateTime now, bool isRunning){
 			if (_Settings == null || !isRunning || now < _LastUpdate){

@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
+using MEC;
 using UnityEngine;
 
 namespace Sellaro.DeadliestCatch.UserInterface
@@ -7,7 +9,7 @@ namespace Sellaro.DeadliestCatch.UserInterface
     /// <summary>
     /// Shared base of windows and panels. Transitions have no animation: showing activates the
     /// object and ends its in-transition on the next frame, as a fade would; hiding deactivates it
-    /// and raises its out-transition event at once.
+    /// and ends its out-transition on the next frame too, after Hide has returned.
     /// </summary>
     public abstract class UIScreen<TProps> : MonoBehaviour, IUIScreen where TProps : IScreenProperties
     {
@@ -21,6 +23,8 @@ namespace Sellaro.DeadliestCatch.UserInterface
         public event Action<IUIScreen> OutTransitionFinished;
         public event Action<IUIScreen> CloseRequest;
         public event Action<IUIScreen> ScreenDestroyed;
+
+        private CoroutineHandle _OutTransition;
 
         public bool IsVisible { get; private set; }
 
@@ -68,6 +72,9 @@ namespace Sellaro.DeadliestCatch.UserInterface
 
             OnPropertiesSet();
 
+            // Shown again before its out-transition ended: that transition never ends.
+            Timing.KillCoroutines(_OutTransition);
+
             if (!gameObject.activeSelf)
             {
                 gameObject.SetActive(true);
@@ -98,6 +105,12 @@ namespace Sellaro.DeadliestCatch.UserInterface
             gameObject.SetActive(false);
 
             IsVisible = false;
+            _OutTransition = Timing.RunCoroutine(FinishOutTransition());
+        }
+
+        private IEnumerator<float> FinishOutTransition()
+        {
+            yield return Timing.WaitForOneFrame;
             OutTransitionFinished?.Invoke(this);
         }
 
