@@ -16,7 +16,7 @@ namespace Sellaro.DeadliestCatch.Debug
         public bool CanThrowToWater => _CanThrowToWater;
         public bool CanPlaceOnRamp { get; }
 
-        public List<Crab> Crabs { get; }
+        public List<Crab> Crabs { get; } = new List<Crab>();
 
         /// <summary>
         /// Log text only. Nothing in the scene moves.
