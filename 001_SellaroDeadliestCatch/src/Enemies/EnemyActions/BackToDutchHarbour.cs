@@ -49,21 +49,24 @@ namespace Sellaro.DeadliestCatch.Enemies.EnemyActions{
 		}
 
 		public void Process(DateTime dateTime){
-			// Once fuel reaches zero this block is skipped, so towing distance is counted only for
-			// the minute the fuel ran out.
+			// Once fuel reaches zero this block is skipped; towing distance is counted below for
+			// every minute spent without fuel.
 			if (_Enemy.EnemyState.CurrentFuel.TotalLiters > 0){
 				_Enemy.EnemyState.CurrentFuel -= _Settings.FuelConsumptionPerMinute;
 
 				if (_Enemy.EnemyState.CurrentFuel.TotalLiters <= 0){
 					// Clamped so fuel never goes below zero.
 					_Enemy.EnemyState.CurrentFuel = new Volume(0);
-					_Enemy.EnemyState.DistanceOfTowing += _Enemy.MetersPerMinute;
 
 					if (!TowingMarked){
 						TowingMarked = true;
 						_Enemy.EnemyState.NumberOfTowing++;
 					}
 				}
+			}
+
+			if (_Enemy.EnemyState.CurrentFuel.TotalLiters <= 0){
+				_Enemy.EnemyState.DistanceOfTowing += _Enemy.MetersPerMinute;
 			}
 
 			_Enemy.EnemyState.Position = Vector3.MoveTowards(_Enemy.EnemyState.Position, Enemy.DutchHarborPosition, _Enemy.MetersPerMinute);
