@@ -40,7 +40,7 @@ namespace Sellaro.DeadliestCatch.GameData.Calendar
                         // The end is measured from the start, not from now; for example a start of
                         // 08:00 with a 2h duration ends repeats at 10:00.
                         var evaluatedDuration = gameTask.StartDateTime.AddSeconds(gameTask.Duration.TotalSeconds);
-                        if (DateTime.Compare(evaluatedDuration, _GameDateTime.Current) > 0)
+                        if (DateTime.Compare(evaluatedDuration, EvaluateInvocationTime(gameTask)) > 0)
                         {
                             // The task is placed again by its new invocation time, which may put
                             // it back at the head of the list.
