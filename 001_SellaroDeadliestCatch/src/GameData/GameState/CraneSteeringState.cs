@@ -59,7 +59,7 @@ namespace Sellaro.DeadliestCatch.GameData.GameState
             }
 
             // Shows the launcher ghost on entry. It is hidden again in ExitState.
-            MessageDispatcher.Signal(new SetActiveLauncherGhost(), true);
+            MessageDispatcher.Signal(new SetActiveLauncherGhost { Active = true }, this);
         }
 
         public override void ExitState(bool preserveCamera = false)
