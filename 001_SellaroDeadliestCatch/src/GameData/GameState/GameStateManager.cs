@@ -82,6 +82,13 @@ namespace Sellaro.DeadliestCatch.GameData.GameState
                     }
                 }
 
+                // Leaving pause for a state other than the paused one exits the paused handler.
+                if (_CurrentStateHandler is PauseState && _PreviousStateHandler != null
+                    && _PreviousStateHandler.GameState != stateHandler.GameState)
+                {
+                    _PreviousStateHandler.ExitState(preserveCamera: false);
+                }
+
                 // On the first change there is no current handler, so the previous handler keeps
                 // its value, which is null after a load.
                 _PreviousStateHandler = _CurrentStateHandler;
