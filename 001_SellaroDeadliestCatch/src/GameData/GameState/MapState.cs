@@ -48,8 +48,8 @@ namespace Sellaro.DeadliestCatch.GameData.GameState
 
         public override void ExitState(bool preserveCamera = false)
         {
-            // Uses the enter map list on exit as well.
-            _GameInput.SetMaps(_EnterGameInputCategories);
+            // Uses the exit map list on exit.
+            _GameInput.SetMaps(_ExitGameInputCategories);
             // Resume is unconditional, so any pause that was active before the map opened is
             // lifted here.
             _GameTimeScale.Resume();
