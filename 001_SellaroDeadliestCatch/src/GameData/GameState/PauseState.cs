@@ -47,8 +47,8 @@ namespace Sellaro.DeadliestCatch.GameData.GameState
 
         public override void ExitState(bool preserveCamera = false)
         {
-            // Uses the enter map list on exit as well.
-            _GameInput.SetMaps(_EnterGameInputCategories);
+            // Uses the exit map list on exit.
+            _GameInput.SetMaps(_ExitGameInputCategories);
             _GameTimeScale.Resume();
             
             // Gameplay is assumed to follow, so the cursor goes back to locked mouse look.
