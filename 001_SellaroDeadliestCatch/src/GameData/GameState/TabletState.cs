@@ -55,7 +55,7 @@ namespace Sellaro.DeadliestCatch.GameData.GameState
 
         public override void ExitState(bool preserveCamera = false)
         {
-            _GameInput.SetMaps(_EnterGameInputCategories);
+            _GameInput.SetMaps(_ExitGameInputCategories);
             // Restores the saved delegate. Entering twice without exiting would overwrite it with
             // GetAxisCustom.
             CinemachineCore.GetInputAxis = _AxisInputDelegate;
