@@ -15,11 +15,11 @@ namespace Sellaro.DeadliestCatch.GameData
         public List<T> InitialItems = new List<T>();
 
         /// <summary>
-        /// Appends to RuntimeItems without clearing it first, so each deserialization adds another
-        /// copy of InitialItems.
+        /// Resets RuntimeItems to a copy of InitialItems on each deserialization.
         /// </summary>
         void ISerializationCallbackReceiver.OnAfterDeserialize()
         {
+            RuntimeItems.Clear();
             foreach (var item in InitialItems)
             {
                 RuntimeItems.Add(item);
