@@ -26,8 +26,8 @@ namespace Sellaro.DeadliestCatch.GameData.Settings
             OnDisplayModeValueChanged(_Settings.DisplayMode.Value);
             OnVSyncChange(_Settings.VSync.Value);
             OnResolutionChange(_Settings.Resolution.Value);
-            OnVolumetricCloudsChange(_Settings.VolumetricClouds.Value);
             OnVolumetricCloudsQualityChange(_Settings.VolumetricCloudsQuality.Value);
+            OnVolumetricCloudsChange(_Settings.VolumetricClouds.Value);
         }
 
         void IInitializable.Initialize()
@@ -139,6 +139,10 @@ namespace Sellaro.DeadliestCatch.GameData.Settings
             if (!value)
             {
                 OnVolumetricCloudsQualityChange(0);
+            }
+            else
+            {
+                OnVolumetricCloudsQualityChange(_Settings.VolumetricCloudsQuality.Value);
             }
         }
 
