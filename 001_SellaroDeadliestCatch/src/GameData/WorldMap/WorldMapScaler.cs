@@ -49,6 +49,12 @@ namespace Sellaro.DeadliestCatch.GameData.WorldMap
             });
         }
 
+        private void OnDestroy()
+        {
+            _WorldMap.Events.OnZoom -= OnZoom;
+            _WorldMap.Events.OnDrag -= OnMove;
+        }
+
         private void OnZoom(float value, WorldMap.MoveData moveData)
         {
             // Inverse scale, so a zoom of 2 halves the local size and the screen size stays the
