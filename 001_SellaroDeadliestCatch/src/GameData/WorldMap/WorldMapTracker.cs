@@ -62,11 +62,14 @@ namespace Sellaro.DeadliestCatch.GameData.WorldMap
 
         private Transform _Transform;
 
+        private WorldMapMarker _MarkerPrefab;
+
         public WorldMapMarker Marker => _Marker;
 
         void Awake()
         {
             _Transform = GetComponent<Transform>();
+            _MarkerPrefab = _Marker;
         }
 
         /// <summary>
@@ -78,7 +81,7 @@ namespace Sellaro.DeadliestCatch.GameData.WorldMap
             switch (_Type)
             {
                 case AssetType.Scene: _WorldMap.Tracking.Add(_Marker); break;
-                case AssetType.Runtime: _Marker = _WorldMap.Tracking.Create(_Marker); break;
+                case AssetType.Runtime: _Marker = _WorldMap.Tracking.Create(_MarkerPrefab); break;
             }
 
             // Handlers are attached after the switch so they go on the instance, not on the
