@@ -780,9 +780,13 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrabsSorting
                 }
             }
 
-            // Restores wear from the save. Handlers subscribed through QualityLevelChanged stay on
-            // the old device and are not moved to the new one.
+            // Restores wear from the save. Handlers subscribed through QualityLevelChanged are
+            // moved to the new device.
             HydraulicDevice = new HydraulicDevice(state.Durability);
+            if (_QualityLevelChanged != null)
+            {
+                HydraulicDevice.QualityLevelChanged += _QualityLevelChanged;
+            }
         }
 
         IEntityState IEntity.State => _State;
@@ -791,10 +795,20 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrabsSorting
 
         Type ISaveable.SerializationType => typeof(SerializedState);
 
+        private EventHandler<LevelChangedArgs> _QualityLevelChanged;
+
         event EventHandler<LevelChangedArgs> IHydraulicDevice.QualityLevelChanged
         {
-            add => HydraulicDevice.QualityLevelChanged += value;
-            remove => HydraulicDevice.QualityLevelChanged -= value;
+            add
+            {
+                _QualityLevelChanged += value;
+                HydraulicDevice.QualityLevelChanged += value;
+            }
+            remove
+            {
+                _QualityLevelChanged -= value;
+                HydraulicDevice.QualityLevelChanged -= value;
+            }
         }
 
         float IDurableEquipment.Durability => HydraulicDevice.Durability;
