@@ -91,6 +91,8 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 
 		private Crewman _Crewman;
 
+		private CoroutineHandle _RotationHandle;
+
 		/// <summary>
 		/// Must be called after the transform is placed, since the agent is teleported to the
 		/// current transform position here; unbound components skip Update entirely.
@@ -278,13 +280,13 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 		{
 			// Margin is compared in degrees; with the default 0.05 almost any turn triggers a
 			// rotation coroutine.
-			if (Vector3.Angle(_ModelRoot.forward, _NavigationAgent.Direction) > Mathf.Abs(_RotationMargin))
+			if (!_RotationHandle.IsRunning && Vector3.Angle(_ModelRoot.forward, _NavigationAgent.Direction) > Mathf.Abs(_RotationMargin))
 			{
 				if (_NavigationAgent.NextCorner != null)
 				{
 					// CancelWith ties the coroutine to this GameObject so it stops if the crewman
 					// is destroyed mid-turn.
-					Timing.RunCoroutine(
+					_RotationHandle = Timing.RunCoroutine(
 						RotationCoroutine(_NavigationAgent.NextCorner.Value, _RotationDuration).CancelWith(gameObject));
 				}
 			}
