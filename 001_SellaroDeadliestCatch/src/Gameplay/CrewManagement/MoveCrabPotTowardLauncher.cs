@@ -161,6 +161,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 			_PrepareAndWalk.CurrentStatus = Subtask.Status.Open;
 			_MoveCrabPot.CurrentStatus = Subtask.Status.Open;
 			ResetDestination();
+			_IsWalkingToDestination = false;
 			_WalkingCycleHandle = Timing.RunCoroutine(WalkingCycle());
 			_CraneCycleHandle = Timing.RunCoroutine(CraneCycle());
 			_OpenCrabPotDoorHandle = Timing.RunCoroutine(OpenCrabPotDoorCycle());
@@ -428,19 +429,9 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 								}
 								else
 								{
-									// the crane needs to go and pick up the crab pot in the organizer
-									CraneTranslation(nextCrabPotPosition.Value + new Vector3(0, _Crane.SafeHeightToPick, 0),
-										() =>
-										{
-											// get back a copy from the organizer...
-											var crabPot = _CrabPotOrganizer.Take();
-											// and try to attach it
-											_Crane.TryToAttachObject((ICraneAttachable)crabPot);
-											// ready to lower the pot
-
-											_CraneNavigation[PickingCrabPotFromStorage] = false;
-											_CraneNavigation[GoingForLauncher] = true;
-										});
+									// no crab pot left to pick in the organizer, so get back to the crane safe spot
+									CraneTranslation(_NavigationWaypoints[DefaultSafeSpot].Position,
+										() => { _CraneNavigation[IsCraneInSafeSpot] = true; });
 								}
 							}
 							else
