@@ -90,7 +90,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         /// The hand state is persisted so a restored assignment knows whether the hook was held.
         /// </summary>
         [ShowInInspector]
-        [MessagePackFormatter(typeof(MessagePack.Formatters.EnumAsStringFormatter<DestinationsOrder>))]
+        [MessagePackFormatter(typeof(MessagePack.Formatters.DictionaryFormatter<CrewmanHand, bool>))]
         private Dictionary<CrewmanHand, bool> _CrewmanHand = new Dictionary<CrewmanHand, bool>()
         {
             { CrewmanHand.IsWinchHookTaken, false }
@@ -158,8 +158,10 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             _AttachWinchHook.CurrentStatus = Subtask.Status.Open;
             _MoveThePot.CurrentStatus = Subtask.Status.Open;
             
-            // Each start begins at the coiler console, whatever destination was saved.
+            // Each start begins at the coiler console, whatever destination was saved, with no
+            // walk in progress.
             ResetDestination();
+            _IsWalkingToDestination = false;
             
             // InitializeWaypoints and ResetDestination must run before these cycles, because each
             // cycle indexes _NavigationWaypoints with _CurrentDestination.
