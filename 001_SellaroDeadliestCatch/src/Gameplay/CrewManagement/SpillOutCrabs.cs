@@ -288,10 +288,10 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             }
 
             var crabPot = WorldStates.WinchHookCrabPot;
-            if (_WinchHook.TryDetach())
+            if (WorldStates.IsCrabPotOnLauncher == false && _WinchHook.TryDetach())
             {
-              // The pot is placed only when the launcher is empty. If TryDetach succeeds while a
-              // pot is already there, the hand keeps the hook and the subtask stays in progress.
+              // The pot is detached and placed only when the launcher is empty. While a pot is
+              // already there, the hand keeps the hook and the subtask stays in progress.
               if (WorldStates.IsCrabPotOnLauncher == false)
               {
                 _PlaceThePotOnLauncher.CurrentStatus = Subtask.Status.Completed;
