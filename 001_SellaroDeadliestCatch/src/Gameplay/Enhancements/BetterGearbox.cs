@@ -23,15 +23,15 @@ namespace Sellaro.DeadliestCatch.Gameplay.Enhancements
 		protected override void UnlockUpgrade()
 		{
 			_Vessel.Gearbox.IncreasedForwardGearCount.Add(_GearIncrease);
-			// The speed multiplier is the fixed 1.2, not _SpeedIncrease. Reset must remove the
-			// same literal so the aggregate stays balanced.
-			_Vessel.MaximumSpeedModifier.Add(1.2f);
+			// The speed multiplier is derived from _SpeedIncrease. Reset must remove the
+			// same value so the aggregate stays balanced.
+			_Vessel.MaximumSpeedModifier.Add(1f + _SpeedIncrease / 100f);
 		}
 
 		protected override void ResetUpgrade()
 		{
 			_Vessel.Gearbox.IncreasedForwardGearCount.Remove(_GearIncrease);
-			_Vessel.MaximumSpeedModifier.Remove(1.2f);
+			_Vessel.MaximumSpeedModifier.Remove(1f + _SpeedIncrease / 100f);
 		}
 		
 
