@@ -50,6 +50,21 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment
             Destroy(gameObject);
         }
 
+        private void OnEnable()
+        {
+            if (_Entity == null)
+            {
+                return;
+            }
+
+            _Entity.Grabbed -= EntityOnGrabbed;
+            _Entity.Dropped -= EntityOnDropped;
+            _Entity._IsDropPossible -= _Pickable.ValidateDropPosition;
+            _Entity.Grabbed += EntityOnGrabbed;
+            _Entity.Dropped += EntityOnDropped;
+            _Entity._IsDropPossible += _Pickable.ValidateDropPosition;
+        }
+
         /// <summary>
         /// Drops the handlers added in Initialize; keep both lists matched.
         /// </summary>
