@@ -223,10 +223,9 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment
 
         private void AnimateRopeOffset(float offset)
         {
-            Vector4 mainTextureOffset = _RopeMaterial.GetVector(_Offset);
-            // Adds the offset to every component of the stored vector each call, so the value
-            // accumulates frame over frame rather than being set.
-            _RopeMaterial.SetVector(_Offset, mainTextureOffset + Vector4.one * offset);
+            // Sets every component of the stored vector to the running offset each call, since the
+            // caller already accumulates it frame over frame.
+            _RopeMaterial.SetVector(_Offset, Vector4.one * offset);
         }
         
         private void UpdateRopePositions(Vector3 endPos)
