@@ -30,10 +30,11 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment
         internal readonly Settings _Settings;
 
         public event EventHandler<StateChangedArgs> StateChanged;
+        private EventHandler<Quality.LevelChangedArgs> _QualityLevelChangedHandlers;
         event EventHandler<Quality.LevelChangedArgs> IHydraulicDevice.QualityLevelChanged
         {
-            add => HydraulicDevice.QualityLevelChanged += value;
-            remove => HydraulicDevice.QualityLevelChanged -= value;
+            add { _QualityLevelChangedHandlers += value; HydraulicDevice.QualityLevelChanged += value; }
+            remove { _QualityLevelChangedHandlers -= value; HydraulicDevice.QualityLevelChanged -= value; }
         }
 
         float IDurableEquipment.Durability => HydraulicDevice.Durability;
@@ -64,12 +65,14 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment
         public void Initialize(IEntityState state)
         {
             CurrentlyAttachedObject = null;
+            IsObjectAttached = false;
             // Throws InvalidCastException if handed a state of another entity type.
             _State = (State)state;
             // Written straight to the field, bypassing CurrentState, so no StateChanged event
             // fires on load.
             if (_State.CraneState != WorldState.Up) _State.CraneState = WorldState.Up;
             HydraulicDevice = new HydraulicDevice(_State.Durability);
+            HydraulicDevice.QualityLevelChanged += _QualityLevelChangedHandlers;
         }
 
         void IInitializable.Initialize() => SaveSystem.Register(this);
