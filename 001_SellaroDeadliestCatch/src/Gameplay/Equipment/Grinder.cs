@@ -257,6 +257,8 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment
 			// Rebuilds live entities from the saved entries. GroundPortions comes from the saved
 			// state, so FillAmount keeps the fraction it had when saved.
 			_State = (State) state;
+			// No grinding routine survives a load, so a grinder saved mid-grind resumes as Idle.
+			WorldState = WorldStateEnum.Idle;
 			_Content.Clear();
 			foreach (var kvp in _State.Content)
 			foreach (var entry in kvp.Value)
