@@ -272,8 +272,8 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment {
                 return;
             }
 
-            // Assumes a launchable is held; with an empty ramp at Middle this dereferences null.
-            if (CurrentLaunchable.CanThrowOut) {
+            // An empty ramp at Middle does nothing.
+            if (HasLaunchable && CurrentLaunchable.CanThrowOut) {
                 CurrentState = WorldState.Action;
             }
         }
@@ -441,6 +441,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment {
             }
 
             HydraulicDevice = new HydraulicDevice(_State.Durability);
+            HydraulicDevice.QualityLevelChanged += _QualityLevelChangedHandlers;
             // Height jumps straight to the loaded stage, with no animation between.
             NormalizedHeight = _Heights[CurrentState];
         }
@@ -521,13 +522,15 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment {
 
         #region Hydraulic device
         
+        private EventHandler<Quality.LevelChangedArgs> _QualityLevelChangedHandlers;
+
         /// <summary>
-        /// Forwards subscriptions to the current device; a device replaced in Initialize does not
-        /// carry existing handlers.
+        /// Forwards subscriptions to the current device; Initialize moves them to the device it
+        /// creates.
         /// </summary>
         event EventHandler<Quality.LevelChangedArgs> IHydraulicDevice.QualityLevelChanged {
-            add => HydraulicDevice.QualityLevelChanged += value;
-            remove => HydraulicDevice.QualityLevelChanged -= value;
+            add { _QualityLevelChangedHandlers += value; HydraulicDevice.QualityLevelChanged += value; }
+            remove { _QualityLevelChangedHandlers -= value; HydraulicDevice.QualityLevelChanged -= value; }
         }
         
         float IDurableEquipment.Durability => HydraulicDevice.Durability;
