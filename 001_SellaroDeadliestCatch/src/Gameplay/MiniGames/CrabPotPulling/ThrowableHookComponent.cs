@@ -44,6 +44,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.MiniGames.CrabPotPulling
                 Release();
 
                 _PathTweener?.Kill();
+                _WaterSampler.OnSubmersionStateChanged.RemoveListener(OnSubmersionStateChanged);
             }
             else
                 gameObject.SetActive(true);
@@ -57,7 +58,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.MiniGames.CrabPotPulling
             // path ends.
             _Trigger.enabled = true;
 
-            // Added per throw and removed in OnPathComplete.
+            // Added per throw and removed in OnPathComplete, OnCatch or when the hook is turned off.
             _WaterSampler.OnSubmersionStateChanged.AddListener(OnSubmersionStateChanged);
 
             FollowTrajectory(trajectory, duration);
@@ -70,6 +71,8 @@ namespace Sellaro.DeadliestCatch.Gameplay.MiniGames.CrabPotPulling
             // Killing the tween without completing it skips onComplete, so OnThrowTerminated is
             // not raised after a catch.
             _PathTweener.Kill();
+
+            _WaterSampler.OnSubmersionStateChanged.RemoveListener(OnSubmersionStateChanged);
 
             OnCrabPotCaught.Invoke(this, new OnCatchArgs(controlPoint, cage));
 
