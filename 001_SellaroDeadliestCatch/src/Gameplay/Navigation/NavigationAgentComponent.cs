@@ -73,7 +73,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Navigation
         /// </summary>
         public int Priority
         {
-            get => _NavMeshAgent.avoidancePriority;
+            get => 99 - _NavMeshAgent.avoidancePriority;
             set
             {
                 // Out-of-range values are clamped to 0..99 with a warning instead of being
