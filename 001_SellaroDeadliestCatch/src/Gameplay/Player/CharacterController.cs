@@ -40,9 +40,9 @@ namespace Sellaro.DeadliestCatch.Gameplay.Player
         public bool IsCrouching => _Settings.CharacterLocomotion.IsAbilityTypeActive<HeightChange>();
 
         /// <summary>
-        /// Returns the negation of the locomotion Grounded flag.
+        /// Returns the locomotion Grounded flag.
         /// </summary>
-        public bool IsGrounded => !_Settings.CharacterLocomotion.Grounded;
+        public bool IsGrounded => _Settings.CharacterLocomotion.Grounded;
 
         public bool IsFallingDown => _Settings.CharacterLocomotion.IsAbilityTypeActive<Fall>();
 
