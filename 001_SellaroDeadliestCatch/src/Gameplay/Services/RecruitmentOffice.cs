@@ -30,8 +30,8 @@ namespace Sellaro.DeadliestCatch.Gameplay.Services
         private readonly CrewmenNamesCollection _NamesCollection;
         private readonly List<CrewmanRuntimePreset> _AvailableCrewmen = new();
         /// <summary>
-        /// Set by Deserialize so the next Initialize keeps the loaded recruits instead of rolling
-        /// new ones; the flag is cleared once it has been used.
+        /// Set by Deserialize so the next Initialize or season start keeps the loaded recruits
+        /// instead of rolling new ones; the flag is cleared once it has been used.
         /// </summary>
         private bool _WasDeserialized;
 
@@ -68,9 +68,13 @@ namespace Sellaro.DeadliestCatch.Gameplay.Services
 
         private void OnSeasonStarted(object sender, Season.StartedArgs args)
         {
-            // Blocks a re-roll only while the flag is still set, that is, between Deserialize and
-            // Initialize.
-            if (_WasDeserialized) return;
+            // A load restarts the season after Deserialize; that start keeps the loaded roster and
+            // clears the flag, so later seasons roll again.
+            if (_WasDeserialized)
+            {
+                _WasDeserialized = false;
+                return;
+            }
             _AvailableCrewmen.Clear();
             _NamesCollection.ResetCollections();
 
