@@ -50,15 +50,16 @@ namespace Sellaro.DeadliestCatch.Gameplay.Ship
             
             // Open runs in two phases: rise by the waypoint Y while spinning to the open angle,
             // then slide by the waypoint Z.
+            if (onStart == false)
+                _OnStartMoving?.Invoke();
             _Transform.DOLocalMoveY(_Transform.localPosition.y + _UnscrewTransitionWaypoint.y, time).OnStart(() =>
             {
                 // Set in OnStart, so the guard is not raised until the first tween actually
                 // starts.
                 _IsAnimating = true;
-                _Transform.DORotate(new Vector3(_Transform.rotation.x, _OpenCloseRotateAngle, _Transform.rotation.z), time);
+                _Transform.DORotate(new Vector3(_Transform.eulerAngles.x, _OpenCloseRotateAngle, _Transform.eulerAngles.z), time);
             }).OnComplete(() =>
             {
-                _OnStartMoving?.Invoke();
                 _Transform.DOLocalMoveZ(_Transform.localPosition.z + _UnscrewTransitionWaypoint.z, time).OnComplete(() =>
                 {
                     if (onStart == false)
@@ -84,7 +85,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Ship
                 // Only the move tween completes the sequence; the rotation is assumed to finish
                 // with it since both use the same duration.
                 _Transform.DOLocalMoveY(_Transform.localPosition.y - _UnscrewTransitionWaypoint.y, _TransitionSequencePartTime).OnComplete(OnAnimationComplete);
-                _Transform.DORotate(new Vector3(_Transform.rotation.x, 0, _Transform.rotation.z), _TransitionSequencePartTime);
+                _Transform.DORotate(new Vector3(_Transform.eulerAngles.x, 0, _Transform.eulerAngles.z), _TransitionSequencePartTime);
             });
         }
 
