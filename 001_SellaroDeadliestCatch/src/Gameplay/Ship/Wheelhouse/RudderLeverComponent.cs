@@ -39,8 +39,10 @@ namespace Sellaro.DeadliestCatch.Gameplay.Ship.Wheelhouse
         /// </summary>
         private void SetRudderLeverAngle(float anglePercent)
         {
-            // Sets world euler angles, so the lever's own X and Z rotation is replaced with zero.
-            _LeverTransform.eulerAngles = _MaxAngle * anglePercent * Vector3.up;
+            // Sets the local Y euler angle only, keeping the lever's own X and Z rotation.
+            Vector3 localAngles = _LeverTransform.localEulerAngles;
+            localAngles.y = _MaxAngle * anglePercent;
+            _LeverTransform.localEulerAngles = localAngles;
         }
     }
 
