@@ -56,6 +56,7 @@ namespace  Sellaro.DeadliestCatch.Gameplay.Story
         {
             // Once all story missions are complete, the component is activated regardless of the
             // trigger.
+            _Check = false;
             _CraneStoryComponent?.Activate();
         }
 
