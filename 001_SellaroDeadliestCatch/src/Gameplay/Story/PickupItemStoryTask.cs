@@ -28,9 +28,9 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
 
         internal override void Notify(ItemGrabbedArgs args)
         {
-            // The grabbed item's type is compared even when no hand list is set, so _ItemType
-            // alone decides completion.
-            if (args.Item.Type == _ItemType)
+            // The grabbed item's type is compared only when a hand list is set; otherwise
+            // any pickup completes the task.
+            if (_PlayerHandAcceptableTypes == null || args.Item.Type == _ItemType)
                 Complete();
         }
 
