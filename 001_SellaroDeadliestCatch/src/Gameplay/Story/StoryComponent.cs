@@ -42,6 +42,11 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
 		{
 			_StoryComponentActivator?.Activate();
 			_StoryHighlightComponent?.Deactivate();
+
+			foreach (var extension in _Extensions)
+			{
+				extension.Activate();
+			}
 		}
 
 		private void OnJournalUpdate(object sender, StoryJournal.JournalUpdateArgs args)
