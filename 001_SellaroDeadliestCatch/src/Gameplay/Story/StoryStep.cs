@@ -90,7 +90,16 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
 
 			Debug.Log($"{Description} - step started");
 
-			_Tasks[0].Start();
+			if (_SequentialOrder)
+			{
+				_Tasks[0].Start();
+				return;
+			}
+
+			foreach (var storyTask in _Tasks)
+			{
+				storyTask.Start();
+			}
 		}
 
 		internal void Complete()
