@@ -51,11 +51,17 @@ namespace Sellaro.DeadliestCatch.Gameplay.TravelSystem
 
         public void Tick()
         {
-            // Index 1 is the next waypoint after the ship; more than two entries are needed so the
-            // ship and harbour endpoints are never removed.
-            if (_Waypoints.Count > 2 && Vector3.Distance(_Waypoints[1].WorldPosition, _Settings.FastTravel.Tracker.Marker.WorldPosition) < _Data.WaypointClearDistance)
+            // While the map is open index 1 is the next waypoint after the ship and the harbour
+            // endpoint is last; while closed only player waypoints remain, starting at index 0.
+            bool open = _Waypoints.Count > 0 && _Waypoints[0] == _Settings.Scene.ShipTracker.Marker;
+            int next = open ? 1 : 0;
+            int end = open ? _Waypoints.Count - 1 : _Waypoints.Count;
+            if (next < end && Vector3.Distance(_Waypoints[next].WorldPosition, _Settings.FastTravel.Tracker.Marker.WorldPosition) < _Data.WaypointClearDistance)
             {
-                _Waypoints.RemoveAt(1);
+                WorldMapMarker reached = _Waypoints[next];
+                _Waypoints.RemoveAt(next);
+                _WorldMap.Tracking.Destroy(reached);
+                RefreshWaypointPositions();
             }
         }
 
