@@ -12,20 +12,28 @@ namespace Sellaro.DeadliestCatch.Gameplay
 	{
 		[Inject] private Vessel.Vessel _Vessel;
 
-        private void OnEnable()
+        private void Awake()
 		{
 		    this._Vessel.OnTeleportEnd += OnEndTeleport;
+        }
+
+        private void OnEnable()
+		{
 		    this._Vessel.OnBeforeTeleport += OnBeforeTeleport;
         }
 
         /// <summary>
         /// Unsubscribing in OnDisable is paired with subscribing in OnEnable. Because deactivating
-        /// the object triggers OnDisable, OnEndTeleport is not received while hidden.
+        /// the object triggers OnDisable, OnEndTeleport is subscribed from Awake to OnDestroy instead.
         /// </summary>
         private void OnDisable()
 		{
-		    this._Vessel.OnTeleportEnd -= OnEndTeleport;
 		    this._Vessel.OnBeforeTeleport -= OnBeforeTeleport;
+        }
+
+        private void OnDestroy()
+		{
+		    this._Vessel.OnTeleportEnd -= OnEndTeleport;
         }
 
 		private void OnBeforeTeleport(Vector3 position) => this.gameObject.SetActive(false);
