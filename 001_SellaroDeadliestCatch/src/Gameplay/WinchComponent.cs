@@ -112,9 +112,8 @@ namespace Sellaro.DeadliestCatch.Gameplay
 				}
 				case Winch.WorldStateEnum.MovingUp:
 				{
-					// The speed value is passed as the tween duration, so a higher setting gives a
-					// slower move.
-					Move(_StartingTransform, (float)_Winch._Settings.Speed.TotalMetersPerSecond, () => {
+					// The duration is the remaining distance divided by the speed setting.
+					Move(_StartingTransform, GetMoveDuration(_StartingTransform), () => {
 						_Winch.WorldState = Winch.WorldStateEnum.Up;
 					});
 					break;
@@ -124,7 +123,7 @@ namespace Sellaro.DeadliestCatch.Gameplay
 				{
 					// A dropped hook goes back down the same way as a lowering move and ends in
 					// Down.
-					Move(_PickableTransform, (float)_Winch._Settings.Speed.TotalMetersPerSecond, () => {
+					Move(_PickableTransform, GetMoveDuration(_PickableTransform), () => {
 						_Winch.WorldState = Winch.WorldStateEnum.Down;
 					});
 					break;
@@ -153,6 +152,12 @@ namespace Sellaro.DeadliestCatch.Gameplay
 			_MoveSequence.Join(tweenRotate);
 			if (onComplete != null) _MoveSequence.onComplete += onComplete.Invoke;
 			_MoveSequence.Play();
+		}
+
+		private float GetMoveDuration(Transform to)
+		{
+			Vector3 target = _TransposeSystem.DestinationToSourcePoint(to.position);
+			return Vector3.Distance(_HookItem.position, target) / (float)_Winch._Settings.Speed.TotalMetersPerSecond;
 		}
 
 		private void KillCurrentTweens()
