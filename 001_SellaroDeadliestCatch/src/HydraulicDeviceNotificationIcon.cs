@@ -36,7 +36,10 @@ public class HydraulicDeviceNotificationIcon : MonoBehaviour
 				break;
 			}
 		}
-		UpdateNotifyObject();
+		if (_Device != null)
+		{
+			UpdateNotifyObject();
+		}
 	}
 
 	private void OnQualityChanged(object sender, LevelChangedArgs args)
@@ -55,7 +58,7 @@ public class HydraulicDeviceNotificationIcon : MonoBehaviour
 
 	private void OnDestroy()
 	{
-		if (_HydraulicSystem != null)
+		if (_Device != null)
 		{
 			_Device.QualityLevelChanged -= OnQualityChanged;
 		}
