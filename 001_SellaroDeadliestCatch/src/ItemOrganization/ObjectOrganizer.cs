@@ -58,9 +58,12 @@ namespace Sellaro.DeadliestCatch.ItemOrganization
             {
                 while (Slots.Count < MaxCapacity)
                 {
-                    // Stops adding when slot definitions run out, which leaves the loop spinning
+                    // Stops adding when slot definitions run out, which ends the loop early
                     // while the count stays under capacity.
+                    var countBefore = Slots.Count;
                     CreateSlot(Slots.Count);
+                    if (Slots.Count == countBefore)
+                        break;
                 }
             }
             else
