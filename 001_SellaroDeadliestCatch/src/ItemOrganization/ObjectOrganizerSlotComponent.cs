@@ -59,11 +59,12 @@ namespace Sellaro.DeadliestCatch.ItemOrganization
 
 		private void MountOrganizableObjectComponent(IOrganizableObjectComponent organizableObjectComponent)
 		{
+			if (_OrganizableObjectComponent != organizableObjectComponent)
+				_WasObjectKinematic = organizableObjectComponent.Rigidbody.isKinematic;
 			_OrganizableObjectComponent = organizableObjectComponent;
 
 			// Kinematic is set before the 0.25 s tweens so physics does not fight the move into
 			// place.
-			_WasObjectKinematic = _OrganizableObjectComponent.Rigidbody.isKinematic;
 			_OrganizableObjectComponent.Rigidbody.isKinematic = true;
 			_OrganizableObjectComponent.Transform.DORotate(transform.rotation.eulerAngles, 0.25f);
 			_OrganizableObjectComponent.Transform.DOMove(transform.position, 0.25f);
@@ -71,7 +72,7 @@ namespace Sellaro.DeadliestCatch.ItemOrganization
 
 		/// <summary>
 		/// Mounting runs first; TryPut then raises OnPut, which mounts the same component again and
-		/// overwrites the saved kinematic flag with true.
+		/// keeps the saved kinematic flag.
 		/// </summary>
 		public void Put(IOrganizableObjectComponent organizableObjectComponent)
 		{
