@@ -91,7 +91,7 @@ namespace Sellaro.DeadliestCatch.Presenters
                     _CrabPotComponent.TryMountBait(bait);
                     // The ghost is hidden here directly, as well as by the mount event.
                     _Ghost.SetActive(false);
-                }else if (IsBaitCloseAtHand)
+                }else if (IsBaitCloseAtHand && !_CrabPotComponent.BaitMounted)
                 {
                     TryMountBait();
                 }
