@@ -93,6 +93,7 @@ namespace Sellaro.DeadliestCatch.Presenters
             _CrabPotIndicator.gameObject.SetActive(false);
             
             _FloatingPot.Destroy();
+            _FloatingPot = null;
         }
 
         //Public Methods
@@ -186,7 +187,11 @@ namespace Sellaro.DeadliestCatch.Presenters
                     _CrabPotIndicator.transform.SetParent(transform);
                     _CrabPotIndicator.StopCounter();
                     _CrabPotIndicator.gameObject.SetActive(false);
-                    _FloatingPot.Destroy();
+                    if (_FloatingPot != null)
+                    {
+                        _FloatingPot.Destroy();
+                        _FloatingPot = null;
+                    }
                     break;
                 }
 
