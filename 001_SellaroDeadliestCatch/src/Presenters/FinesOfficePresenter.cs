@@ -136,6 +136,7 @@ namespace Sellaro.DeadliestCatch.Presenters
             }
             else
             {
+                _WasSeasonCompleted = false;
                 CompleteSeason();
             }
         }
