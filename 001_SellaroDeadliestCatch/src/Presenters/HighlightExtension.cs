@@ -90,7 +90,14 @@ namespace Sellaro.DeadliestCatch.Presenters
         {
             _ActiveByStory = false;
             _Highlighter.overlay = _Overlay;
-            Deactivate();
+            if (_IsInInteraction)
+            {
+                RefreshColor();
+            }
+            else
+            {
+                Deactivate();
+            }
         }
 
         #endregion
