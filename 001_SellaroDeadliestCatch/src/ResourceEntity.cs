@@ -60,6 +60,8 @@ namespace Sellaro.DeadliestCatch
 
         private Currency _PreviousFines;
 
+        private bool _Started;
+
         /// <summary>
         /// Ship weight changes smaller than this many kilograms, either way, spawn no pop-up.
         /// </summary>
@@ -79,6 +81,7 @@ namespace Sellaro.DeadliestCatch
             // Called once before the coroutine is started so the label is filled right away.
             RefreshEntityValue();
             Timing.RunCoroutine(RefreshEntityValue(), Segment.SlowUpdate, gameObject);
+            _Started = true;
         }
         
         /// <summary>
@@ -87,6 +90,8 @@ namespace Sellaro.DeadliestCatch
         /// </summary>
         private void OnEnable()
         {
+            if (_Started)
+                Timing.RunCoroutine(RefreshEntityValue(), Segment.SlowUpdate, gameObject);
             _Game.OnMoneyChanged += GameOnOnMoneyChanged;
             _CrabPots.OnPotCreated += CrabPotsOnOnPotCreated;
             _CrabPots.OnPotLost += CrabPotsOnOnPotLost;
