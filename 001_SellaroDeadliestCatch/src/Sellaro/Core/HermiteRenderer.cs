@@ -133,7 +133,7 @@ namespace Sellaro.Core
 			// last curve drawn.
 			_ControlPoints = null;
 			_LineRenderer.positionCount = 0;
-			_LineRenderer.SetPositions(null);
+			_LineRenderer.SetPositions(Array.Empty<Vector3>());
 		}
 
 		private void LateUpdate()
