@@ -72,6 +72,11 @@ namespace Sellaro.Core
 			// Starts from the chord slope; vertically aligned points give x0 = 0 and a divide by
 			// zero.
 			float a = Mathf.Abs(y0 / x0);
+			if (a == 0.0f)
+			{
+				// Level points: a zero curvature would make the arc length 0/0, so start from 1/x0.
+				a = 1.0f / x0;
+			}
 
 			int i = 0;
 			for (; i < iterations; ++i)
