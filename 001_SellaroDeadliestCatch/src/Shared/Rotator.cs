@@ -25,8 +25,8 @@ namespace Sellaro.DeadliestCatch.Shared
 
 		private void Update()
 		{
-			// Does not rotate at all when realtime is set, or while game time is paused.
-			if (_IsRealtime || Mathf.Approximately(_GameDateTime.TimeScale, 0f))
+			// Does not rotate while game time is paused, unless realtime is set.
+			if (!_IsRealtime && Mathf.Approximately(_GameDateTime.TimeScale, 0f))
 			{
 				return;
 			}
