@@ -18,7 +18,7 @@ namespace Sellaro.DeadliestCatch.Systems.Camera
         private CinemachinePOV _PlayerVcamPov;
 
         /// <summary>
-        /// Subscribes before the lookups but has no OnDestroy to unsubscribe. Start pushes every
+        /// Subscribes before the lookups; OnDestroy unsubscribes. Start pushes every
         /// current value once, because the handlers fire only on change.
         /// </summary>
         private void Awake()
@@ -40,6 +40,15 @@ namespace Sellaro.DeadliestCatch.Systems.Camera
             InvertYAxisOnOnValueChanged(_InvertYAxis.Value);
             CameraAccelerationOnOnValueChanged(_CameraAcceleration.Value);
             CameraDecelerationOnOnValueChanged(_CameraDeceleration.Value);
+        }
+
+        private void OnDestroy()
+        {
+            _Fov.OnValueChanged -= FovOnOnValueChanged;
+            _MouseSensitivity.OnValueChanged -= MouseSensitivityOnOnValueChanged;
+            _InvertYAxis.OnValueChanged -= InvertYAxisOnOnValueChanged;
+            _CameraAcceleration.OnValueChanged -= CameraAccelerationOnOnValueChanged;
+            _CameraDeceleration.OnValueChanged -= CameraDecelerationOnOnValueChanged;
         }
 
         /// <summary>
