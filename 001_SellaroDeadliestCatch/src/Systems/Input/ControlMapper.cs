@@ -328,6 +328,9 @@ namespace Sellaro.DeadliestCatch.Systems.Input
             var controllerMaps = ControllerMaps(descriptor, controllerType);
 
             foreach (var controllerMap in controllerMaps) {
+                // the polled element id only has meaning for maps of the device it came from
+                if (controllerMap.controllerType != info.controllerType) continue;
+
                 // create an assignmnet conflict check from this assignment
                 var check = assignment.ToElementAssignmentConflictCheck();
 
