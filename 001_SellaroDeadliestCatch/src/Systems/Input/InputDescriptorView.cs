@@ -61,14 +61,16 @@ namespace Sellaro.DeadliestCatch.Systems.Input
                 {
                     _Background.color = _DefaultColor;
                     _Element.color = _DefaultTextColor;
+                    _ElementLocalization.enabled = false;
                 }
                     break;
                 case MappingState.Unmapped:
                 {
                     _Background.color = _UnmappedColor;
                     _Element.color = _UnmappedTextColor;
-                    // Mapped does not set a term, so the Unmapped and Remapping terms can remain
-                    // on the element localizer while the text is also written directly.
+                    // Mapped disables the element localizer, so the Unmapped and Remapping terms
+                    // only apply while the row is in one of those states.
+                    _ElementLocalization.enabled = true;
                     _ElementLocalization.SetTerm("SETTINGS/SETTINGS_EMPTY_BINDING");
                 }
                     break;
@@ -76,6 +78,7 @@ namespace Sellaro.DeadliestCatch.Systems.Input
                 {
                     _Background.color = _RemappingColor;
                     _Element.color = _RemappingTextColor;
+                    _ElementLocalization.enabled = true;
                     _ElementLocalization.SetTerm("SETTINGS/SETTINGS_BINDING_BUTTON");
                 }
                     break;
