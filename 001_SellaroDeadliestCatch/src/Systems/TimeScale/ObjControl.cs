@@ -23,9 +23,21 @@ namespace Sellaro.DeadliestCatch.Systems.TimeScale
             _GameTimeScale.RegisterPauseValidator(PauseValidator);
             _GameTimeScale.RegisterResumeValidator(ResumeValidator);
 
-            _GameTimeScale.OnResume += () => { Debug.Log($"RESUMED rotating"); };
+            _GameTimeScale.OnResume += HandleResume;
             // Runs on every successful pause, including pauses requested by other systems.
-            _GameTimeScale.OnPause += () => { StartCoroutine(nameof(DelayedValidatorResume)); };
+            _GameTimeScale.OnPause += HandlePause;
+        }
+
+        //---------------------------------------------------------------------
+        private void HandleResume()
+        {
+            Debug.Log($"RESUMED rotating");
+        }
+
+        //---------------------------------------------------------------------
+        private void HandlePause()
+        {
+            StartCoroutine(nameof(DelayedValidatorResume));
         }
 
         //---------------------------------------------------------------------
@@ -49,6 +61,8 @@ namespace Sellaro.DeadliestCatch.Systems.TimeScale
             // Start having registered it.
             _GameTimeScale.UnregisterPauseValidator(PauseValidator);
             _GameTimeScale.UnregisterResumeValidator(ResumeValidator);
+            _GameTimeScale.OnResume -= HandleResume;
+            _GameTimeScale.OnPause -= HandlePause;
         }
 
         //---------------------------------------------------------------------
