@@ -33,7 +33,7 @@ namespace Sellaro.DeadliestCatch.Systems
 				{
 					Position = transform.localPosition,
 					Rotation = transform.localRotation,
-					Scale = transform.lossyScale
+					Scale = transform.localScale
 				};
 
 				_TransformsData.Add(transformData);
