@@ -94,6 +94,8 @@ namespace Sellaro.DeadliestCatch.Systems.Transpose
 		/// </summary>
 		public void UpdateParent()
 		{
+			if (_Transform == null) _Transform = GetComponent<Transform>();
+
 			if (_Parent == null || _Parent != _Transform.parent)
 			{
 				GameObject parent = _Transform.parent.gameObject;
