@@ -29,6 +29,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Panels
         private float _TweenDuration = 0.2f;
 
         private bool _IsSelected;
+        private bool _HasOwnMaterial;
         private Tween _SelectionTween;
 
         private const string _ReferencesGroup = "References";
@@ -71,9 +72,19 @@ namespace Sellaro.DeadliestCatch.UserInterface.Panels
             if (grayScale)
                 value = 1.0f;
 
-            // Writes to the avatar's material, which Start replaces with a private copy so the
+            // Writes to the avatar's material, which is first replaced with a private copy so the
             // gray level does not spread to other rows.
+            EnsureOwnMaterial();
             _CrewmanAvatar.material.SetFloat("_GrayScale", value);
+        }
+
+        private void EnsureOwnMaterial()
+        {
+            if (_HasOwnMaterial)
+                return;
+
+            _CrewmanAvatar.material = Instantiate(_CrewmanAvatar.material);
+            _HasOwnMaterial = true;
         }
 
 
@@ -87,9 +98,8 @@ namespace Sellaro.DeadliestCatch.UserInterface.Panels
         private void Start()
         {
             RefreshComponent();
-            // Runs after the first refresh; SetAvatarEffect calls before Start write to the shared
-            // material.
-            _CrewmanAvatar.material = Instantiate(_CrewmanAvatar.material);
+            // Runs after the first refresh; skipped if SetAvatarEffect already made the private copy.
+            EnsureOwnMaterial();
         }
 
         private void OnDisable()
