@@ -103,7 +103,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Panels
                     // but such a pot never reaches this branch because its scaled distance is
                     // zero.
                     Vector3 clampedPosition = offset / offset.magnitude * (_HalfWidth - (_PointerWidth * 0.5f));
-                    _CrabPotPointers[crabPot].localPosition = new Vector2(clampedPosition.x, clampedPosition.z) / (_Scale * _RadarSettings.ScaleModifier.GetMax()) * 0.5f;
+                    _CrabPotPointers[crabPot].localPosition = new Vector2(clampedPosition.x, clampedPosition.z);
 
                     // The angle is worked out in world space, from the pointer toward the radar
                     // centre, after its position is set this frame.
