@@ -18,6 +18,8 @@ namespace Sellaro.DeadliestCatch.UserInterface.Panels
         [UsedImplicitly, Inject]
         private SteamFriendsInfo _SteamFriends;
 
+        private Sprite _AvatarSprite;
+
         private void Update()
         {
             _PlayerName.text = _SteamFriends.PersonaName;
@@ -25,11 +27,31 @@ namespace Sellaro.DeadliestCatch.UserInterface.Panels
             Texture2D texture = _SteamFriends.LargeAvatar;
             // Builds a new sprite each frame from the whole avatar texture, pivoted at its centre
             // at 100 pixels per unit.
-            _Avatar.sprite = Sprite.Create(
+            Sprite sprite = Sprite.Create(
                 texture,
                 new Rect(0.0f, 0.0f, texture.width, texture.height),
                 new Vector2(0.5f, 0.5f),
                 100.0f);
+
+            // LargeAvatar makes a new texture on every call, so the last frame's sprite and its
+            // texture are destroyed.
+            if (_AvatarSprite != null)
+            {
+                Destroy(_AvatarSprite.texture);
+                Destroy(_AvatarSprite);
+            }
+
+            _AvatarSprite = sprite;
+            _Avatar.sprite = sprite;
+        }
+
+        private void OnDestroy()
+        {
+            if (_AvatarSprite != null)
+            {
+                Destroy(_AvatarSprite.texture);
+                Destroy(_AvatarSprite);
+            }
         }
     }
 }
