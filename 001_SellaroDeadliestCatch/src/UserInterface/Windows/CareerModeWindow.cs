@@ -36,8 +36,9 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
 			public void Initialize(ColorPicker colorPicker)
 			{
 				_ColorPicker = colorPicker;
-				// Adds a listener on each call, so a second Initialize adds a second Bind on the
-				// same click.
+				// Replaces any earlier listener, so a second Initialize keeps a single Bind on the
+				// click.
+				Button.onClick.RemoveListener(Bind);
 				Button.onClick.AddListener(Bind);
 			}
 			
@@ -200,8 +201,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
 			_VesselName.onValueChanged.AddListener(OnTextFieldValueChanged);
 			_FontType.onValueChanged.AddListener(OnFontTypeChanged);
 			
-			// Initialize runs on every enable, so each re-enable adds one more click listener per
-			// colour button.
+			// Initialize runs on every enable and keeps one click listener per colour button.
 			_FontColorField.Initialize(_ColorPicker);
 			_OutlineColorField.Initialize(_ColorPicker);
 			_UnderlayColorField.Initialize(_ColorPicker);
