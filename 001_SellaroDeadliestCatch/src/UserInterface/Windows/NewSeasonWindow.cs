@@ -61,6 +61,8 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
         [Inject,UsedImplicitly] private Career _Career;
         [Inject,UsedImplicitly] private ISeasonInfo _SeasonInfo;
 
+        private string _SeasonInfoTemplate;
+        private string _HelloCaptainTemplate;
         private const string _ReferencesGroup = "References";
 
         protected override void OnPropertiesSet()
@@ -73,15 +75,17 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
             string seasonStartDateTimeText = _SeasonInfo.StartDateTime.ToString("d", LocalizationManager.CurrentCulture);
             double daysDuration = _SeasonInfo.Duration.TotalDays;
 
-            // The placeholders are replaced in the current label text, so this works only once per
-            // label; a second call finds no placeholders left.
-            string seasonInfoText = _SeasonInfoText.text;
+            // The placeholders are replaced in a copy of each label's original text, kept from the
+            // first call, so every call finds them to substitute.
+            _SeasonInfoTemplate ??= _SeasonInfoText.text;
+            string seasonInfoText = _SeasonInfoTemplate;
             seasonInfoText = seasonInfoText.Replace("{SEASON_DATE_TIME}", seasonStartDateTimeText);
             seasonInfoText = seasonInfoText.Replace("{SEASON_NUMBER}", seasonNumber.ToString());
             seasonInfoText = seasonInfoText.Replace("{SEASON_DURATION}", daysDuration.ToString("N0"));
             _SeasonInfoText.text = seasonInfoText;
             
-            string captainLine = _HelloCaptainText.text;
+            _HelloCaptainTemplate ??= _HelloCaptainText.text;
+            string captainLine = _HelloCaptainTemplate;
             captainLine = captainLine.Replace("{CAPTAIN_NAME}",captainName);
             _HelloCaptainText.text = captainLine;
             
@@ -101,9 +105,10 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
                 {
                     if (!totals.ContainsKey(participant.Identifier))
                     {
-                        // The constructor already copies this season's values, and the lines below
-                        // add them again for the first season.
+                        // The constructor already copies this season's values, so the lines below
+                        // are skipped for the first season.
                         totals.Add(participant.Identifier, new SummaryStats(participant));
+                        continue;
                     }
 
                     totals[participant.Identifier].CaughtCrabsMass += participant.CaughtCrabsMass;
