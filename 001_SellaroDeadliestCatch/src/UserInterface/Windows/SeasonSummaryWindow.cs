@@ -60,6 +60,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
 		private IFinesService _FinesService;
 
 		private readonly List<ParticipantComponent> _ParticipantComponents = new List<ParticipantComponent>();
+		private string _SeasonFinishedTemplate;
 		private const string _ReferencesGroup = "References";
 		private const string _TemplatesGroup = "Templates";
 
@@ -80,9 +81,10 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
 			// treated as the player.
 			var player = seasonMemento.Participants[0];
 			var captainName = player.Captain;
-			// The placeholders are replaced in the label's current text. Once replaced they are
-			// gone, so a second call finds nothing left to substitute.
-			var   seasonFinishedText= _SeasonFinishedText.text;
+			// The placeholders are replaced in a copy of the label's original text, kept from the
+			// first call, so every call finds them to substitute.
+			_SeasonFinishedTemplate ??= _SeasonFinishedText.text;
+			var   seasonFinishedText= _SeasonFinishedTemplate;
 			seasonFinishedText = seasonFinishedText.Replace("{SEASON_NUMBER}", $"{seasonToDisplay}");
 			seasonFinishedText = seasonFinishedText.Replace("{CAPTAIN_NAME}", captainName ?? "");
 			_SeasonFinishedText.text = seasonFinishedText;
