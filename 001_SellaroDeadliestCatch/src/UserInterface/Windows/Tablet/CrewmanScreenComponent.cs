@@ -101,6 +101,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows.Tablet
 
             if (_Duplicate != null)
             {
+                _CrewmanAvatar.enabled = true;
                 Destroy(_Duplicate);
                 _Duplicate = null;
             }
@@ -170,6 +171,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows.Tablet
 
             if (_Duplicate != null)
             {
+                _CrewmanAvatar.enabled = true;
                 Destroy(_Duplicate);
                 _Duplicate = null;
             }
