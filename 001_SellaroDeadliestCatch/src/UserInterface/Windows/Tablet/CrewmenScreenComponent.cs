@@ -48,13 +48,8 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows.Tablet
             // Shows the count as current over maximum, for example 3 of 5 crewmen reads "3/5".
             _CrewmanStatusText.text = $"{_Crew.CurrentCrewSize}/{_Crew.MaximumCrewSize}";
 
-            // When the card count already matches, the cards are neither rebound nor subscribed
-            // again.
-            if (_CrewmanScreens.Count == _Crew.CurrentCrewSize)
-            {
-                return;
-            }
-
+            // When the card count already matches, no cards are added or removed, but all cards
+            // are still rebound below.
             if (_CrewmanScreens.Count < _Crew.CurrentCrewSize)
             {
                 for (var index = _CrewmanScreens.Count; index < _Crew.CurrentCrewSize; index++)
