@@ -32,6 +32,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows.Tablet
 		[SerializeField, BoxGroup("Subcontent")] private RectTransform _SubcontentContainer;
 
         private EntityType _EntityType;
+        private bool _IsHiddenForNoItems;
         private List<InventoryEntryDetail> _SubentriesList = new List<InventoryEntryDetail>();
 
         public EntityType DisplayedEntityType => _EntityType;
@@ -41,11 +42,19 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows.Tablet
         public void UpdateValues(Sprite icon, localized_string nameLocalizedString, localized_string descriptionLocalizedString, EntityType entityType,
             int count, List<SubcontentEntryModel> subcontentEntries)
 		{
-            // A zero count hides the row and leaves its previous values and type in place.
+            // A zero count hides the row and leaves its previous values and type in place. A row
+            // it hid while showing is shown again once items are back; one a filter hid stays hidden.
             if(count == 0)
             {
+                _IsHiddenForNoItems |= gameObject.activeSelf;
                 gameObject.SetActive(false);
                 return;
+            }
+
+            if (_IsHiddenForNoItems)
+            {
+                _IsHiddenForNoItems = false;
+                gameObject.SetActive(true);
             }
 
             _IconImage.sprite = icon;
