@@ -57,6 +57,8 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows.Tablet
 
         private bool _WasAnimated;
 
+        private bool _IsArrowFlipped;
+
         private const string _ReferencesGroup = "References";
 
         private void Start()
@@ -224,9 +226,10 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows.Tablet
 
                 // The arrow is flipped to point the opposite way depending on the direction of the
                 // swap.
-                if (_TransitionArrow.transform.rotation.x != 0)
+                if (_IsArrowFlipped)
                 {
                     _TransitionArrow.transform.Rotate(Vector3.right, 180.0f);
+                    _IsArrowFlipped = false;
                 }
             }
             else
@@ -236,9 +239,10 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows.Tablet
                 MoveTween(_PreviousButtonComponent.transform, _TransitionTargetB.position.y);
                 MoveTween(_CurrentButtonComponent.transform, _TransitionTargetA.position.y);
 
-                if (_TransitionArrow.transform.rotation.x != 180)
+                if (!_IsArrowFlipped)
                 {
                     _TransitionArrow.transform.Rotate(Vector3.right, 180.0f);
+                    _IsArrowFlipped = true;
                 }
             }
 
