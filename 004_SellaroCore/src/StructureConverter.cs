@@ -7,8 +7,8 @@ namespace Sellaro.Core
 
         public TRuntime Runtime
         {
-            // Always converts from the stored side, so a runtime object is rebuilt on each read.
-            get => LoadData(_Storage);
+            // Returns the cached runtime object, so edits to it are kept.
+            get => _Runtime;
             set { _Runtime = value; _Storage = StoreData(_Runtime); }
         }
         public TStorage Storage
