@@ -37,7 +37,11 @@ namespace Sellaro.Core
             return (T)uuidInterface;
         }
         [PublicAPI]
-        public static IUuid GetIUuid(Uuid uuid) => _CacheUuids.FirstOrDefault(x => x.Uuid == uuid);
+        public static IUuid GetIUuid(Uuid uuid)
+        {
+            UpdateCache();
+            return _CacheUuids.FirstOrDefault(x => x.Uuid == uuid);
+        }
 
         [PublicAPI]
         public static List<IUuid> GetAllIUuids() => _CacheUuids;
