@@ -226,8 +226,8 @@ namespace Sellaro.Messages
         {
             // IsBound also refreshes the cached ReceiverData; when the binding is not bound yet,
             // the cache is what gets queued. For a Binding made by GetBinding the cache is still
-            // default here.
-            if (binding.IsBound())
+            // default here, without a method, so nothing is queued.
+            if (binding.IsBound() || binding._ReceiverData.Method == null)
             {
                 return;
             }
@@ -1025,6 +1025,10 @@ namespace Sellaro.Messages
 
             public static void Lock(T message)
             {
+                int count;
+                _Locks.TryGetValue(message, out count);
+                _Locks[message] = count + 1;
+
                 if (!_Free.Contains(message))
                 {
                     return;
@@ -1039,6 +1043,13 @@ namespace Sellaro.Messages
             /// </summary>
             public static void Unlock(T message)
             {
+                int count;
+                if (_Locks.TryGetValue(message, out count))
+                {
+                    if (count > 1) { _Locks[message] = count - 1; return; }
+                    _Locks.Remove(message);
+                }
+
                 if (_Free.Contains(message))
                 {
                     return;
@@ -1048,6 +1059,7 @@ namespace Sellaro.Messages
             }
         
             private static readonly List<T> _Free = new List<T>();
+            private static readonly Dictionary<T, int> _Locks = new Dictionary<T, int>();
         }
         #endregion
         #region ConsumptionData
