@@ -68,6 +68,10 @@ namespace Sellaro.Messages.Definitions
             // to match to bind a MonoBehaviour script.
             classText = classText.Replace("MSG_NAME", message.Name.Replace('+', '.'));
             
+            string scriptFolder = Path.GetDirectoryName(scriptName);
+            if (!Directory.Exists(scriptFolder))
+                Directory.CreateDirectory(scriptFolder);
+
             File.WriteAllText(scriptName, classText);
         }
         
