@@ -35,6 +35,8 @@ namespace Sellaro.DeadliestCatch
         [UsedImplicitly, Inject] private IGameDateTimeInfo _GameDateTime;
         [UsedImplicitly, Inject] private ISeasonInfo _SeasonInfo;
 
+        private bool _Started;
+
         private string _SeasonPreface => LocalizationManager.GetTranslation("UI/RESOURCES_PANEL_SEASON_ENDS_PREFACE");
 
         private string _DaysShort => LocalizationManager.GetTranslation("UI/UI_TIME_DAYS_SHORT_TEXT");
@@ -55,12 +57,19 @@ namespace Sellaro.DeadliestCatch
             // Start sets the text once so the label is filled before the first SlowUpdate tick of
             // the coroutine.
             Timing.RunCoroutine(RefreshEntityValue(), Segment.SlowUpdate, gameObject);
+            _Started = true;
+        }
+
+        private void OnEnable()
+        {
+            if (_Started)
+                Timing.RunCoroutine(RefreshEntityValue(), Segment.SlowUpdate, gameObject);
         }
 
         private void OnDisable()
         {
             // Coroutines are tagged with this gameObject, so this kills only this widget's refresh
-            // loop; Start does not restart it on re-enable.
+            // loop; OnEnable starts it again on re-enable.
             Timing.Instance.KillCoroutinesOnInstance(gameObject);
         }
 
