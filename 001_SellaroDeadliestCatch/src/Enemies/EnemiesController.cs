@@ -147,7 +147,7 @@ namespace Sellaro.DeadliestCatch.Enemies
 										_ScheduleOfFines.EnemyTowingServicesBaseFineAmount
 											.GetValue(SystemsOfMeasurement.CurrentSystem);
 
-			var lossForTowingServicesDistance = enemy.EnemyState.DistanceOfTowing *
+			var lossForTowingServicesDistance = Length.FromMeters(enemy.EnemyState.DistanceOfTowing).TotalKilometers *
 												_ScheduleOfFines.EnemyTowingServicesAdditionalFineAmount
 													.GetValue(SystemsOfMeasurement.CurrentSystem);
 
