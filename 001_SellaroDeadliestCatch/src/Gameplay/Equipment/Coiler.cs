@@ -171,12 +171,13 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment
 
         /// <summary>
         /// Replaces the whole state and rebuilds the hydraulic device from the saved durability;
-        /// handlers subscribed to the old device stay attached to it.
+        /// handlers subscribed through QualityLevelChanged are moved to the new device.
         /// </summary>
         public void Initialize(IEntityState state)
         {
             _State = (State)state;
             HydraulicDevice = new HydraulicDevice(_State.Durability);
+            HydraulicDevice.QualityLevelChanged += _QualityLevelChangedHandlers;
         }
 
         byte[] ISaveable.Serialize()
@@ -193,10 +194,11 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment
             Initialize(state);
         }
 
+        private EventHandler<Quality.LevelChangedArgs> _QualityLevelChangedHandlers;
         event EventHandler<Quality.LevelChangedArgs> IHydraulicDevice.QualityLevelChanged
         {
-            add => HydraulicDevice.QualityLevelChanged += value;
-            remove => HydraulicDevice.QualityLevelChanged -= value;
+            add { _QualityLevelChangedHandlers += value; HydraulicDevice.QualityLevelChanged += value; }
+            remove { _QualityLevelChangedHandlers -= value; HydraulicDevice.QualityLevelChanged -= value; }
         }
 
         float IDurableEquipment.Durability => HydraulicDevice.Durability;
