@@ -81,6 +81,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             InitializeWaypoints();
             AttachToCrewmanEvents();
             ResetDestination();
+            _IsWalkingToDestination = false;
             
             _WalkingCycleHandle = Timing.RunCoroutine(WalkingCycle());
             _SortCrabsHandle = Timing.RunCoroutine(SortCrabsCycle());

@@ -157,6 +157,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             InitializeWaypoints();
             AttachToCrewmanEvents();
             ResetDestination();
+            _IsWalkingToDestination = false;
             // Each StartWorking starts fresh walking and cleaning coroutines and overwrites the
             // handles.
             _WalkingCycleHandle = Timing.RunCoroutine(WalkingCycle());

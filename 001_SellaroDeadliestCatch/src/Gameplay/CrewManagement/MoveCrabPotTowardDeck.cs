@@ -220,6 +220,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             
             _SettingPotAside.CurrentStatus = Subtask.Status.Open;
             ResetDestination();
+            _IsWalkingToDestination = false;
             _WalkingCycleHandle = Timing.RunCoroutine(WalkingCycle());
             _CraneCycleHandle = Timing.RunCoroutine(CraneCycle());
             _CloseCrabPotCycleHandle = Timing.RunCoroutine(CloseCrabPotDoorCycle());

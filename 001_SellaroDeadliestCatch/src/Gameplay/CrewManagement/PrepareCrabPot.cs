@@ -118,6 +118,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 			}
 
 			_CurrentDestination = DestinationsOrder.Default;
+			_IsWalkingToDestination = false;
 			_WalkingCycleHandle = Timing.RunCoroutine(WalkingCycle());
 			_WorkCycleHandle = Timing.RunCoroutine(WorkCycle());
 		}

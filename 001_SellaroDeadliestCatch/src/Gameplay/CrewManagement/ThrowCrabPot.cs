@@ -111,6 +111,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             _LaunchAndReturn.CurrentStatus = Subtask.Status.Open;
             // Every start begins at the console, whatever destination a previous run left behind.
             ResetDestination();
+            _IsWalkingToDestination = false;
             _WalkingCycleHandle = Timing.RunCoroutine(WalkingCycle());
             _ThrowingPotHandle = Timing.RunCoroutine(ThrowingPotCycle());
         }
