@@ -49,6 +49,25 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment
             Destroy(gameObject);
         }
 
+        private void OnEnable()
+        {
+            if (_Entity == null)
+            {
+                return;
+            }
+
+            _Entity.Mounted -= EntityOnMounted;
+            _Entity.Grabbed -= EntityOnGrabbed;
+            _Entity.Dropped -= EntityOnDropped;
+            _Entity.Consumed -= EntityOnConsumed;
+            _Entity._IsDropPossible -= _Pickable.ValidateDropPosition;
+            _Entity.Mounted += EntityOnMounted;
+            _Entity.Grabbed += EntityOnGrabbed;
+            _Entity.Dropped += EntityOnDropped;
+            _Entity.Consumed += EntityOnConsumed;
+            _Entity._IsDropPossible += _Pickable.ValidateDropPosition;
+        }
+
         /// <summary>
         /// Removes the handlers added in Initialize; must stay in step with that list.
         /// </summary>

@@ -48,6 +48,25 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment
             Destroy(gameObject);
         }
 
+        private void OnEnable()
+        {
+            if (_Entity == null)
+            {
+                return;
+            }
+
+            _Entity.Mounted -= EntityOnMounted;
+            _Entity.Grabbed -= EntityOnGrabbed;
+            _Entity.Dropped -= EntityOnDropped;
+            _Entity.QualityLevelChanged -= OnQualityLevelChanged;
+            _Entity._IsDropPossible -= _Pickable.ValidateDropPosition;
+            _Entity.Mounted += EntityOnMounted;
+            _Entity.Grabbed += EntityOnGrabbed;
+            _Entity.Dropped += EntityOnDropped;
+            _Entity.QualityLevelChanged += OnQualityLevelChanged;
+            _Entity._IsDropPossible += _Pickable.ValidateDropPosition;
+        }
+
         private void OnDisable()
         {
             _Entity.Mounted -= EntityOnMounted;

@@ -52,9 +52,28 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment
 
 		#endregion IEntityComponent
 
+		private void OnEnable()
+		{
+			if (_Entity == null)
+			{
+				return;
+			}
+
+			_Entity.Grabbed -= EntityOnGrabbed;
+			_Entity.Dropped -= EntityOnDropped;
+			_Entity.Hidden -= EntityOnHidden;
+			_Entity.Locked -= EntityOnLocked;
+			_Entity._IsDropPossible -= _Pickable.ValidateDropPosition;
+			_Entity.Grabbed += EntityOnGrabbed;
+			_Entity.Dropped += EntityOnDropped;
+			_Entity.Hidden += EntityOnHidden;
+			_Entity.Locked += EntityOnLocked;
+			_Entity._IsDropPossible += _Pickable.ValidateDropPosition;
+		}
+
 		/// <summary>
-		/// Subscriptions are removed on disable but only added in Initialize, so a component that
-		/// is disabled and enabled again stops reacting to the entity.
+		/// Subscriptions are removed on disable and added again in OnEnable, so a component that
+		/// is disabled and enabled again keeps reacting to the entity.
 		/// </summary>
 		private void OnDisable()
 		{

@@ -63,6 +63,27 @@ namespace Sellaro.DeadliestCatch.Gameplay.Equipment
             Timing.RunCoroutine(PerformDestroyInWater());
         }
 
+        private void OnEnable()
+        {
+            if (_Entity == null)
+            {
+                return;
+            }
+
+            _Entity.OnCrabConnected -= OnCrabConnected;
+            _Entity.OnCrabDisconnected -= OnCrabDisconnected;
+            _Entity.Grabbed -= EntityOnGrabbed;
+            _Entity.Dropped -= EntityOnDropped;
+            _Entity.StateChanged -= EntityOnStateChanged;
+            _Entity._IsDropPossible -= _Pickable.ValidateDropPosition;
+            _Entity.OnCrabConnected += OnCrabConnected;
+            _Entity.OnCrabDisconnected += OnCrabDisconnected;
+            _Entity.Grabbed += EntityOnGrabbed;
+            _Entity.Dropped += EntityOnDropped;
+            _Entity.StateChanged += EntityOnStateChanged;
+            _Entity._IsDropPossible += _Pickable.ValidateDropPosition;
+        }
+
         private void OnDisable()
         {
             _Entity.OnCrabConnected -= OnCrabConnected;
