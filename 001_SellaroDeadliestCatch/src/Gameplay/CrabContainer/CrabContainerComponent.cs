@@ -87,6 +87,25 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrabContainer
             Destroy(gameObject);
         }
 
+        private void OnEnable()
+        {
+            if (_Entity == null)
+            {
+                return;
+            }
+
+            _Entity.OnCrabAdded -= OnCrabAdded;
+            _Entity.OnCrabRemoved -= OnCrabRemoved;
+            _Entity.Grabbed -= EntityOnGrabbed;
+            _Entity.Dropped -= EntityOnDropped;
+            _Entity._IsDropPossible -= _Pickable.ValidateDropPosition;
+            _Entity.OnCrabAdded += OnCrabAdded;
+            _Entity.OnCrabRemoved += OnCrabRemoved;
+            _Entity.Grabbed += EntityOnGrabbed;
+            _Entity.Dropped += EntityOnDropped;
+            _Entity._IsDropPossible += _Pickable.ValidateDropPosition;
+        }
+
         private void OnDisable()
         {
             _Entity.OnCrabAdded -= OnCrabAdded;
