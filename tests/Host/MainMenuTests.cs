@@ -67,12 +67,13 @@ namespace Tests.Host
         [Fact]
         public void ARebindIsBackAfterARestartAConflictAsksAndResetRestoresTheDefaults()
         {
-            string[] runs = HostRun.Run("click Settings\nclick ControlsTabToggle\nclick Jump\nkey J\nclick Close\n",
-                "click Settings\nclick ControlsTabToggle\ntext Bindings\nclick Flashlight\nkey J\nclick Confirm\nwait 0.1\ntext ControlsTab\n" +
+            string[] runs = HostRun.Run("click Settings\nclick ControlsTabToggle\nclick Flashlight\nkey Mouse5\nclick Jump\nkey Backspace\nclick Close\n",
+                "click Settings\nclick ControlsTabToggle\ntext Bindings\nclick Flashlight\nkey Backspace\nclick Confirm\nwait 0.1\ntext ControlsTab\n" +
                 "click ResetControls\nclick Confirm\nwait 0.1\ntext GameSettingsWindow\n");
-            Assert.Contains("  Jump\n  J\n", runs[1].After("text Bindings"));
-            Assert.Contains("[window] MessageBoxWindow opened", runs[1].After("key J"));
-            Assert.Contains("  Flashlight\n  J\n  Jump\n  (none)\n", runs[1].After("text ControlsTab"));
+            Assert.DoesNotContain("MessageBoxWindow opened", runs[0].After("key Backspace"));
+            Assert.Contains("  Flashlight\n  Mouse Button 6\n  Jump\n  Backspace\n", runs[1].After("text Bindings"));
+            Assert.Contains("[window] MessageBoxWindow opened", runs[1].After("key Backspace"));
+            Assert.Contains("  Flashlight\n  Backspace\n  Jump\n  (none)\n", runs[1].After("text ControlsTab"));
             Assert.Contains("  Flashlight\n  F\n  Jump\n  Space\n", runs[1].After("text GameSettingsWindow"));
         }
 
