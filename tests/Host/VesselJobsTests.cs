@@ -158,14 +158,14 @@ namespace Tests.Host
         }
 
         [Fact]
-        public void ARightClickOnTheMapPlacesAWaypointOnTheRouteAndARightClickOnTheWaypointRemovesIt()
+        public void ARightClickOnTheMapPlacesAWaypointOnTheRouteAndARightClickOnTheWaypointOrTheVesselReachingItRemovesIt()
         {
-            var route = new List<int>();
-            HostGame.Run(HostGame.NewCareer + "press Map\nwait 1\npoint WorldMapInteraction 1000 540 Right\npoint WorldMapInteraction 1100 600 Right\nwait 1\n#probe\n"
-                + "point PinMarker(Clone) 0 0 Right\nwait 1\n#probe\nquit\n", _ => route.Add(GameObject.Find("WorldMapLine(Clone)").GetComponent<UILineRenderer>().Points.Length));
+            var route = new List<(int, bool)>();
+            HostGame.Run(HostGame.NewCareer + "press Map\nwait 1\npoint WorldMapInteraction 960 540 Right\nwait 1\n#probe\npoint WorldMapInteraction 1000 540 Right\npoint WorldMapInteraction 1100 600 Right\nwait 1\n#probe\n"
+                + "point PinMarker(Clone) 0 0 Right\nwait 1\n#probe\nquit\n", _ => route.Add((GameObject.Find("WorldMapLine(Clone)").GetComponent<UILineRenderer>().Points.Length, GameObject.Find("PinMarker(Clone)") != null)));
 
-            // The vessel, the waypoints and the port.
-            Assert.Equal(new[] { 4, 3 }, route);
+            // The vessel, the waypoints and the port, with a pin for each waypoint; the one put at the vessel is reached at once.
+            Assert.Equal(new[] { (2, false), (4, true), (3, true) }, route);
         }
 
         [Fact]

@@ -55,5 +55,30 @@ namespace Tests.UserInterface
             Assert.Equal(new[] { "900", "500", "100" }, rows.Select(row =>
                 new string(row.transform.Find("_EarnedMoneyText").GetComponent<TextMeshProUGUI>().text.Where(char.IsDigit).ToArray())));
         }
+
+        [Fact]
+        public void TheNewSeasonWindowShowsTheSeasonNumberAndThePlayersRankByMoneyEarnedOverAllSeasons()
+        {
+            var career = new Career();
+            career.AddMemento(new SeasonMemento(new DateTime(2021, 10, 15), new DateTime(2021, 11, 1),
+                new Dictionary<int, ParticipantSeasonalEntry> { [0] = Entry("Pequod", 500), [1] = Entry("Rival A", 900) }));
+            career.AddMemento(new SeasonMemento(new DateTime(2022, 10, 15), new DateTime(2022, 11, 1),
+                new Dictionary<int, ParticipantSeasonalEntry> { [0] = Entry("Pequod", 900), [1] = Entry("Rival A", 400) }));
+            var season = new Season(null);
+            season.RegisterParticipant(0, "Ahab", "Pequod");
+            var window = Widget<NewSeasonWindow>(null);
+            var rating = Widget<RatingComponent>(window.transform);
+            window.Set("_Career", career).Set("_SeasonInfo", new CalendarFacade(null, null, null).Set("_CurrentSeason", season)).Set("_AllSeasonsRating", rating);
+            var seasonInfo = window.transform.Find("_SeasonInfoText").GetComponent<TextMeshProUGUI>();
+            seasonInfo.text = "Season {SEASON_NUMBER}";
+
+            window.Show();
+            career.AddMemento(new SeasonMemento(new DateTime(2023, 10, 15), new DateTime(2023, 11, 1), new Dictionary<int, ParticipantSeasonalEntry>()));
+            window.Show();
+
+            // $1400 against the rival's $1300 over the seasons.
+            Assert.Equal("1", rating.transform.Find("_RatingValue").GetComponent<TextMeshProUGUI>().text);
+            Assert.Equal("Season 4", seasonInfo.text);
+        }
     }
 }
