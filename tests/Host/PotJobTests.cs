@@ -46,10 +46,14 @@ namespace Tests.Host
 
         /// <summary>
         /// At the crane's joystick: the hook, which waits over the launcher, goes over the first row of the organizer and
-        /// picks the pot on top, comes back, is lowered and drops it onto the ramp; the crane is left.
+        /// picks the pot on top.
         /// </summary>
-        private const string Crane = "use CraneJoystick\naxis CraneHorizontal -1\naxis CraneVertical 1\nwait 1.3\naxis CraneVertical 0\nwait 2.1\naxis CraneHorizontal 0\n"
-            + "press CraneUse\nwait 3\naxis CraneHorizontal 1\naxis CraneVertical -1\nwait 1.3\naxis CraneVertical 0\nwait 2.1\naxis CraneHorizontal 0\n"
+        private const string Pick = "use CraneJoystick\naxis CraneHorizontal -1\naxis CraneVertical 1\nwait 1.3\naxis CraneVertical 0\nwait 2.1\naxis CraneHorizontal 0\npress CraneUse\nwait 3\n";
+
+        /// <summary>
+        /// The pick; the hook comes back, is lowered and drops it onto the ramp; the crane is left.
+        /// </summary>
+        private const string Crane = Pick + "axis CraneHorizontal 1\naxis CraneVertical -1\nwait 1.3\naxis CraneVertical 0\nwait 2.1\naxis CraneHorizontal 0\n"
             + "hold CraneMoveDown\nwait 0.5\nrelease CraneMoveDown\npress CraneUse\nwait 1\npress CraneExit\n";
 
         private const string Pot = "use LaunchableHolder/CrabPotPrefab(Clone)/";
@@ -158,6 +162,23 @@ namespace Tests.Host
             Assert.Equal(new[] { free[0], free[0] + 1, free[0] + 1 }, free);
             Assert.Equal(2, text.Split('\n').Count(l => l == "[scene] 03-CrabVessel loaded"));
             Assert.Equal(CrabPot.WorldStateEnum.OnRamp, pot.WorldState);
+        }
+
+        /// <summary>
+        /// A game saved while the crane holds a pot and the grinder grinds a block: loaded from the pause menu, the crane
+        /// picks the pot again; continued from the main menu, the grinder grinds the next block.
+        /// </summary>
+        [Fact]
+        public void ACraneHoldingAPotAndAGrinderMidGrindWorkAgainAfterTheSaveIsLoaded()
+        {
+            var seen = new System.Collections.Generic.List<string>();
+            const string Grind = "use Fridge\nwait 1\nclick Herring bait block\nwait 1\nuse Grinder\n";
+            HostGame.Run(ToVessel + Pick + "press CraneExit\n" + Grind + "wait 0.5\npress Pause\nwait 1\nclick Save\nset SaveNameInput C\nclick SaveNew\nclick Confirm\n"
+                + "click Load\nclick C\nclick LoadSave\nwait 12\n" + Pick + "#probe\npress CraneExit\npress Pause\nwait 1\nclick Quit\nclick Confirm\nwait 5\nclick Continue\nwait 12\n"
+                + Grind + "wait 4\nuse Grinder\n#probe\nquit\n", _ => seen.Add(seen.Count == 0
+                    ? $"{(HostGame.Model<Crane>().CurrentlyAttachedObject as CrabPot)?.WorldState}" : $"{HostGame.Model<PlayerInteractionHand>().CurrentItem?.Type}"));
+
+            Assert.Equal(new[] { "OnCrane", "HerringBait" }, seen);
         }
 
         [Fact]
