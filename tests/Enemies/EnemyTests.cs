@@ -181,10 +181,14 @@ namespace Tests.Enemies
             _Enemy.CrabPots[0].AddCrab(NewCrab(95));
             RunUntil(() => _Enemy.CrabPots.Count == 2);
             Assert.True(_Enemy.EnemyState.HoldFull);
+            // Fuel for one minute, which runs out in it: all the way home the boat is towed.
+            _Enemy.EnemyState.CurrentFuel = Volume.FromLiters(1);
+            var setOff = _Clock.Current;
 
             RunUntil(() => _Enemy.EnemyState.IsInDutchHarbour);
 
             var state = _Enemy.EnemyState;
+            Assert.Equal((_Clock.Current - setOff).TotalMinutes * _Enemy.MetersPerMinute, state.DistanceOfTowing, 1);
             Assert.Equal(Vector3.zero, state.Position);
             Assert.Equal(0d, state.CrabHold.TotalKilograms);
             Assert.Equal(1000d, state.CurrentFuel.TotalLiters, 3);

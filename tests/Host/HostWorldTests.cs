@@ -140,17 +140,27 @@ namespace Tests.Host
         public void FinishingTheSeasonAfterARestAndALoadSailsTheLoadedRivalsUpToItsEnd()
         {
             var catches = new List<double>();
-            string text = HostGame.Run(HostGame.NewCareer + "press RestTime\nwait 1\nset RestHours 24\nclick Rest\nwait 3\n" + Save + Load + "#probe\n"
-                + "use FinesOffice\nwait 1\nclick FinishSeason\nclick Confirm\nwait 2\n#probe\nquit\n", _ =>
+            var recruits = new List<List<CrewmanRuntimePreset>>();
+            double poorest = 0;
+            string text = HostGame.Run(HostGame.NewCareer + "press RestTime\nwait 1\nset RestHours 24\nclick Rest\nwait 3\n#probe\n" + Save + Load + "#probe\n"
+                + "use FinesOffice\nwait 1\nclick FinishSeason\nclick Confirm\nwait 2\n#probe\nclick NextSeason\nwait 10\n#probe\nquit\n", _ =>
             {
-                // The rivals' catch in the running season, then in the finished season's record.
+                // The recruits on offer before the save, after the load, at the season's end and in the next season.
+                recruits.Add(HostGame.Model<RecruitmentOffice>().GetAvailableCrewmen().ToList());
+                if (recruits.Count is 1 or 4) return;
+                // The rivals' catch (and the poorest one's money) in the running season, then in the finished season's record.
                 IEnumerable<IParticipantInfo> rivals = catches.Count == 0 ? Enumerable.Range(1, 3).Select(id => HostGame.Model<ISeasonInfo>().Participants[id])
                     : HostGame.Model<Career>().GetMemento(0).Participants.Where(p => p.Identifier != 0);
                 catches.Add(rivals.Sum(p => p.CaughtCrabsMass.TotalKilograms));
+                poorest = rivals.Min(p => p.EarnedMoney.TotalUnitedStatesDollars);
             });
 
             Assert.Contains("[window] SeasonSummaryWindow opened", text.After("wait 2"));
             Assert.True(catches[1] > catches[0] + 100, string.Join(" kg, ", catches));
+            // A season's towing fines ($1000 a tow, $100 a km) cost a rival thousands of dollars, not millions.
+            Assert.True(poorest > -1_000_000, $"{poorest:F0} $");
+            Assert.Equal(recruits[0].Select(r => r.FullName), recruits[1].Select(r => r.FullName));
+            Assert.Empty(recruits[3].Intersect(recruits[1]));
         }
 
         [Fact]
