@@ -43,14 +43,14 @@ namespace Sellaro
         }
 
         /// <summary>
-        /// Inspector dropdown of the action IDs that can be picked; the numbers are the GameInput
-        /// action IDs passed to GetButtonString.
+        /// Inspector dropdown of the action IDs that can be picked; the values are the
+        /// InputConstants.Action IDs passed to GetButtonString.
         /// </summary>
         private List<ValueDropdownItem> Generate()
         {
             List<ValueDropdownItem> items = new List<ValueDropdownItem>();
-            items.Add(new ValueDropdownItem("ControlsPanel", 69));
-            items.Add(new ValueDropdownItem("Recover Rope", 101));
+            items.Add(new ValueDropdownItem("ControlsPanel", InputConstants.Action.ControlsPanel));
+            items.Add(new ValueDropdownItem("Recover Rope", InputConstants.Action.TrackingRecover));
             return items;
         }
     }

@@ -20,8 +20,8 @@ namespace Sellaro.DeadliestCatch.Systems.Input
         /// When the action with this id is rebound, the action with _CancelMappingActionId gets the
         /// same element too (see AssignMapKey).
         /// </summary>
-        private const int _MapKeyActionId = 73;
-        private const int _CancelMappingActionId = 93;
+        private const int _MapKeyActionId = InputConstants.Action.Map;
+        private const int _CancelMappingActionId = InputConstants.Action.CloseMap;
 
         /// <summary>
         /// Controller types that are polled, unbound and conflict-checked together. Switch replaces

@@ -260,7 +260,7 @@ namespace Sellaro.DeadliestCatch.Systems.Input
         }
 
         /// <summary>
-        /// Same rule as GetCurrentCategoryButtonString for action 44.
+        /// Same rule as GetCurrentCategoryButtonString for the CraneUse action.
         /// </summary>
         public string GetCraneActionButtonString()
         {
@@ -268,7 +268,7 @@ namespace Sellaro.DeadliestCatch.Systems.Input
             var lastAct = _Player.controllers.GetLastActiveController();
             var current = lastAct?.type == ControllerType.Joystick ? ControllerType.Joystick : ControllerType.Keyboard;
 
-            var buttonMaps = _Player.controllers.maps.ButtonMapsWithAction(current, 44, true).ToList();
+            var buttonMaps = _Player.controllers.maps.ButtonMapsWithAction(current, InputConstants.Action.CraneUse, true).ToList();
             if (buttonMaps.Count == 0 || !buttonMaps.Any(x => CurrentCategories.Contains(x.controllerMap.categoryId)))
             {
                 return "";

@@ -2,8 +2,8 @@ namespace Sellaro.DeadliestCatch.Systems.Input
 {
     /// <summary>
     /// Rewired ids of the input map categories and actions. Most action ids run in order; CraneUse
-    /// (44), ControlsPanel (69), Map (73), CloseMap (93) and TrackingRecover (101) keep the numbers
-    /// that GameInput, ControlMapper and the key prompts use directly.
+    /// (44), ControlsPanel (69), Map (73), CloseMap (93) and TrackingRecover (101) are out of that
+    /// order. GameInput, ControlMapper and the key prompts name these actions by their constants.
     /// </summary>
     public static class InputConstants
     {

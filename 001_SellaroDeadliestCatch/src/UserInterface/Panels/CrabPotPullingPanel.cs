@@ -74,8 +74,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Panels
             base.OnPropertiesSet();
             // The action id is a fixed Rewired action identifier; the key icon follows whatever
             // button is bound to it.
-            int actionId = 101;
-            _KeyIcon.text = _GameInput.GetButtonString(actionId);
+            _KeyIcon.text = _GameInput.GetButtonString(InputConstants.Action.TrackingRecover);
 
             // Color and marker change only when new properties arrive, not per frame.
             _RopeLengthCircle.color = Properties.CrabPotHit ? _CrabPotHitColor : _CrabPotMissColor;
