@@ -8,7 +8,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Enhancements
 	[System.Serializable]
 	public sealed class EfficientBaitGrinding : Upgrade
 	{
-		[UnityEngine.SerializeField, Sirenix.OdinInspector.PropertyRange((int)0, (int)200), Sirenix.OdinInspector.SuffixLabel("[%] percent increase", (bool)false)]
+		[UnityEngine.SerializeField, Sirenix.OdinInspector.PropertyRange(0, 200), Sirenix.OdinInspector.SuffixLabel("[%] percent increase", false)]
 		private int _AdditionalBaits;
 
 		[JetBrains.Annotations.UsedImplicitly]

@@ -8,7 +8,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Enhancements
 	[System.Serializable]
 	public sealed class FreshBaits : Upgrade
 	{
-		[UnityEngine.SerializeField, Sirenix.OdinInspector.PropertyRange((int)0, (int)100), Sirenix.OdinInspector.SuffixLabel("[%] percent decrease", (bool)false)]
+		[UnityEngine.SerializeField, Sirenix.OdinInspector.PropertyRange(0, 100), Sirenix.OdinInspector.SuffixLabel("[%] percent decrease", false)]
 		private int _DeteriorationSpeedDecrease;
 
 		[JetBrains.Annotations.UsedImplicitly]

@@ -8,7 +8,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.Enhancements
 	[System.Serializable]
 	public sealed class MorePotsSlots : Upgrade
 	{
-		[UnityEngine.SerializeField, Sirenix.OdinInspector.PropertyRange((int)0, (int)12)]
+		[UnityEngine.SerializeField, Sirenix.OdinInspector.PropertyRange(0, 12)]
 		private int _PotIncrease;
 
 		[JetBrains.Annotations.UsedImplicitly]

@@ -291,122 +291,122 @@ namespace Sellaro.DeadliestCatch.Systems.Input
 
         #region Player
 
-        public bool PlayerActionButtonLongPressDown => GetButtonLongPressDown((int) InputConstants.Action.Click);
-        public bool PlayerActionButtonLongPress => GetButtonLongPress((int) InputConstants.Action.Click);
-        public bool PlayerActionButtonLongPressUp => GetButtonLongPressUp((int) InputConstants.Action.Click);
+        public bool PlayerActionButtonLongPressDown => GetButtonLongPressDown(InputConstants.Action.Click);
+        public bool PlayerActionButtonLongPress => GetButtonLongPress(InputConstants.Action.Click);
+        public bool PlayerActionButtonLongPressUp => GetButtonLongPressUp(InputConstants.Action.Click);
 
-        public bool PlayerAltenativeActionButtonLongPressDown => GetButtonLongPressDown((int) InputConstants.Action.AlternativeClick);
-        public bool PlayerAltenativeActionButtonLongPress => GetButtonLongPress((int) InputConstants.Action.AlternativeClick);
-        public bool PlayerAltenativeActionButtonLongPressUp => GetButtonLongPressUp((int) InputConstants.Action.AlternativeClick);
+        public bool PlayerAltenativeActionButtonLongPressDown => GetButtonLongPressDown(InputConstants.Action.AlternativeClick);
+        public bool PlayerAltenativeActionButtonLongPress => GetButtonLongPress(InputConstants.Action.AlternativeClick);
+        public bool PlayerAltenativeActionButtonLongPressUp => GetButtonLongPressUp(InputConstants.Action.AlternativeClick);
 
-        public bool PlayerAltenativeActionButtonDown => GetButtonDown((int) InputConstants.Action.AlternativeClick);
-        public bool PlayerAltenativeActionButton => GetButton((int) InputConstants.Action.AlternativeClick);
-        public bool PlayerAltenativeActionButtonUp => GetButtonUp((int) InputConstants.Action.AlternativeClick);
-        public bool PlayerActionButtonDown => GetButtonDown((int) InputConstants.Action.Click);
-        public bool PlayerActionButton => GetButton((int) InputConstants.Action.Click);
+        public bool PlayerAltenativeActionButtonDown => GetButtonDown(InputConstants.Action.AlternativeClick);
+        public bool PlayerAltenativeActionButton => GetButton(InputConstants.Action.AlternativeClick);
+        public bool PlayerAltenativeActionButtonUp => GetButtonUp(InputConstants.Action.AlternativeClick);
+        public bool PlayerActionButtonDown => GetButtonDown(InputConstants.Action.Click);
+        public bool PlayerActionButton => GetButton(InputConstants.Action.Click);
 
-        public float PlayerHorizontal => GetAxis((int) InputConstants.Action.MoveHorizontal);
-        public float PlayerVertical => GetAxis((int) InputConstants.Action.MoveVertical);
+        public float PlayerHorizontal => GetAxis(InputConstants.Action.MoveHorizontal);
+        public float PlayerVertical => GetAxis(InputConstants.Action.MoveVertical);
 
-        public float PlayerLookVertical => GetAxis((int) InputConstants.Action.LookVertical);
-        public float PlayerLookHorizontal => GetAxis((int) InputConstants.Action.LookHorizontal);
-        public bool PlayerThrowItemButtonDown => GetButtonDown((int) InputConstants.Action.Throw);
-        public bool PlayerDropItemButtonDown => GetButtonDown((int) InputConstants.Action.Drop);
-        public bool PlayerFlashlightButtonDown => GetButtonDown((int) InputConstants.Action.Flashlight);
-        public bool PlayerJumpButtonDown => GetButtonDown((int) InputConstants.Action.Jump);
-        public bool PlayerMapButtonDown => GetButtonDown((int) InputConstants.Action.Map);
-        public bool PlayerGuidebookButtonDown => GetButtonDown((int) InputConstants.Action.OpenGuidebook);
-        public bool PlayerChangeSpeedButton => GetButton((int) InputConstants.Action.ChangeSpeed);
-        public bool PlayerInputPauseDown => GetButtonDown((int) InputConstants.Action.EscapeKey);
+        public float PlayerLookVertical => GetAxis(InputConstants.Action.LookVertical);
+        public float PlayerLookHorizontal => GetAxis(InputConstants.Action.LookHorizontal);
+        public bool PlayerThrowItemButtonDown => GetButtonDown(InputConstants.Action.Throw);
+        public bool PlayerDropItemButtonDown => GetButtonDown(InputConstants.Action.Drop);
+        public bool PlayerFlashlightButtonDown => GetButtonDown(InputConstants.Action.Flashlight);
+        public bool PlayerJumpButtonDown => GetButtonDown(InputConstants.Action.Jump);
+        public bool PlayerMapButtonDown => GetButtonDown(InputConstants.Action.Map);
+        public bool PlayerGuidebookButtonDown => GetButtonDown(InputConstants.Action.OpenGuidebook);
+        public bool PlayerChangeSpeedButton => GetButton(InputConstants.Action.ChangeSpeed);
+        public bool PlayerInputPauseDown => GetButtonDown(InputConstants.Action.EscapeKey);
 
         #endregion
 
         #region Crane
 
-        public float CraneHorizontal => GetAxis((int) InputConstants.Action.CraneHorizontal);
-        public float CraneVertical => GetAxis((int) InputConstants.Action.CraneVertical);
+        public float CraneHorizontal => GetAxis(InputConstants.Action.CraneHorizontal);
+        public float CraneVertical => GetAxis(InputConstants.Action.CraneVertical);
 
-        public bool CraneMoveUpButtonDown => GetButtonDown((int) InputConstants.Action.CraneMoveUp);
-        public bool CraneMoveUpButtonUp => GetButtonUp((int) InputConstants.Action.CraneMoveUp);
-        public bool CraneMoveUpButton => GetButton((int) InputConstants.Action.CraneMoveUp);
+        public bool CraneMoveUpButtonDown => GetButtonDown(InputConstants.Action.CraneMoveUp);
+        public bool CraneMoveUpButtonUp => GetButtonUp(InputConstants.Action.CraneMoveUp);
+        public bool CraneMoveUpButton => GetButton(InputConstants.Action.CraneMoveUp);
 
-        public bool CraneMoveDownButtonDown => GetButtonDown((int) InputConstants.Action.CraneMoveDown);
-        public bool CraneMoveDownButtonUp => GetButtonUp((int) InputConstants.Action.CraneMoveDown);
-        public bool CraneMoveDownButton => GetButton((int) InputConstants.Action.CraneMoveDown);
+        public bool CraneMoveDownButtonDown => GetButtonDown(InputConstants.Action.CraneMoveDown);
+        public bool CraneMoveDownButtonUp => GetButtonUp(InputConstants.Action.CraneMoveDown);
+        public bool CraneMoveDownButton => GetButton(InputConstants.Action.CraneMoveDown);
 
-        public bool CraneUseButtonDown => GetButtonDown((int) InputConstants.Action.CraneUse);
-        public bool CraneUseButtonUp => GetButtonUp((int) InputConstants.Action.CraneUse);
-        public bool CraneUseButton => GetButton((int) InputConstants.Action.CraneUse);
+        public bool CraneUseButtonDown => GetButtonDown(InputConstants.Action.CraneUse);
+        public bool CraneUseButtonUp => GetButtonUp(InputConstants.Action.CraneUse);
+        public bool CraneUseButton => GetButton(InputConstants.Action.CraneUse);
 
-        public bool CraneSwitchCameraButtonDown => GetButtonDown((int) InputConstants.Action.CraneSwitchCam);
-        public bool CraneExitButtonDown => GetButtonDown((int) InputConstants.Action.CraneExit);
+        public bool CraneSwitchCameraButtonDown => GetButtonDown(InputConstants.Action.CraneSwitchCam);
+        public bool CraneExitButtonDown => GetButtonDown(InputConstants.Action.CraneExit);
 
         #endregion
 
         #region Ship
 
-        public float ShipHorizontal => GetAxis((int) InputConstants.Action.ShipHorizontal);
+        public float ShipHorizontal => GetAxis(InputConstants.Action.ShipHorizontal);
 
-        public bool ShipSpeedDownButtonDown => GetButtonDown((int) InputConstants.Action.ShipSpeedDown);
-        public bool ShipSpeedUpButtonDown => GetButtonDown((int) InputConstants.Action.ShipSpeedUp);
-        public bool ShipSwitchCameraButtonDown => GetButtonDown((int) InputConstants.Action.ShipSwitchCam);
-        public bool ShipFastTravelMapButtonDown => GetButtonDown((int) InputConstants.Action.ShipFastTravelMap);
-        public bool ShipExitButtonDown => GetButtonDown((int) InputConstants.Action.ShipExit);
-        public bool ShipRotateCameraButton => GetButton((int) InputConstants.Action.ShipRotateCamera);
+        public bool ShipSpeedDownButtonDown => GetButtonDown(InputConstants.Action.ShipSpeedDown);
+        public bool ShipSpeedUpButtonDown => GetButtonDown(InputConstants.Action.ShipSpeedUp);
+        public bool ShipSwitchCameraButtonDown => GetButtonDown(InputConstants.Action.ShipSwitchCam);
+        public bool ShipFastTravelMapButtonDown => GetButtonDown(InputConstants.Action.ShipFastTravelMap);
+        public bool ShipExitButtonDown => GetButtonDown(InputConstants.Action.ShipExit);
+        public bool ShipRotateCameraButton => GetButton(InputConstants.Action.ShipRotateCamera);
 
         #endregion
 
         #region Game
 
-        public bool SkipTutorialButtonDown => GetButtonDown((int) InputConstants.Action.SkipTutorial);
+        public bool SkipTutorialButtonDown => GetButtonDown(InputConstants.Action.SkipTutorial);
 
-        public bool ControlsPanelButtonDown => GetButtonDown((int) InputConstants.Action.ControlsPanel);
-        public bool PauseButtonDown => GetButtonDown((int) InputConstants.Action.Pause);
-        public bool MapButtonDown => GetButtonDown((int) InputConstants.Action.LargeMap);
-        public bool RestTimeButtonDown => GetButtonDown((int) InputConstants.Action.RestTime);
-        public bool HideUIButtonDown => GetButtonDown((int) InputConstants.Action.HideUI);
-        public bool ReportBugButtonDown => GetButtonDown((int) InputConstants.Action.ReportBug);
-        public bool ManageCrewButtonDown => GetButtonDown((int) InputConstants.Action.ManageCrew);
+        public bool ControlsPanelButtonDown => GetButtonDown(InputConstants.Action.ControlsPanel);
+        public bool PauseButtonDown => GetButtonDown(InputConstants.Action.Pause);
+        public bool MapButtonDown => GetButtonDown(InputConstants.Action.LargeMap);
+        public bool RestTimeButtonDown => GetButtonDown(InputConstants.Action.RestTime);
+        public bool HideUIButtonDown => GetButtonDown(InputConstants.Action.HideUI);
+        public bool ReportBugButtonDown => GetButtonDown(InputConstants.Action.ReportBug);
+        public bool ManageCrewButtonDown => GetButtonDown(InputConstants.Action.ManageCrew);
 
         #endregion
 
         #region UI
 
-        public bool UICancelButtonDown => GetButtonDown((int) InputConstants.Action.UICancel);
-        public bool UICloseGuidebookButtonDown => GetButtonDown((int) InputConstants.Action.UICloseGuidebook);
-        public bool UITabletManageCrewClose => GetButtonDown((int) InputConstants.Action.UICloseManageCrew);
-        public bool CloseManualButtonDown => GetButtonDown((int) InputConstants.Action.CloseManual);
-        public bool CloseMapButtonDown => GetButtonDown((int) InputConstants.Action.CloseMap);
+        public bool UICancelButtonDown => GetButtonDown(InputConstants.Action.UICancel);
+        public bool UICloseGuidebookButtonDown => GetButtonDown(InputConstants.Action.UICloseGuidebook);
+        public bool UITabletManageCrewClose => GetButtonDown(InputConstants.Action.UICloseManageCrew);
+        public bool CloseManualButtonDown => GetButtonDown(InputConstants.Action.CloseManual);
+        public bool CloseMapButtonDown => GetButtonDown(InputConstants.Action.CloseMap);
 
         #endregion
 
         #region Crab Sorting
 
-        public bool ExitCrabSortingButtonDown => GetButtonDown((int) InputConstants.Action.ExitCrabSorting);
-        public bool TakeCrabButtonDown => GetButtonDown((int) InputConstants.Action.TakeCrab);
-        public bool FlipCrabButtonDown => GetButtonDown((int) InputConstants.Action.FlipCrab);
-        public bool GrabCrabButtonDown => GetButtonDown((int) InputConstants.Action.GrabCrab);
-        public bool GrabCrabButton => GetButton((int) InputConstants.Action.GrabCrab);
-        public bool GrabCrabButtonUp => GetButtonUp((int) InputConstants.Action.GrabCrab);
-        public bool RotateCrabButton => GetButton((int) InputConstants.Action.RotateCrab);
-        public float ZoomCrabAxis => GetAxis((int) InputConstants.Action.ZoomCrab);
-        public bool GoodCrabButtonDown => GetButtonDown((int) InputConstants.Action.GoodCrab);
-        public bool BadCrabButtonDown => GetButtonDown((int) InputConstants.Action.BadCrab);
-        public bool CrabSizeReferenceButtonDown => GetButtonDown((int) InputConstants.Action.CrabSizeReference);
-        public bool UndoCrabSorting => GetButtonDown((int) InputConstants.Action.UndoCrabSorting);
-        public bool CrabSizeReferenceButtonUp => GetButtonUp((int) InputConstants.Action.CrabSizeReference);
-        public bool SortingCrabFlashlight => GetButtonDown((int) InputConstants.Action.SortingCrabFlashlight);
+        public bool ExitCrabSortingButtonDown => GetButtonDown(InputConstants.Action.ExitCrabSorting);
+        public bool TakeCrabButtonDown => GetButtonDown(InputConstants.Action.TakeCrab);
+        public bool FlipCrabButtonDown => GetButtonDown(InputConstants.Action.FlipCrab);
+        public bool GrabCrabButtonDown => GetButtonDown(InputConstants.Action.GrabCrab);
+        public bool GrabCrabButton => GetButton(InputConstants.Action.GrabCrab);
+        public bool GrabCrabButtonUp => GetButtonUp(InputConstants.Action.GrabCrab);
+        public bool RotateCrabButton => GetButton(InputConstants.Action.RotateCrab);
+        public float ZoomCrabAxis => GetAxis(InputConstants.Action.ZoomCrab);
+        public bool GoodCrabButtonDown => GetButtonDown(InputConstants.Action.GoodCrab);
+        public bool BadCrabButtonDown => GetButtonDown(InputConstants.Action.BadCrab);
+        public bool CrabSizeReferenceButtonDown => GetButtonDown(InputConstants.Action.CrabSizeReference);
+        public bool UndoCrabSorting => GetButtonDown(InputConstants.Action.UndoCrabSorting);
+        public bool CrabSizeReferenceButtonUp => GetButtonUp(InputConstants.Action.CrabSizeReference);
+        public bool SortingCrabFlashlight => GetButtonDown(InputConstants.Action.SortingCrabFlashlight);
 
         #endregion
 
         #region Grappling Hook
 
-        public bool GrapplingHookThrowButton => GetButton((int) InputConstants.Action.TrackingThrow);
-        public bool GrapplingHookThrowButtonDown => GetButtonDown((int) InputConstants.Action.TrackingThrow);
-        public bool GrapplingHookThrowButtonUp => GetButtonUp((int) InputConstants.Action.TrackingThrow);
-        public bool GrapplingHookCancelThrowButtonDown => GetButtonDown((int) InputConstants.Action.TrackingCancelThrow);
-        public bool GrapplingHookExitButtonDown => GetButtonDown((int) InputConstants.Action.TrackingExit);
-        public bool GrapplingHookRecoverButton => GetButton((int) InputConstants.Action.TrackingRecover);
+        public bool GrapplingHookThrowButton => GetButton(InputConstants.Action.TrackingThrow);
+        public bool GrapplingHookThrowButtonDown => GetButtonDown(InputConstants.Action.TrackingThrow);
+        public bool GrapplingHookThrowButtonUp => GetButtonUp(InputConstants.Action.TrackingThrow);
+        public bool GrapplingHookCancelThrowButtonDown => GetButtonDown(InputConstants.Action.TrackingCancelThrow);
+        public bool GrapplingHookExitButtonDown => GetButtonDown(InputConstants.Action.TrackingExit);
+        public bool GrapplingHookRecoverButton => GetButton(InputConstants.Action.TrackingRecover);
 
         #endregion
 
@@ -417,7 +417,7 @@ namespace Sellaro.DeadliestCatch.Systems.Input
         private void DisableAllCategories()
         {
             _Player.controllers.maps.SetAllMapsEnabled(false);
-            EnableCategory((int) InputConstants.Category.Always);
+            EnableCategory(InputConstants.Category.Always);
             CurrentCategories.Clear();
         }
 
