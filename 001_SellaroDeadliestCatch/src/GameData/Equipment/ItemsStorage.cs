@@ -193,18 +193,18 @@ namespace Sellaro.DeadliestCatch.GameData.Equipment
         public sealed class ItemTakenArgs : GameEventArgs
         {
             public Gameplay.Interaction.IItem ItemTaken { get; }
-            public ItemTakenArgs(Gameplay.Interaction.IItem entityType)
+            public ItemTakenArgs(Gameplay.Interaction.IItem itemTaken)
             {
-                ItemTaken = entityType;
+                ItemTaken = itemTaken;
             }
         }
 
         public sealed class ItemPutArgs : GameEventArgs
         {
             public Gameplay.Interaction.IItem ItemPut { get; }
-            public ItemPutArgs(Gameplay.Interaction.IItem entityType)
+            public ItemPutArgs(Gameplay.Interaction.IItem itemPut)
             {
-                ItemPut = entityType;
+                ItemPut = itemPut;
             }
         }
         #endregion

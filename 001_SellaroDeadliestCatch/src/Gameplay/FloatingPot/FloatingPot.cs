@@ -187,10 +187,10 @@ namespace Sellaro.DeadliestCatch.Gameplay.FloatingPot
             
             bool isSet = false;
             
-            IInteractionComponent[] gameObjects = collider.gameObject.GetComponents<IInteractionComponent>();
+            IInteractionComponent[] interactionComponents = collider.gameObject.GetComponents<IInteractionComponent>();
 
-            for (int i = 0; i < gameObjects.Length; i++) {
-                IInteractionComponent component = gameObjects[i];
+            for (int i = 0; i < interactionComponents.Length; i++) {
+                IInteractionComponent component = interactionComponents[i];
                 // Every interaction component on the colliding object is hooked. Both the catch
                 // callback and Release return the buoys to free floating.
                 component.OnCatch(_ControlPoint, ConnectedCage, () =>

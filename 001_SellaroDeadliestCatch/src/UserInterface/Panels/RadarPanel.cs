@@ -23,7 +23,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Panels
         [Inject] private RadarSettings _RadarSettings;
         [Inject] private Vessel _Vessel;
         [Inject] private Gameplay.Player.CharacterController _Character;
-        [Inject] private CrabPotSystem _Game;
+        [Inject] private CrabPotSystem _CrabPotSystem;
 
         [SerializeField] private RectTransform _CompassFace;
         [SerializeField] private RectTransform _ShipMarker;
@@ -72,7 +72,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Panels
 
         private void UpdateRadarPointers()
         {
-            foreach (CrabPot crabPot in _Game.All)
+            foreach (CrabPot crabPot in _CrabPotSystem.All)
             {
                 if (crabPot.WorldState != CrabPot.WorldStateEnum.InWater)
                 {
