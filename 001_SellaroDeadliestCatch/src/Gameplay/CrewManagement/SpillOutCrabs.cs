@@ -292,13 +292,10 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             {
               // The pot is detached and placed only when the launcher is empty. While a pot is
               // already there, the hand keeps the hook and the subtask stays in progress.
-              if (WorldStates.IsCrabPotOnLauncher == false)
-              {
-                _PlaceThePotOnLauncher.CurrentStatus = Subtask.Status.Completed;
-                AssignedCrewman.Hand.Drop();
-                _CrewmanHand[CrewmanHand.IsWinchHookTaken] = false;
-                WorldStates.Launcher.TryPlace(crabPot);
-              }
+              _PlaceThePotOnLauncher.CurrentStatus = Subtask.Status.Completed;
+              AssignedCrewman.Hand.Drop();
+              _CrewmanHand[CrewmanHand.IsWinchHookTaken] = false;
+              WorldStates.Launcher.TryPlace(crabPot);
             }
 
             // Yielding negative infinity in More Effective Coroutines resumes on the next frame,
