@@ -64,10 +64,10 @@ namespace Sellaro.DeadliestCatch.Enemies.EnemyActions
             }
             else if (_Enemy.CanDropFormation)
             {
-                // Rather than wait on a soaking formation, the boat drops more pots if it can;
-                // this action stays running alongside.
-                var action = new DropFormation();
-                action.InitAction(_Enemy.EnemyState, _Settings, _Enemy, currentTime);
+                // Rather than wait on a soaking formation, the boat drops more pots if it can: this
+                // action ends and the next one chosen is the drop.
+                ActionEnded?.Invoke(this, new OnActionEnded(typeof(PickUpFormation)));
+                _Enemy.MoveToNextAction(currentTime);
             }
             else //Waiting formation
             {
