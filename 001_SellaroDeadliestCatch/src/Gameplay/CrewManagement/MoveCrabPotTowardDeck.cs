@@ -273,6 +273,9 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                 AssignedCrewman.Hand.Drop();
             }
 
+            _BaitInHand = null;
+            _BuoyInHand = null;
+
             // ToArray copies the keys first, because writing to a dictionary while enumerating it
             // throws.
             foreach (var (key, _) in _CraneNavigation.ToArray())
@@ -547,7 +550,8 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         {
             while (true)
             {
-                if (WorldStates.IsCrabPotOnLauncher && WorldStates.IsCraneAbleToPickCrabPotFromLauncher || WorldStates.IsCrabPotOnCrane)
+                if (WorldStates.IsCrabPotOnLauncher && WorldStates.IsCraneAbleToPickCrabPotFromLauncher || WorldStates.IsCrabPotOnCrane ||
+                    !WorldStates.IsCrabPotOnLauncher && _CraneNavigation[CraneWaypoint.ReturningToSafeSpot])
                 {
                     if (!WorldStates.IsCraneControlledByPlayer && !IsWalkingToDestination() &&
                         ReachedProperDestination() && ReachedDestination())
