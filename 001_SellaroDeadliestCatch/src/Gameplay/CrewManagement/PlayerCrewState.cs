@@ -38,8 +38,8 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             public Assignments Type;
             public bool IsAssigned;
             /// <summary>
-            /// Holds an index into Settings.Crewmen.AvailableCrewmen rather than a reference, so it
-            /// survives serialization; it is -1 when the preset is not in the list.
+            /// Holds an index into State.CrewmanDatas rather than a reference, so it survives
+            /// serialization and tells apart crewmen sharing a preset.
             /// </summary>
             public int AssignedCrewman;
         }
@@ -183,13 +183,11 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
         }
 
         /// <summary>
-        /// Matches by preset index, so two crewmen sharing a preset cannot be told apart and the
-        /// first entry is removed.
+        /// Matches by the live crewman, so of two crewmen sharing a preset the fired one is removed.
         /// </summary>
         private void CrewmenManagementOnCrewmanFired(object sender, CrewmenManagement.CrewmanFiredArgs args)
         {
-            _State.CrewmanDatas.Remove(_State.CrewmanDatas.FirstOrDefault(x =>
-                x.PresetId == _Settings.Crewmen.AvailableCrewmen.IndexOf(args.Crewman.Preset)));
+            _State.CrewmanDatas.Remove(_State.CrewmanDatas.FirstOrDefault(x => x.Crewman == args.Crewman));
         }
 
         private int FindCrewmanPresetIndex(CrewmanPreset crewmanPreset)
@@ -238,7 +236,7 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
 
                 if (assignment.AssignedCrewman != null)
                 {
-                    data.AssignedCrewman = FindCrewmanPresetIndex(assignment.AssignedCrewman.Preset);
+                    data.AssignedCrewman = _State.CrewmanDatas.FindIndex(x => x.Crewman == assignment.AssignedCrewman);
                 }
 
                 return data;
@@ -294,6 +292,10 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             // different asset lists throws or restores the wrong crewman.
             _State = Systems.SaveSystem.SaveSystem.Deserialize<State>(bytes);
 
+            // Runs once, also when no crewmen are saved; the assignments below join the restored
+            // workflow.
+            _Workflow.ResetWorkflow(_State.ActiveWorkflow);
+
             foreach (CrewmanData crewmanData in _State.CrewmanDatas)
             {
                 CrewmanPreset preset = _Settings.Crewmen.AvailableCrewmen[crewmanData.PresetId];
@@ -315,16 +317,12 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
                     crewman.Grab(_ItemsSystem.Vessel[crewmanData.ItemIndex] as Gameplay.Interaction.IPickableItem);
                 }
 
-                // Runs once per crewman, deactivating and restarting the workflow each time; with
-                // no crewmen saved the workflow is never reset.
-                _Workflow.ResetWorkflow(_State.ActiveWorkflow);
-
                 foreach (AssignmentData assignmentData in _State.AssignmentsData.Where(x => x.IsAssigned))
                 {
-                    // Assignments are matched to crewmen by preset index, and searched in
-                    // catching, throwing, then other order; the first workflow holding that type
-                    // wins.
-                    if (assignmentData.AssignedCrewman == crewmanData.PresetId)
+                    // Assignments are matched to crewmen by their place in the saved list, and
+                    // searched in catching, throwing, then other order; the first workflow holding
+                    // that type wins.
+                    if (assignmentData.AssignedCrewman == _State.CrewmanDatas.IndexOf(crewmanData))
                     {
                         Assignment assignment = _Workflow._PotCatchingFlow._WorkflowAssignments.SingleOrDefault(x => x.Type == assignmentData.Type);
 
