@@ -38,8 +38,9 @@ namespace Sellaro.DeadliestCatch.Gameplay.Navigation
 
         public NavigationWaypointComponent AddWaypoint()
         {
-            // The new waypoint registers itself with the injected system in its own Awake.
-            return Instantiate(_NavitagtionWaypointComponentPrefab, _NavigationWaypointsRoot);
+            // Made through the container, so the new waypoint is injected before its Awake
+            // registers it with the navigation system.
+            return _Container.InstantiatePrefabForComponent<NavigationWaypointComponent>(_NavitagtionWaypointComponentPrefab, _NavigationWaypointsRoot);
         }
 
         #endregion
@@ -60,6 +61,9 @@ namespace Sellaro.DeadliestCatch.Gameplay.Navigation
 
         [UnityEngine.SerializeField, BoxGroup("Waypoints")]
         private Transform _NavigationWaypointsRoot;
+
+        [Zenject.Inject]
+        private Zenject.DiContainer _Container;
 
         #endregion
     }
