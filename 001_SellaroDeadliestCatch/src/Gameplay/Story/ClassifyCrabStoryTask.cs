@@ -54,12 +54,9 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
             
             _ClassifiedCrabs ??= new List<Crab.Crab>();
 
-            // Adding the same crab again undoes its count, so moving a crab between piles toggles
-            // it off.
+            // A crab counts once, so placing it again or moving it to another pile adds nothing.
             if (_ClassifiedCrabs.Contains(args.Crab))
             {
-                _Current--;
-                _ClassifiedCrabs.Remove(args.Crab);
                 return;
             }
             
