@@ -40,13 +40,13 @@ namespace Sellaro.DeadliestCatch.Presenters
                 // If the toggle fails, no event fires and the prompt is left as it was.
                 if (!_CrabPotComponent.TryCloseDoor()) return;
                 
-                _OnOpenDoor?.Invoke();
+                _OnCloseDoor?.Invoke();
             }
             else
             {
                 if (!_CrabPotComponent.TryOpenDoor()) return;
                 
-                _OnCloseDoor?.Invoke();
+                _OnOpenDoor?.Invoke();
             }
 
             // Refreshes the prompt, since the door state just flipped.
