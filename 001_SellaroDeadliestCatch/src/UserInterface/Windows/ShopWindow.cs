@@ -104,6 +104,7 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
             // Unsubscribing before emptying the basket keeps RemoveAll from redrawing the summary
             // of a window that is going away.
             _Shop.Basket.OnItemRemoved -= RefreshBasketSummary;
+            _SliderComponent.OnAddToBasketConfirmed -= OnItemAddedToBasket;
             _Shop?.Basket?.RemoveAll();
             _BasketConfirmed.onClick.RemoveAllListeners();
         }
@@ -128,52 +129,38 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
 
         /// <summary>
         /// Tiles are pooled: they are created only while the preset has more entries than tiles
-        /// exist, and are otherwise reused in dictionary order.
+        /// exist, and are reused in dictionary order.
         /// </summary>
         private void BuildShopView()
         {
-            // Creation adds a tile for every entry, not just the missing ones, so the pool grows
-            // by the full map size each time this branch runs.
-            if (_Shop.ShopPreset.SellItemToPriceMap.Count > _InstantiatedItems.Count)
+            // Only the missing tiles are created; then every entry fills a pooled tile in turn.
+            while (_Shop.ShopPreset.SellItemToPriceMap.Count > _InstantiatedItems.Count)
             {
-                foreach (KeyValuePair<ShopItemEntry, float> itemToPrice in _Shop.ShopPreset.SellItemToPriceMap)
-                {
-                    StoreTile storeTile = _StoreTileFactory.Create();
-                    storeTile.transform.SetParent(_ViewportGrid.transform, false);
-
-                    PrepareEntry
-                    (
-                        storeTile:        storeTile,
-                        shopItemEntry:    itemToPrice.Key,
-                        price:            itemToPrice.Value
-                    );
-
-                    _InstantiatedItems.Add(storeTile.gameObject);
-                }
+                StoreTile storeTile = _StoreTileFactory.Create();
+                storeTile.transform.SetParent(_ViewportGrid.transform, false);
+                _InstantiatedItems.Add(storeTile.gameObject);
             }
-            else
+
+            int tileIndex = 0;
+
+            foreach (KeyValuePair<ShopItemEntry, float> itemToPrice in _Shop.ShopPreset.SellItemToPriceMap)
             {
-                int tileIndex = 0;
+                StoreTile storeTile = _InstantiatedItems[tileIndex].GetComponent<StoreTile>();
 
-                foreach (KeyValuePair<ShopItemEntry, float> itemToPrice in _Shop.ShopPreset.SellItemToPriceMap)
-                {
-                    if (tileIndex > _Shop.ShopPreset.SellItemToPriceMap.Count)
-                    {
-                        _InstantiatedItems[tileIndex].SetActive(false);
-                        continue;
-                    }
+                PrepareEntry
+                (
+                    storeTile:        storeTile,
+                    shopItemEntry:    itemToPrice.Key,
+                    price:            itemToPrice.Value
+                );
+                
+                tileIndex++;
+            }
 
-                    StoreTile storeTile = _InstantiatedItems[tileIndex].GetComponent<StoreTile>();
-
-                    PrepareEntry
-                    (
-                        storeTile:        storeTile,
-                        shopItemEntry:    itemToPrice.Key,
-                        price:            itemToPrice.Value
-                    );
-                    
-                    tileIndex++;
-                }
+            // Tiles left over from a preset with more entries are hidden.
+            for (; tileIndex < _InstantiatedItems.Count; tileIndex++)
+            {
+                _InstantiatedItems[tileIndex].SetActive(false);
             }
             
             // Redrawn after the tiles so cost, cash and the confirm button match the basket as it
@@ -347,14 +334,14 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows
             foreach (KeyValuePair<EntityType,int> pair in _Shop.Basket.InBasketItemsToAmountMap)
             {
                 // Crab pots are made through the crab pot system, one per unit, and ItemBought is
-                // raised once for each pot created, always with the full amount.
+                // raised once with the full amount.
                 if (pair.Key == EntityType.CrabPot)
                 {
                     for(int i = 0; i < pair.Value; i++)
                     {
                         _CrabPots.Create();
-                        _Shop.OnItemBought?.Invoke(this, new ItemBought(pair.Key, pair.Value));
                     }
+                    _Shop.OnItemBought?.Invoke(this, new ItemBought(pair.Key, pair.Value));
                     continue;
                 }
 
