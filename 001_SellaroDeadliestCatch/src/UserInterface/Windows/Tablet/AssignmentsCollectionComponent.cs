@@ -61,13 +61,6 @@ namespace Sellaro.DeadliestCatch.UserInterface.Windows.Tablet
                 return;
             }
             
-            // This early return skips the rebind loop too: with an unchanged count, slots keep
-            // their previous assignment data.
-            if (_AssignmentSlots.Count == _Assignments.Count)
-            {
-                return;
-            }
-            
             if (_AssignmentSlots.Count < _Assignments.Count)
             {
                 while (_AssignmentSlots.Count < _Assignments.Count)
