@@ -57,6 +57,11 @@ namespace Sellaro.DeadliestCatch.Gameplay.Lights {
             // sharing an identifier share the state.
             bool initialLightState = _LightSystem.GetState(_Identifier);
             LightGroup.Switch(initialLightState);
+
+            // Off is the group's default, so Switch raised nothing; the lights are turned off here.
+            if(!initialLightState) {
+                OnStateChanged(LightGroup, new LightGroup.StateChanged(false));
+            }
         }
 
         private void ResolveLightsFromTransposeLinks() {
