@@ -92,23 +92,18 @@ namespace Sellaro.DeadliestCatch.Gameplay.Story
             storyMission.Start();
             OnJournalUpdate?.Invoke(this, new JournalUpdateArgs());
 
-            // Zero means the save was made on the first step. In that case the task states are not
-            // restored.
-            if (state.FirstUnCompletedStep != 0)
+            // Completing steps one by one replays their events. For example,
+            // FirstUnCompletedStep = 3 completes steps 0, 1 and 2, leaving step 3 current.
+            for (var i = 0; i < state.FirstUnCompletedStep; i++)
             {
-                // Completing steps one by one replays their events. For example,
-                // FirstUnCompletedStep = 3 completes steps 0, 1 and 2, leaving step 3 current.
-                for (var i = 0; i < state.FirstUnCompletedStep; i++)
-                {
-                    ActiveMission.CurrentStep.Complete();
-                }
+                ActiveMission.CurrentStep.Complete();
+            }
 
-                // Task blobs are matched to tasks by position, so the step's task order must match
-                // the order used when saving.
-                for (var i = 0; i < ActiveMission.CurrentStep.Tasks.Count; i++)
-                {
-                    ((ISaveable)ActiveMission.CurrentStep.Tasks[i]).Deserialize(state.Tasks[i]);
-                }
+            // Task blobs are matched to tasks by position, so the step's task order must match
+            // the order used when saving.
+            for (var i = 0; i < ActiveMission.CurrentStep.Tasks.Count; i++)
+            {
+                ((ISaveable)ActiveMission.CurrentStep.Tasks[i]).Deserialize(state.Tasks[i]);
             }
         }
 
