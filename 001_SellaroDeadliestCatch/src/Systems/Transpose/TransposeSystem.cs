@@ -100,9 +100,10 @@ namespace Sellaro.DeadliestCatch.Systems.Transpose
 			if (descriptor != null)
 				data = descriptor.Settings;
 			
-			// Skip excludes the object and its whole subtree. Move reparents the original object
-			// into the destination tree instead of copying it, and stops recursion there.
-			if (data != null && data.TransposeMode == TransposeDescriptor.TransposeMode.Skip)
+			// Skip excludes the object and its whole subtree, unless a copied descendant forces
+			// it in as a parent. Move reparents the original object into the destination tree
+			// instead of copying it, and stops recursion there.
+			if (data != null && data.TransposeMode == TransposeDescriptor.TransposeMode.Skip && addMode != AddMode.Force)
 				return;
 			
 			if (data != null && data.TransposeMode == TransposeDescriptor.TransposeMode.Move)
