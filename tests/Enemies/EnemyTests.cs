@@ -52,6 +52,8 @@ namespace Tests.Enemies
 
         private readonly Clock _Clock = new Clock { Current = new DateTime(2020, 10, 15, 6, 0, 0) };
         private readonly ObjectFactory _ObjectFactory;
+        private readonly EnemySettings _Settings;
+        private readonly EnemiesController _Controller;
         private readonly Enemy _Enemy;
         private readonly List<Type> _PreviousActions = new List<Type>();
 
@@ -61,7 +63,7 @@ namespace Tests.Enemies
 
             // A boat with six pots laid three to a line 300 m apart, a 1000 l tank burning 1 l a
             // minute, and a hold of 100 kg that counts as full from 90 kg; it never errs or loses pots.
-            var settings = Assets.CreateScriptableObject<EnemySettings>(s => s
+            var settings = _Settings = Assets.CreateScriptableObject<EnemySettings>(s => s
                 .Set("_AvailablePots", 6)
                 .Set("_MinTimeOfPotsInWater", _MinutesInWater)
                 .Set("_PotQuality", 1f)
@@ -104,9 +106,8 @@ namespace Tests.Enemies
 
             // The map scan reads the ocean's fishing conditions; its result is given here: the
             // spot, and a place whose catch probability no fishing point of the boat takes.
-            var controller = new EnemiesController(enemiesSettings, crabGenerator, null, _ObjectFactory);
-            typeof(EnemiesController).GetProperty(nameof(EnemiesController.AllPlaces)).SetValue(controller,
-                new Sirenix.Utilities.ImmutableList<Vector3>(new[] { new Vector3(-1000f, 0.2f, 0f), _Spot + Vector3.up * 0.9f }));
+            var controller = _Controller = new EnemiesController(enemiesSettings, crabGenerator, null, _ObjectFactory);
+            SetPlaces(new Vector3(-1000f, 0.2f, 0f), _Spot + Vector3.up * 0.9f);
             container.BindInstance(controller);
 
             _Enemy = _ObjectFactory.Create<Enemy>(EntityType.Enemy);
@@ -114,6 +115,10 @@ namespace Tests.Enemies
             _Enemy.ClearState(1);
             _Enemy.SpawnEnemy();
         }
+
+        private void SetPlaces(params Vector3[] places) =>
+            typeof(EnemiesController).GetProperty(nameof(EnemiesController.AllPlaces)).SetValue(_Controller,
+                new Sirenix.Utilities.ImmutableList<Vector3>(places));
 
         private void RunUntil(Func<bool> done, int maxMinutes = 24 * 60, params Enemy[] others)
         {
@@ -222,6 +227,21 @@ namespace Tests.Enemies
             Assert.Single(copy.CrabPots);
             Assert.Equal(_Enemy.EnemyState.Position, copy.EnemyState.Position);
             Assert.Equal(new[] { 2d, 4d }, copy.UnsoldCrabs.Select(x => x.Mass.TotalKilograms));
+        }
+
+        [Fact]
+        public void ABoatThatCanSetMorePotsWhileItsFormationSoaksSetsThemRatherThanWait()
+        {
+            RunUntil(() => _Enemy.CrabPots.Count == 3);
+            // A second fishing place, 3 km west of Dutch Harbour, opens for the three pots left on board.
+            SetPlaces(new Vector3(-1000f, 0.2f, 0f), _Spot + Vector3.up * 0.9f, -_Spot + Vector3.up * 0.9f);
+            _Enemy.EnemyState.HasFreeSpots = true;
+
+            new PickUpFormation().InitAction(_Enemy.EnemyState, _Settings, _Enemy, _Clock.Current);
+
+            RunUntil(() => _Enemy.CrabPots.Count == 6, _MinutesInWater);
+            Assert.Equal(0, _Enemy.EnemyState.PotsLeft);
+            Assert.Equal(3, _Enemy.CrabPots.Count(x => Vector3.Distance(x.Position, -_Spot) < 601f));
         }
     }
 }
