@@ -1,6 +1,9 @@
 using System.Collections.Generic;
+using Sellaro.DeadliestCatch.Gameplay.Crab;
+using Sellaro.DeadliestCatch.Gameplay.CrabsSorting;
 using Sellaro.DeadliestCatch.Gameplay.GameEvents;
 using Sellaro.DeadliestCatch.Gameplay.Story;
+using Sellaro.DeadliestCatch.Systems.SaveSystem;
 using Stubs.Engine;
 using Xunit;
 
@@ -35,6 +38,28 @@ namespace Tests.Gameplay
             var next = new StoryJournal { Validate = () => true };
             next.StartMission(mission);
             Assert.Equal(0, next.ActiveMission.StoryStepIndex);
+        }
+
+        [Fact]
+        public void ASortedCrabCountsOnceAndTheFirstStepsProgressIsSavedAndLoaded()
+        {
+            Data.UseSaveResolver();
+            var mission = Assets.CreateScriptableObject<StoryMission>(m => m.Set("_Steps", new List<StoryStep>
+            {
+                Step(new ClassifyCrabStoryTask().Set("_Count", 2), StoryEventIdentifier.ClassifyCrab),
+                Step(new SellCrabsStoryTask(), StoryEventIdentifier.SellCrabs)
+            }));
+            var journal = new StoryJournal { Validate = () => true };
+            journal.StartMission(mission);
+            var crab = new Crab();
+            journal.Notify(StoryEventIdentifier.ClassifyCrab, new SortingTableArgs.CrabAddedToPile(SortingTable.Pile.Good, crab));
+            journal.Notify(StoryEventIdentifier.ClassifyCrab, new SortingTableArgs.CrabAddedToPile(SortingTable.Pile.Bad, crab));
+
+            var loaded = new StoryJournal { Validate = () => true }.Set("_StoryMission", mission);
+            ((ISaveable)loaded).Deserialize(((ISaveable)journal).Serialize());
+            loaded.Notify(StoryEventIdentifier.ClassifyCrab, new SortingTableArgs.CrabAddedToPile(SortingTable.Pile.Good, new Crab()));
+
+            Assert.Equal(1, loaded.ActiveMission.StoryStepIndex);
         }
     }
 }
