@@ -187,6 +187,49 @@ namespace Tests.Host
         }
 
         [Fact]
+        public void AtSeaWithNoCrewTheWorkflowChosenBeforeTheSaveIsTheOneTheLoadRestores()
+        {
+            var workflows = new List<Workflows>();
+            HostGame.Run(HostGame.NewCareer + VesselJobsTests.TravelTo(8) + "press ManageCrew\nwait 1\nclick PotThrowingWorkflow\npress UICancel\nwait 2\n" + Save
+                + "press ManageCrew\nwait 1\nclick PotCatchingWorkflow\npress UICancel\nwait 2\n#probe\n" + Load + "#probe\nquit\n",
+                _ => workflows.Add(HostGame.Model<WorkflowManagement>().CurrentWorkflow));
+
+            Assert.Equal(new[] { Workflows.PotCatching, Workflows.PotThrowing }, workflows);
+        }
+
+        /// <summary>
+        /// Three crewmen of one preset, hired as the recruitment office would (it offers each preset once a season); the
+        /// second is fired, the first is set to sorting and the third to moving pots to the launcher, and a load brings
+        /// back the first and the third, each with his own chore.
+        /// </summary>
+        [Fact]
+        public void CrewmenSharingAPresetComeBackFromALoadWithoutTheFiredOneAndEachWithHisOwnChore()
+        {
+            var names = new List<string>();
+            string loaded = null;
+            HostGame.Run(HostGame.NewCareer + "#probe\n" + VesselJobsTests.TravelTo(8) + "press ManageCrew\nwait 1\ndrag First onto Sorting\ndrag Third onto Move pot to launcher\npress UICancel\nwait 1\n"
+                + Save + Load + "#probe\nquit\n", _ =>
+            {
+                if (names.Count == 0)
+                {
+                    List<CrewmanRuntimePreset> offers = HostGame.Model<RecruitmentOffice>().GetAvailableCrewmen();
+                    for (int i = 0; i < 3; i++)
+                    {
+                        HostGame.Model<CrewmenManagement>().Hire(new CrewmanRuntimePreset(offers[0].Preset, offers[i].NamePreset));
+                        names.Add(offers[i].FullName);
+                    }
+                    HostGame.Model<CrewmenManagement>().Fire(HostGame.Model<Crew>().Crewmen[1]);
+                    return;
+                }
+                loaded = string.Join(", ", HostGame.Model<Crew>().Crewmen.Select(c => c.FullName)) + "; "
+                    + HostGame.Model<OtherAssignmentsManagement>()._Assignments.Single(a => a.Type == Assignments.CrabsSorting).AssignedCrewman?.FullName + "; "
+                    + HostGame.Model<WorkflowManagement>()._PotThrowingFlow._MoveCrabPotTowardLauncher.AssignedCrewman?.FullName;
+            }, line => line.StartsWith("drag First ") ? line.Replace("First", names[0]) : line.StartsWith("drag Third ") ? line.Replace("Third", names[2]) : line);
+
+            Assert.Equal($"{names[0]}, {names[2]}; {names[0]}; {names[2]}", loaded);
+        }
+
+        [Fact]
         public void OnTheVesselTheManageCrewKeyOpensTheTabletAndAWorkflowCanBeSwitched()
         {
             var workflows = new List<Workflows>();

@@ -120,6 +120,32 @@ namespace Tests.Host
             Assert.Equal(1, fines);
         }
 
+        /// <summary>
+        /// A crewman moving the pot to the deck takes its buoy off and carries it to the basket; the crew set to rest on
+        /// the way, he drops it, and back at work he leaves it on the deck (the basket stays empty).
+        /// </summary>
+        [Fact]
+        public void ACrewmanStoppedWhileCarryingABuoyToTheBasketLeavesItOnTheDeckWhenHeWorksAgain()
+        {
+            string held = null;
+            string text = HostGame.Run(HostGame.NewCareer + "use RecruitmentOffice\nwait 1\nclick Hire\nwait 1\nclick Confirm\nclick CloseRecruitment\nwait 1\n" + VesselJobsTests.TravelTo(8)
+                + Crane + Pot + "Door\nwait 2\n#probe\n" + Pot + "BuoyHolder\nwait 1\npress ManageCrew\nwait 1\ndrag CrewmanCard onto Move pot to deck\nclick PotCatchingWorkflow\npress UICancel\nwait 3\n"
+                + "press ManageCrew\nwait 1\nclick RestingWorkflow\npress UICancel\nwait 0.5\n#probe\nwait 2\npress ManageCrew\nwait 1\nclick PotCatchingWorkflow\npress UICancel\nwait 8\n"
+                + "use BuoyBasket\nwait 1\ntext StorageContainerWindow\nquit\n", _ =>
+            {
+                if (held == null)
+                {
+                    Hold(EntityType.Buoy);
+                    held = "";
+                    return;
+                }
+                held = $"{HostGame.Model<Sellaro.DeadliestCatch.Gameplay.CrewManagement.Crew>().Crewmen[0].Hand.CurrentItem?.Type}";
+            });
+
+            Assert.Equal("Buoy", held);
+            Assert.Equal("  Buoy basket\n", text.After("text StorageContainerWindow"));
+        }
+
         [Fact]
         public void TheCraneLeavesABaitedPotOnTheRampAndSaysWhy()
         {
