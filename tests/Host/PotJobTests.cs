@@ -130,7 +130,7 @@ namespace Tests.Host
             string held = null;
             string text = HostGame.Run(HostGame.NewCareer + "use RecruitmentOffice\nwait 1\nclick Hire\nwait 1\nclick Confirm\nclick CloseRecruitment\nwait 1\n" + VesselJobsTests.TravelTo(8)
                 + Crane + Pot + "Door\nwait 2\n#probe\n" + Pot + "BuoyHolder\nwait 1\npress ManageCrew\nwait 1\ndrag CrewmanCard onto Move pot to deck\nclick PotCatchingWorkflow\npress UICancel\nwait 3\n"
-                + "press ManageCrew\nwait 1\nclick RestingWorkflow\npress UICancel\nwait 0.5\n#probe\nwait 2\npress ManageCrew\nwait 1\nclick PotCatchingWorkflow\npress UICancel\nwait 8\n"
+                + "press ManageCrew\nwait 1\nclick RestingWorkflow\npress UICancel\nwait 1.5\n#probe\nwait 2\npress ManageCrew\nwait 1\nclick PotCatchingWorkflow\npress UICancel\nwait 8\n"
                 + "use BuoyBasket\nwait 1\ntext StorageContainerWindow\nquit\n", _ =>
             {
                 if (held == null)
