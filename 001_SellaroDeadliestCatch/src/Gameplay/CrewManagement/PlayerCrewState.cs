@@ -190,14 +190,6 @@ namespace Sellaro.DeadliestCatch.Gameplay.CrewManagement
             _State.CrewmanDatas.Remove(_State.CrewmanDatas.FirstOrDefault(x => x.Crewman == args.Crewman));
         }
 
-        private int FindCrewmanPresetIndex(CrewmanPreset crewmanPreset)
-        {
-            if (crewmanPreset != null)
-                return _Settings.Crewmen.AvailableCrewmen.IndexOf(crewmanPreset);
-
-            return -1;
-        }
-
         private void OnSceneChanged(DeadliestCatchSceneManager.Scenes scene)
         {
             // Entering the vessel only re-arms Tick; activation still waits for the navigation
